@@ -1,0 +1,15 @@
+using System;
+
+namespace FensaTix.Database.CentralServerControl
+{
+    public partial class BodyCaseDetail
+    {
+        public Guid Id { get; set; }
+        /// <summary>
+        /// ComponentId is non-nullable, so every row must point to a ComponentList.
+        /// </summary>
+        public Guid ComponentId { get; set; }
+
+        public virtual ComponentList Component { get; set; }
+    }
+}

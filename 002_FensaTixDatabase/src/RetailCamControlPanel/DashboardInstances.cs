@@ -1,0 +1,24 @@
+using System;
+
+namespace FensaTix.Database.RetailCamControlPanel {
+    /// <summary>
+    /// Dashboard holds the layout text; TemplateId names the template it came from.
+    /// </summary>
+    public class DashboardInstances {
+        public long Id {get;set;}
+        public long TemplateId {get;set;}
+        public string Dashboard {get;set;}
+        public string Caption {get;set;}
+        public long CompanyId {get;set;}
+        public string DashboardGuid {get;set;}
+        public bool Template {get;set;}
+        public string StorageType {get;set;}
+        public string ServerGuid {get;set;}
+        public string Version {get;set;}
+        public bool IsPublish {get;set;}
+        public long ReportType {get;set;}
+        public bool IsEdited {get;set;}
+        public string Parameters {get;set;}
+        public string Configurations {get;set;}
+    }
+}

@@ -1,0 +1,15 @@
+namespace FensaTix.Database.RetailCamControlPanel
+{
+    /// <summary>
+    /// A join row that lets a user handle one visitation purpose.
+    /// </summary>
+    public class VirtualReceptionRoles
+    {
+        public long Id { get; set; }
+        public long UserId { get; set; }
+        public long VisitationPurposeId { get; set; }
+
+        public virtual Users User { get; set; }
+        public virtual VirtualReceptionVisitationPurposes VisitationPurpose { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using FensaTix.DomainObject.ViewModel;
+using FensaTix.Database.CentralServerControl;
+using FensaTix.IxviTo;
+using Newtonsoft.Json;
+using FensaTix.Utility;
+using RestSharp;
+using System.Data.SqlTypes;
+using FensaTix.Repository;
+using FensaTix.FFCViewModel;
+
+namespace FensaTix.DomainObject.Component
+{
+    public partial class Component
+    {
+        
+    }
+}

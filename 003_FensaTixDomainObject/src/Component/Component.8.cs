@@ -1,0 +1,149 @@
+using System;
+using FensaTix.Database.CentralServerControl;
+using FensaTix.DomainObject.GiftCard;
+using FensaTix.DomainObject.Outbound;
+using FensaTix.DomainObject.RepairOrder;
+using FensaTix.DomainObject.Sales;
+using FensaTix.DomainObject.Testing;
+using FensaTix.TORTELIOEnum;
+using FensaTix.IxviTo;
+using FensaTix.TORTELIOViewModel.ExportTemplate.Component;
+using FensaTix.TORTELIOViewModel.Outbound;
+using FensaTix.TORTELIOViewModel.Products;
+using FensaTix.TORTELIOViewModel.ReportandInquiry;
+using FensaTix.TORTELIOViewModel.RepairOrder;
+using FensaTix.TORTELIOViewModel.Sales;
+using FensaTix.TORTELIOViewModel.Stocktake;
+using FensaTix.TORTELIOViewModel.Testing;
+using FensaTix.TORTELIOViewModel.ViewModel;
+using FensaTix.LoggingManagers.Helper;
+using FensaTix.Repository;
+using FensaTix.Repository.GiftCard;
+using FensaTix.Repository.InventoryManagement;
+using FensaTix.Repository.MessageQueue;
+using FensaTix.Repository.Outbound;
+using FensaTix.Repository.Products;
+using FensaTix.Repository.property;
+using FensaTix.Repository.R_A;
+using FensaTix.Repository.RepairOrders;
+using FensaTix.Repository.Sales;
+using FensaTix.Repository.Stocktake;
+using FensaTix.Repository.Testing;
+using FensaTix.Utility.DTO.AirTable;
+using FensaTix.Utility.DTO.TORTELIORestAPI;
+using FensaTix.Utility;
+using Microsoft.AspNetCore.Http;
+using Microsoft.EntityFrameworkCore;
+using RestSharp;
+using Wiper = FensaTix.DomainObject.Wiper.Wiper;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Microsoft.Extensions.Configuration;
+using AirtableApiClient;
+using DotPulsar;
+using DotPulsar.Abstractions;
+using DotPulsar.Extensions;
+using System.Text.Json;
+using FensaTix.Utility.DTO.Pulsar;
+using System.Net.Mail;
+using FensaTix.DomainObject.Company;
+using FensaTix.Repository.Company;
+using FensaTix.DomainObject.Configuration;
+using FensaTix.Repository.Configuration;
+using FensaTix.DomainObject.ReportandInquiry;
+using FensaTix.Utility.DTO.Odoo;
+using FensaTix.TORTELIOViewModel.Enumerator;
+using FensaTix.DomainObject.QualityControl;
+using FensaTix.Repository.QualityControl;
+using FensaTix.DomainObject.OQC;
+using FensaTix.Repository.OQC;
+using FensaTix.DomainObject.Dashboard;
+
+namespace FensaTix.DomainObject.Component
+{
+    public partial class Component
+    {
+        // Component Refurbishment module
+        public void ComponentRefurbishment()
+        {
+            // An empty Serial means a new serial is being assigned. Otherwise the part's stored
+            // record is reloaded by its current serial.
+            if (Serial.IsNullOrEmpty())
+            {
+                PrevSerial = Serial;
+                // Serial holds NewSerial only while ValidateSerial and ValidateOdooUserId run. It
+                // is then put back, so the payload, the save and the log all use the serial the
+                // part had before.
+                Serial = NewSerial;
+                IsUsed = true;
+                EndOfLife = false;
+                // Grade and Tag are cleared so the refurbished part starts without a grade or tag.
+                // The fault category ids are left as they are and go into the payload unchanged.
+                TestResult.Grade = null;
+                TestResult.Tag = null;
+                // Both branches put the part in warehouse 1, so the logged Location is always "1".
+                Warehouse = 1;                   
+                ValidateSerial();
+                ValidateOdooUserId();
+                Serial = PrevSerial;
+
+                // Every value is written as a quoted JSON string, numbers included. A null field
+                // becomes an empty string.
+                string Data = "";
+                Data += "\"ComponentSerial\" : \""+Serial+"\",";
+                Data += "\"UpdatedBy\" : \""+OdooUserId+"\",";
+                Data += "\"Grade\" : \""+TestResult.Grade+"\",";
+                Data += "\"Location\" : \""+Warehouse+"\",";
+                Data += "\"ComponentMainFaultyCategoryId\" : \""+TestResult.ComponentMainFaultyCategoryId+"\"," ?? 0+"\",";
+                Data += "\"ComponentSubFaultyCategoryId\" : \""+TestResult.ComponentSubFaultyCategoryId+"\"," ?? 0+"\",";
+                Data += "\"Tag\" : \""+TestResult.Tag+"\"" ?? "\"";
+
+                var payload = "{" + Data + "}";
+                // The record is saved before logging, so an exception from the save means no log
+                // entry is written.
+                SaveRefurbishedComponentList();
+                LogAction(payload, LoggingManagers.Helper.Action.SubmitComponentOutboundInformation);
+            }
+            else
+            {
+                ComponentList tempRow = ComponentListRepository.GetOneBySerial(Serial);
+                // A serial with no stored record stops the refurbishment with NotFoundException
+                // before any state changes.
+                if (tempRow.IsNullOrEmpty()) throw new NotFoundException(nameof(Component));
+
+                // ComponentVariantId.Value throws InvalidOperationException if the stored record
+                // has no variant id.
+                VariantId = tempRow.ComponentVariantId.Value;
+                Type = (int)tempRow.ComponentType;  
+                ComponentBatchId = tempRow.ComponentBatchId.ToString();
+                // The user taken from the record's last update is the one validated and logged as
+                // UpdatedBy.
+                OdooUserId = tempRow.LastUpdatedOdooUserId;
+                // Refurbishment always clears end-of-life and marks the part used, whatever the
+                // stored record held.
+                EndOfLife = false;
+                TestResult.Grade = tempRow.TestGrade;
+                TestResult.ComponentMainFaultyCategoryId = tempRow.ComponentMainFaultyCategoryId;
+                TestResult.ComponentSubFaultyCategoryId = tempRow.ComponentSubFaultyCategoryId;
+                TestResult.Tag = tempRow.Tag;
+                IsUsed = true;
+                Warehouse = 1;
+                ValidateSerial();
+                ValidateOdooUserId();
+
+                string Data = "";
+                Data += "\"ComponentSerial\" : \""+Serial+"\",";
+                Data += "\"UpdatedBy\" : \""+OdooUserId+"\",";
+                Data += "\"Grade\" : \""+TestResult.Grade+"\",";
+                Data += "\"Location\" : \""+Warehouse+"\",";
+                Data += "\"ComponentMainFaultyCategoryId\" : \""+TestResult.ComponentMainFaultyCategoryId+"\"," ?? 0+"\",";
+                Data += "\"ComponentSubFaultyCategoryId\" : \""+TestResult.ComponentSubFaultyCategoryId+"\"," ?? 0+"\",";
+                Data += "\"Tag\" : \""+TestResult.Tag+"\"" ?? "\"";
+
+                var payload = "{" + Data + "}";
+                SaveRefurbishedComponentList();
+                LogAction(payload, LoggingManagers.Helper.Action.SubmitComponentOutboundInformation);
+            }
+        }
+    }
+}

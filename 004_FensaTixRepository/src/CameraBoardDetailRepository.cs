@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using System.Linq.Expressions;
+namespace FensaTix.Repository
+{
+    using Database = FensaTix.Database.CentralServerControl;
+
+    /// <summary>
+    /// Holds one camera-board detail per component, looked up by ComponentId rather than by Id.
+    /// </summary>
+    public class CameraBoardDetailRepository
+    {
+        private readonly Database.CentralServerControlContext db;
+
+        public CameraBoardDetailRepository()
+        {
+            db = new Database.CentralServerControlContext();
+        }
+
+        #region Private Methods
+
+        /// <summary>
+        /// Saves a single row inside its own transaction.
+        /// </summary>
+        private void Create(Database.CameraBoardDetail entity)
+        {
+            var tran = db.Database.BeginTransaction();
+            db.CameraBoardDetail.Add(entity);
+            db.SaveChanges();
+            tran.Commit();
+        }
+
+        /// <summary>
+        /// The incoming Id is overwritten with the stored one, so a caller's Id never changes which
+        /// row is updated.
+        /// </summary>
+        private void Update(Database.CameraBoardDetail existingEntity, Database.CameraBoardDetail newEntity)
+        {
+            var tran = db.Database.BeginTransaction();
+            newEntity.Id = existingEntity.Id;
+            var entry = db.Entry(existingEntity);
+            entry.CurrentValues.SetValues(newEntity);
+            tran.Commit();
+            db.SaveChanges();
+        }
+
+        #endregion Private Methods
+
+        /// <summary>
+        /// Matches on ComponentId, so a second call for the same component overwrites the first.
+        /// </summary>
+        public void Upsert(Database.CameraBoardDetail newEntity)
+        {
+            var existingEntity = db.CameraBoardDetail.FirstOrDefault(x => x.ComponentId == newEntity.ComponentId);
+            if (existingEntity == null)
+            {
+                Create(newEntity);
+            }
+            else
+            {
+                Update(existingEntity, newEntity);
+            }
+        }
+
+        /// <summary>
+        /// Returns null when the component has no camera-board detail.
+        /// </summary>
+        public Database.CameraBoardDetail GetOne(Guid componentId)
+        {
+            return db.CameraBoardDetail.Where(w => w.ComponentId == componentId).FirstOrDefault();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace FensaTix.Utility.ViewModel
+{
+    /// <summary>
+    /// Holds one entry per database connection alongside the camera module address, so several
+    /// databases can be configured at once.
+    /// </summary>
+    public class ModulesConfigVM
+    {
+        public List<DatabaseConnectionVM> DatabaseConnectionString { get; set; }
+        public string RetailCamModuleURL { get; set; }
+    }
+}
