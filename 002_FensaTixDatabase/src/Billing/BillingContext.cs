@@ -49,7 +49,7 @@ namespace FensaTix.Database.Billing
                 // by dependency injection always win over this fallback. The server version string
                 // picks the SQL dialect Pomelo generates, so it must match a server this code can
                 // run against.
-                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBBillingDF"), x => x.ServerVersion("10.10.2-mariadb"));
+                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBBillingDF"), ServerVersion.Parse("10.10.2-mariadb"));
             }
         }
 

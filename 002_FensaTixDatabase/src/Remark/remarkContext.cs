@@ -37,7 +37,7 @@ namespace FensaTix.Database.Remark
                 // The server version is pinned rather than detected, so no round trip to the
                 // server is made when the context is built. Keep it in line with the actual
                 // MariaDB server so that generated SQL matches what the server supports.
-                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBRemarkDF"), x => x.ServerVersion("10.10.2-mariadb"));
+                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBRemarkDF"), ServerVersion.Parse("10.10.2-mariadb"));
             }
         }
 

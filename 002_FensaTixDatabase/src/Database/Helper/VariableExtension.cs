@@ -4,6 +4,7 @@ using Newtonsoft.Json.Linq;
 using System.ComponentModel;
 namespace Database.Helper
 {
+    using Enum = System.Enum;
     public static class VariableExtension
     {
         /// <summary>

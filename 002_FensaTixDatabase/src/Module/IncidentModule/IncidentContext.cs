@@ -49,7 +49,7 @@ namespace FensaTix.Database.Module.IncidentModule
                 // The server version is fixed rather than detected, so no connection is opened
                 // just to build the model; the provider uses it to choose which SQL features it
                 // emits.
-                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBIncidentDF"), x => x.ServerVersion("10.10.2-mariadb"));
+                optionsBuilder.UseMySql(DBConnection.Connect("MariaDBIncidentDF"), ServerVersion.Parse("10.10.2-mariadb"));
             }
         }
 

@@ -1,0 +1,18 @@
+using System;
+
+namespace FensaTix.Database.Billing
+{
+    public partial class UsageDetails
+    {
+        public string Id { get; set; }
+        public string PlanId { get; set; }
+        public string CompanySerial { get; set; }
+        public long BranchId { get; set; }
+        public string BranchCode { get; set; }
+        public string BranchName { get; set; }
+        public string Currency { get; set; }
+        public string IsActual { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime EndDate { get; set; }
+    }
+}
