@@ -1,0 +1,42 @@
+#!/usr/bin/env bash
+# Builds the solution and runs every test. Installs MariaDB if missing, starts MariaDB and
+# PostgreSQL on 127.0.0.1, creates the user and databases that RetailCamModulesConfig/Config.json names.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+DB_USER=fensatix DB_PASS=fensatix
+MARIA_DBS="billing incident remark doris retailcamcontrolpanel centralservercontrol resellerportal supportportal retailcammodule"
+
+if ! command -v mariadbd >/dev/null 2>&1 && ! [ -x /usr/sbin/mariadbd ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mariadb-server >/dev/null
+fi
+if ! mariadb-admin ping --silent 2>/dev/null; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+  (mariadbd --user=root --bind-address=127.0.0.1 --port=3306 >/tmp/mariadb.log 2>&1 &)
+  for _ in $(seq 60); do mariadb-admin ping --silent 2>/dev/null && break; sleep 1; done
+fi
+{
+  echo "CREATE USER IF NOT EXISTS '$DB_USER'@'%' IDENTIFIED BY '$DB_PASS';"
+  echo "CREATE USER IF NOT EXISTS '$DB_USER'@'localhost' IDENTIFIED BY '$DB_PASS';"
+  for db in $MARIA_DBS; do
+    echo "CREATE DATABASE IF NOT EXISTS \`$db\`;"
+    echo "GRANT ALL ON \`$db\`.* TO '$DB_USER'@'%'; GRANT ALL ON \`$db\`.* TO '$DB_USER'@'localhost';"
+  done
+} | mariadb -uroot
+
+PG_VER=$(ls /usr/lib/postgresql | sort -n | tail -1)
+pg_ctlcluster "$PG_VER" main status >/dev/null 2>&1 || pg_ctlcluster "$PG_VER" main start
+for _ in $(seq 30); do su postgres -c "psql -h 127.0.0.1 -qAtc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
+su postgres -c "psql -qAt" <<SQL >/dev/null
+DO \$\$ BEGIN
+  IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = '$DB_USER') THEN
+    CREATE ROLE $DB_USER LOGIN PASSWORD '$DB_PASS' CREATEDB;
+  END IF;
+END \$\$;
+SQL
+su postgres -c "psql -qAtc \"SELECT 1 FROM pg_database WHERE datname='odoo'\"" | grep -q 1 \
+  || su postgres -c "psql -qc 'CREATE DATABASE odoo OWNER $DB_USER'"
+
+export KubernetesEnv=true
+dotnet test FensaTix.sln "$@"
