@@ -11,14 +11,17 @@ if ! command -v mariadbd >/dev/null 2>&1 && ! [ -x /usr/sbin/mariadbd ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq mariadb-server >/dev/null
 fi
-if ! mariadb-admin ping --silent 2>/dev/null; then
+if ! mariadb-admin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   (mariadbd --user=root --bind-address=127.0.0.1 --port=3306 >/tmp/mariadb.log 2>&1 &)
-  for _ in $(seq 60); do mariadb-admin ping --silent 2>/dev/null && break; sleep 1; done
+  for _ in $(seq 60); do mariadb-admin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 {
   echo "CREATE USER IF NOT EXISTS '$DB_USER'@'%' IDENTIFIED BY '$DB_PASS';"
   echo "CREATE USER IF NOT EXISTS '$DB_USER'@'localhost' IDENTIFIED BY '$DB_PASS';"
+  # Doris (production) has no key-length limit; the wide composite keys of DorisContext fit
+  # MariaDB's 3072-byte limit only with a one-byte charset, so its stand-in database uses latin1.
+  echo "CREATE DATABASE IF NOT EXISTS \`doris\` CHARACTER SET latin1;"
   for db in $MARIA_DBS; do
     echo "CREATE DATABASE IF NOT EXISTS \`$db\`;"
     echo "GRANT ALL ON \`$db\`.* TO '$DB_USER'@'%'; GRANT ALL ON \`$db\`.* TO '$DB_USER'@'localhost';"
