@@ -41,5 +41,14 @@ SQL
 su postgres -c "psql -qAtc \"SELECT 1 FROM pg_database WHERE datname='odoo'\"" | grep -q 1 \
   || su postgres -c "psql -qc 'CREATE DATABASE odoo OWNER $DB_USER'"
 
+# The MongoDB stand-in (stubs/MongoStandIn) on the port of Config.json's Id 10 entry, stopped on exit.
+MONGO_PORT=$(python3 -c "import json; c=json.load(open('RetailCamModulesConfig/Config.json')); print([p['URL'] for p in c['ProjectConfiguration'] if p['Id']==10][0].rsplit(':',1)[1].strip('/'))")
+dotnet build stubs/MongoStandIn -nologo -v q >/dev/null
+rm -f /tmp/mongostandin.log
+dotnet stubs/MongoStandIn/bin/Debug/net10.0/MongoStandIn.dll "$MONGO_PORT" >/tmp/mongostandin.log 2>&1 &
+MONGO_PID=$!
+trap 'kill $MONGO_PID 2>/dev/null || true' EXIT
+for _ in $(seq 30); do grep -q listening /tmp/mongostandin.log 2>/dev/null && break; sleep 1; done
+
 export KubernetesEnv=true
 dotnet test FensaTix.sln "$@"
