@@ -99,7 +99,6 @@ namespace MongoStandIn
                 case "$nin": return !arg.AsBsonArray.Any(a => MatchEquals(values, a));
                 case "$exists": return (values.Count > 0) == arg.ToBoolean();
                 case "$not": return !MatchCondition(values, arg);
-                case "$size": return values.Any(v => v is BsonArray a && a.Count == arg.ToInt32());
                 case "$regex":
                     string options = ops.GetValue("$options", "").AsString;
                     return MatchEquals(values, arg is BsonRegularExpression r ? new BsonRegularExpression(r.Pattern, r.Options + options) : new BsonRegularExpression(arg.AsString, options));
@@ -184,7 +183,7 @@ namespace MongoStandIn
         }
 
         // Returns the updated copy: either a replacement document (keeping _id) or the result of $-operators.
-        public static BsonDocument ApplyUpdate(BsonDocument doc, BsonDocument update, bool inserting)
+        public static BsonDocument ApplyUpdate(BsonDocument doc, BsonDocument update)
         {
             if (!IsOperatorDocument(update))
             {
@@ -201,15 +200,8 @@ namespace MongoStandIn
                     switch (op.Name)
                     {
                         case "$set": SetPath(result, field.Name, field.Value.DeepClone()); break;
-                        case "$setOnInsert": if (inserting) SetPath(result, field.Name, field.Value.DeepClone()); break;
                         case "$unset": RemovePath(result, field.Name); break;
                         case "$inc": SetPath(result, field.Name, current.Count == 0 ? field.Value : Add(current[0], field.Value)); break;
-                        case "$push":
-                            if (current.Count == 0) { var created = new BsonArray(); SetPath(result, field.Name, created); current.Add(created); }
-                            if (!(current[0] is BsonArray array)) throw new CommandException(2, "BadValue", "$push needs an array at " + field.Name);
-                            if (field.Value is BsonDocument each && each.Contains("$each")) array.AddRange(each["$each"].AsBsonArray.Select(v => v.DeepClone()));
-                            else array.Add(field.Value.DeepClone());
-                            break;
                         default: throw new CommandException(9, "FailedToParse", "unsupported update operator " + op.Name + " (MongoStandIn)");
                     }
                 }
@@ -305,17 +297,10 @@ namespace MongoStandIn
                     if (field.Name == "_id") continue;
                     BsonElement acc = field.Value.AsBsonDocument.GetElement(0);
                     List<BsonValue> values = group.Select(d => Evaluate(d, acc.Value)).ToList();
-                    var present = values.Where(v => !v.IsBsonNull).ToList();
                     switch (acc.Name)
                     {
                         case "$sum": result[field.Name] = Sum(values); break;
                         case "$count": result[field.Name] = group.Count; break;
-                        case "$avg": result[field.Name] = present.Count == 0 ? BsonNull.Value : (BsonValue)(present.Where(v => v.IsNumeric).Sum(v => v.ToDouble()) / present.Count); break;
-                        case "$min": result[field.Name] = present.Count == 0 ? BsonNull.Value : present.Aggregate((x, y) => y.CompareTo(x) < 0 ? y : x); break;
-                        case "$max": result[field.Name] = present.Count == 0 ? BsonNull.Value : present.Aggregate((x, y) => y.CompareTo(x) > 0 ? y : x); break;
-                        case "$first": result[field.Name] = values[0]; break;
-                        case "$last": result[field.Name] = values[values.Count - 1]; break;
-                        case "$push": result[field.Name] = new BsonArray(values); break;
                         default: throw new CommandException(2, "BadValue", "unsupported $group accumulator " + acc.Name + " (MongoStandIn)");
                     }
                 }

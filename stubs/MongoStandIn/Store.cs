@@ -232,7 +232,7 @@ namespace MongoStandIn
                 for (int j = 0; j < coll.Count && (multi || hits.Count == 0); j++) if (Query.Matches(coll[j], q)) hits.Add(j);
                 if (hits.Count == 0 && u.GetValue("upsert", false).ToBoolean())
                 {
-                    BsonDocument doc = Query.ApplyUpdate(Query.UpsertSeed(q), spec, inserting: true);
+                    BsonDocument doc = Query.ApplyUpdate(Query.UpsertSeed(q), spec);
                     Query.EnsureIdFirst(doc);
                     if (coll.Any(d => Query.Same(d["_id"], doc["_id"]))) { errors.Add(DuplicateKey(i, db + "." + cname, doc["_id"])); break; }
                     coll.Add(doc);
@@ -241,7 +241,7 @@ namespace MongoStandIn
                 }
                 foreach (int j in hits)
                 {
-                    BsonDocument after = Query.ApplyUpdate(coll[j], spec, inserting: false);
+                    BsonDocument after = Query.ApplyUpdate(coll[j], spec);
                     n++;
                     if (!after.Equals(coll[j])) modified++;
                     coll[j] = after;
