@@ -1,6 +1,5 @@
 using FensaTix.Database.RetailCamControlPanel;
-using MetaUtility;
-using MetaUtility.ViewModel;
+using FensaTix.Utility.ViewModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;
@@ -106,7 +105,7 @@ namespace FensaTix.Utility
 
             // Blocks synchronously on the call. The response is not checked, so a failed request
             // goes unnoticed here.
-            APIUtility.CallApi(payload).GetAwaiter().GetResult();
+            TORTELIOUtility.CallApi(payload);
         }
 
         /// <summary>
@@ -143,7 +142,7 @@ namespace FensaTix.Utility
 
             // If the API call throws, the file is left in place. If only the SFTP step fails, the
             // API record is already gone.
-            APIUtility.CallApi(payload).GetAwaiter().GetResult();
+            TORTELIOUtility.CallApi(payload);
 
             var SCPConnectionConfig = _rccpcontext.SystemSettings
                 .Where(w => "AirflowSCP".Equals(w.SettingName))
@@ -206,7 +205,7 @@ namespace FensaTix.Utility
                 ParameterList = parameterList
             };
 
-            var response = APIUtility.CallApi(payload).GetAwaiter().GetResult();
+            var response = TORTELIOUtility.CallApi(payload);
 
             // This is the only API call in this class that turns a failed response into an
             // exception.

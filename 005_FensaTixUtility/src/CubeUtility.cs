@@ -11,7 +11,7 @@ using System.Globalization;
 using RestSharp;
 using FensaTix.Utility.ViewModel;
 using System.Text.Json.Serialization;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.Utility
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Utility.GraphQL.Models;
+using GraphQL;
 using GraphQL.Types;
 
 namespace FensaTix.Utility

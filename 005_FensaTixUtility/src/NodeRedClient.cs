@@ -1,4 +1,4 @@
-using MetaUtility.ViewModel;
+using FensaTix.Utility.ViewModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using RestSharp;

@@ -16,7 +16,7 @@ namespace FensaTix.Utility
         /// Sends any non-null payload as a JSON request body and returns whatever
         /// HandleRestResponse yields, which later methods turn back into text and parse again.
         /// </summary>
-        public static object CallWebApi(string url, Method method, object payload = null)
+        public static object CallWebApi(string url, Method method = Method.GET, object payload = null)
         {
             // Project URL 3 is the base for the lookup and action log endpoints, while CallOdoo
             // uses project URL 16.

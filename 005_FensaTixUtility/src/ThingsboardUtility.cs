@@ -391,7 +391,7 @@ namespace FensaTix.Utility
             /// entityTypes, walking up to maxLevel levels in the COMMON relation type group from
             /// the root.
             /// </summary>
-            public static object ConstructEntityRelationsQueryObject(string rootId, string rootType, string direction, int maxLevel, Boolean fetchLastLevelOnly, string[] entityTypes, string relationType)
+            public static object ConstructEntityRelationsQueryObject(string rootId, string rootType, string direction, int maxLevel, Boolean fetchLastLevelOnly, string[] entityTypes, string relationType = null)
             {
                 return new
                 {
@@ -530,7 +530,7 @@ namespace FensaTix.Utility
                     }
                 };
             }
-            public static object ConstructAssetBody(string assetType, string name, TbEntityId id)
+            public static object ConstructAssetBody(string assetType, string name, TbEntityId id = null)
             {
                 return new
                 {

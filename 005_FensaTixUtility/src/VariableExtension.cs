@@ -12,9 +12,6 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Dynamic;
-using Microsoft.CodeAnalysis.Scripting;
-using Microsoft.CodeAnalysis.CSharp.Scripting;
-using Microsoft.CodeAnalysis.Scripting.Hosting;
 using Newtonsoft.Json;
 using System.Collections;
 
@@ -552,7 +549,7 @@ namespace FensaTix.Utility
             foreach (var map in dictcolumnMapping)
             {
                 source = source.Where(r => r[map.Value] != null
-                                     && r[map.Value] != ""
+                                     && r[map.Value].ToString() != ""
                                      && parentSource[map.Key].ToString().ToUpper() == r[map.Value].ToString().ToUpper());
             }
             return source;

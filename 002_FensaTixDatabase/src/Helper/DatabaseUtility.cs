@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace FensaTix.Database.Helper
 {
-    class DatabaseUtility
+    public class DatabaseUtility
     {
         static readonly string ProgramPath = AppDomain.CurrentDomain.BaseDirectory;
 

@@ -1,4 +1,3 @@
-using FensaTix.Database.CentralServer;
 using FensaTix.FFCEnum;
 using FensaTix.Utility;
 using System;

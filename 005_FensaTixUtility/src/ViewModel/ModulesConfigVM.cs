@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+// DatabaseConnectionVM is 002's DBConnectionVM (the item type of Config.json's DatabaseConnectionString) under another name.
+using DatabaseConnectionVM = FensaTix.Database.ViewModel.DBConnectionVM;
 
 namespace FensaTix.Utility.ViewModel
 {

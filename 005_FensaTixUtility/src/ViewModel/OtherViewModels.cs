@@ -1,4 +1,3 @@
-using FensaTix.Utility.Authentication;
 using System.Collections.Generic;
 
 namespace FensaTix.Utility.ViewModel

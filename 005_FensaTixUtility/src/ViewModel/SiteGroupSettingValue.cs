@@ -1,4 +1,3 @@
-using FensaTix.Utility.Authentication;
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
