@@ -1,7 +1,3 @@
-// FFCUtility is the old name of TORTELIOUtility (the FFC -> TORTELIO rename is half done): one class, the old name an
-// alias for this project. A project whose code still says FFCUtility needs the same line.
-global using FFCUtility = FensaTix.Utility.TORTELIOUtility;
-
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,7 +26,7 @@ namespace FensaTix.Utility
     /// access token and the activity logs kept in MongoDB. Where 002's DatabaseUtility already does the work, it is
     /// called.
     /// </summary>
-    public static class TORTELIOUtility
+    public class TORTELIOUtility
     {
         public class ConvertFileContentToObjects<T> : DatabaseUtility.ConvertFileContentToObjects<T> where T : new()
         {
@@ -302,5 +298,13 @@ namespace FensaTix.Utility
                 MongoDBUtility.GetDatabase(DB_NAME).GetCollection<BsonDocument>(collectionName).InsertOne(document);
             }
         }
+    }
+
+    /// <summary>
+    /// The old name of TORTELIOUtility (the FFC -> TORTELIO rename is half done): the same class, so FFCUtility.X
+    /// reaches the same members.
+    /// </summary>
+    public class FFCUtility : TORTELIOUtility
+    {
     }
 }
