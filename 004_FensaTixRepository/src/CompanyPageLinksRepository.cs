@@ -2,7 +2,6 @@ using FensaTix.Database.RetailCamControlPanel;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;
-using Z.EntityFramework.Extensions;
 using System.Linq;
 
 namespace FensaTix.Repository

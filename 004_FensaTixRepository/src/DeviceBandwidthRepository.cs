@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
-using Utility;
 
 namespace FensaTix.Repository
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
-using Utility;
 
 namespace FensaTix.Repository
 {

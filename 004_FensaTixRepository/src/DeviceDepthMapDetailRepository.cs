@@ -1,6 +1,5 @@
 using System.Linq;
 using FensaTix.Database.CentralServerControl;
-using Utility;
 
 namespace FensaTix.Repository
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using FensaTix.Database.CentralServerControl;
-using Utility;
 
 namespace FensaTix.Repository
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using FensaTix.Database.RetailCamControlPanel;
-using Z.EntityFramework.Extensions;
 
 namespace FensaTix.Repository
 {

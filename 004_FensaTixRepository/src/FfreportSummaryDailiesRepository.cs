@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using FensaTix.Database.RetailCamControlPanel;
 using Microsoft.EntityFrameworkCore;
-using Z.EntityFramework.Extensions;
 
 namespace FensaTix.Repository
 {

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using static FensaTix.Enums.RESTEnums;
 
 namespace FensaTix.Repository
 {

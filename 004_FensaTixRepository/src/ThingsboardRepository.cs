@@ -1,5 +1,5 @@
 using FensaTix.Utility;
-using FensaTix.Utility.ThingsboardUtility;
+using static FensaTix.Utility.ThingsboardUtility;
 using Newtonsoft.Json;
 using RestSharp;
 using System;

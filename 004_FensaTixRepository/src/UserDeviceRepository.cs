@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Z.EntityFramework.Extensions;
 using Database = FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Database.RetailCamControlPanel;
 using System.Collections.Generic;

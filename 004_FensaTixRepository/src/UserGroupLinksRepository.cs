@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Z.EntityFramework.Extensions;
 using Database = FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Database.RetailCamControlPanel;
 

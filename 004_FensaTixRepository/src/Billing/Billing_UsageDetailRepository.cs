@@ -4,7 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using AutoMapper;
-using TORTELIOEnum = FensaTix.Enumeration.V4;
 
 namespace FensaTix.Repository.Billing
 {

@@ -5,10 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using FensaTix.Database.RetailCMS;
 using AutoMapper;
 using FensaTix.Database;
-using FensaTix.RetailCMS;
 
 namespace FensaTix.Repository.CentralServerControl
 {

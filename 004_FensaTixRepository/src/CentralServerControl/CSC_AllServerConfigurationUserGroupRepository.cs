@@ -4,12 +4,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using AutoMapper;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.Database.RetailCMS;
-using FensaTix.RetailCMS;
 using FensaTix.Database;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
-using FensaTix.Database.Module.SurveyModule;
 using Microsoft.EntityFrameworkCore.ChangeTracking.Internal;
 using System.Transactions;
 

@@ -5,11 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using FensaTix.Database.RetailCMS;
 using AutoMapper;
 using FensaTix.Database;
-using FensaTix.RetailCMS;
-using FensaTix.Database.Module.SurveyModule;
 using Microsoft.EntityFrameworkCore.ChangeTracking.Internal;
 using System.Transactions;
 

@@ -1,12 +1,7 @@
 using AutoMapper;
-using TORTELIOEnum = FensaTix.Enumeration.V4;
-using static FensaTix.Utility.Constants;
 using Repo = FensaTix.Repository;
 using Newtonsoft.Json;
 using FensaTix.Database.RetailCamControlPanel;
-using TORTELIOModels = FensaTix.Models.V4.RetailCamControlPanel;
-using MongoDB.Driver.GridFS;
-using Z.EntityFramework.Extensions;
 
 using System;
 using System.Data;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.Utility.Common;
-using FensaTix.Enum;
 using Microsoft.EntityFrameworkCore;
 
 

@@ -1,5 +1,4 @@
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.Enum;
 using System;
 using System.Collections.Generic;
 using System.Linq;

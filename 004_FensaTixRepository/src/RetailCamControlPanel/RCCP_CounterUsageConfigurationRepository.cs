@@ -1,7 +1,4 @@
 using AutoMapper;
-using TORTELIOEnum = FensaTix.Enumeration.V4;
-using static FensaTix.Utility.Constants;
-using TORTELIOModels = FensaTix.Models.V4.RetailCamControlPanel;
 
 using System;
 using System.Data;

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using FFCEnum;
-using Utility;
 using FensaTix.Database.RetailCamControlPanel;
 #endregion
 namespace FensaTix.Repository.RetailCamControlPanel

@@ -2,8 +2,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using FFCEnum;
-using Utility;
 using FensaTix.Database.RetailCamControlPanel;
 #endregion
 namespace FensaTix.Repository.RetailCamControlPanel

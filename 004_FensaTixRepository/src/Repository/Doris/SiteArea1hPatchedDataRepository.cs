@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using TORTELIOEnum;
 using FensaTix.Database.RetailCamControlPanel;
 
 namespace Repository.Doris
