@@ -4,8 +4,8 @@ using Microsoft.EntityFrameworkCore;
 namespace FensaTix.Repository
 {
     /// <summary>
-    /// BulkSaveChanges and BulkUpdate as the repositories call them on their contexts, done with
-    /// EF Core itself.
+    /// BulkSaveChanges and BulkUpdate as the repositories call them on their contexts (the calls
+    /// their comments ascribe to Z.EntityFramework.Extensions), done with EF Core itself.
     /// </summary>
     public static class DbContextBulkExtensions
     {
