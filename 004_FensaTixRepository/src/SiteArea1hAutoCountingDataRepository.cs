@@ -49,6 +49,8 @@ namespace FensaTix.Repository
                 newEntity.IsSpecialOp = existingEntity.IsSpecialOp;
                 newEntity.IsWeekDay = existingEntity.IsWeekDay;
                 newEntity.OperateDate = existingEntity.OperateDate;
+                // existingEntity was read by Upsert's own context; attach it here so SaveChanges writes the change.
+                db.SiteArea1hAutoCountingData.Attach(existingEntity);
                 //Set the existing object values with new entity values
                 db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
                 db.SaveChanges();
