@@ -2,7 +2,6 @@ using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Enums;
 using FensaTix.Repository;
 using FensaTix.Utility;
-using FensaTix.ViewModels;
 using Ffareas = FensaTix.Database.RetailCamControlPanel.Ffareas;
 using Ffcameras = FensaTix.Database.RetailCamControlPanel.Ffcameras;
 using System;
@@ -85,7 +84,7 @@ namespace FensaTix.DomainObject
             // and null is returned each time.
             if (null == _tbEntity)
             {
-                Utility.TbEntity tbEntity = ThingsboardRepository.FindAssetByAssetTypeAndAttributeValue("Area", "AreaId", Id, ThingsboardUtility.RequestBodyConstructor.ValueType.NumValue);
+                Utility.TbEntity tbEntity = ThingsboardRepository.FindAssetByAssetTypeAndAttributeValue("Area", "AreaId", Id, ThingsboardUtility.RequestBodyConstructor.ValueType.NUMERIC);
                 if (null != tbEntity) _tbEntity = TbEntity.Create(tbEntity.entityId.id, tbEntity.entityId.entityType);
             }
 
@@ -101,7 +100,7 @@ namespace FensaTix.DomainObject
             // The threshold list is cached after the first call, so thresholds changed later are
             // not seen by this instance.
             if (null == _metricThresholdList)
-                _metricThresholdList = MetricThresholdConfigurationsRepository.GetMany((long)Enums.Enums.MetricConfigurationThresholdType.Area, Id.ToString())
+                _metricThresholdList = MetricThresholdConfigurationsRepository.GetMany((int)Enums.Enums.MetricConfigurationThresholdType.Area, Id.ToString())
                     .Select(entity => MetricThreshold.Create(entity)).ToList();
             return _metricThresholdList;
         }

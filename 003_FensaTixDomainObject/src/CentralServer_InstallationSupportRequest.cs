@@ -5,6 +5,7 @@ using FensaTix.Utility.ViewModel;
 using Newtonsoft.Json.Linq;
 using System;
 using FensaTix.Database.Workspace;
+using FensaTix.Database.SupportPortal;
 using RestSharp;
 
 namespace FensaTix.DomainObject

@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using FensaTix.Database.SupportPortal;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.Repository.Workspace;
 using FensaTix.Utility;

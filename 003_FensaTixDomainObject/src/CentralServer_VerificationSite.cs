@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SiteVerificationDetails = FensaTix.Database.Workspace.SiteVerificationDetails;
 
 namespace FensaTix.DomainObject
 {

@@ -4,6 +4,7 @@ using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Database.Workspace;
 using FensaTix.DomainObject.Device;
 using FensaTix.FFCEnum;
+using FensaTix.Models;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using Newtonsoft.Json;

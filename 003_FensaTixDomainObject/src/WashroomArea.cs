@@ -79,7 +79,7 @@ namespace FensaTix.DomainObject
         {
             // Returns null rather than an empty list when there is no IoT entity.
             if (TbEntity is null) return null;
-            var taskList = ThingsboardRepository.GetRelatedAssetEntities(TbEntity.Id, new[] { "Task" })
+            var taskList = ThingsboardRepository.GetRelatedAssetEntities(TbEntity.Id, new[] { "Task" }, "FROM", "Contains")
                 .Select(child => WashroomTask.Create(child.entityId.id, child.entityId.entityType));
             return taskList.Where(task => task.IsActive)
                 .ToList();

@@ -6,7 +6,6 @@ using FensaTix.Utility;
 using RestSharp;
 using System.Data.SqlTypes;
 using FensaTix.Repository;
-using FensaTix.FFCViewModel;
 
 namespace FensaTix.DomainObject.Component
 {

@@ -14,19 +14,6 @@ namespace FensaTix.DomainObject.Component
 {
     public partial class Component
     {
-        protected string Serial { get; set; }
-        protected int Type { get; set; }
-        protected string Variant { get; set; }
-        protected long VariantId { get; set; }
-        protected string ComponentBatchId { get; set; }
-        protected long TestStatus { get; set; }
-        protected dynamic TestResult { get; set; }
-        protected List<OdooProductVariantVM> VariantList { get; set; }
-        protected string DeviceSerial { get; set; }
-
-        protected ComponentListRepository ComponentListRepository { get; set; }
-        protected ComponentBatchRepository ComponentBatchRepository { get; set; }
-
         private void SaveComponentList()
         {
             ComponentListRepository.Upsert(GetComponentListEntity());

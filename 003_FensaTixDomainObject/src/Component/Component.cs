@@ -17,7 +17,7 @@ namespace FensaTix.DomainObject.Component
     //This is the parent class of all component objects such as:
     //Camera, Antenna, CT, Board,
     //This class conatins the common atributes and methods for all child components.
-    public class Component
+    public partial class Component
     {
         #region properties 
 
@@ -55,9 +55,9 @@ namespace FensaTix.DomainObject.Component
         protected long TestStatus { get; set; }
 
         //Define the test result of the component. The test result will describe on the Grade field.
-        protected object TestResult { get; set; }
+        protected dynamic TestResult { get; set; }
 
-        protected object FlashingResult { get; set; }
+        protected dynamic FlashingResult { get; set; }
 
         //Define if the object has been consumpted into commission;
         protected bool? IsUsed { get; set; } = false;
@@ -235,7 +235,7 @@ namespace FensaTix.DomainObject.Component
             };
 
             // Check Batch ID is exist in database table ComponentBatch.
-            ComponentBatch componentBatch = ComponentBatchRepository.GetOne(r);
+            Database.CentralServerControl.ComponentBatch componentBatch = ComponentBatchRepository.GetOne(r);
 
             if (componentBatch.IsNullOrEmpty()) {
                 throw new InvalidTypeException("ComponentBatchId", this.ComponentBatchId);

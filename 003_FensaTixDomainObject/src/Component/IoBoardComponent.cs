@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Database.CentralServerControl;
 using FensaTix.Repository;
-using FensaTix.DomainObject.View;
 using FensaTix.DomainObject.ViewModel;
 using Newtonsoft.Json;
 using Console = System.Console;

@@ -4,7 +4,6 @@ using FensaTix.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FensaTix.DomainObject.Serializer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using FensaTix.IxviTo;

@@ -6,6 +6,7 @@ using FensaTix.Database.CentralServerControl;
 using FensaTix.DomainObject.Verification;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.IxviTo;
+using FensaTix.Models;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using FensaTix.Utility.ViewModel;
@@ -184,7 +185,7 @@ namespace FensaTix.DomainObject.Device
         public void CheckIsRefurbishment()
         {
             string cmd = "api/odoo/GetBomListByProductCode?productCode=" + this.ManufacturingCode;
-            ApiResponse response = JsonConvert.DeserializeObject<ApiResponse>(OdooUtility.CallWebApi(cmd).ToString());
+            ApiResponse response = JsonConvert.DeserializeObject<ApiResponse>(OdooUtility.CallWebApi(cmd, Method.GET).ToString());
             if (response.Status == 200)
             {
                 var bomlist = JsonConvert.DeserializeObject<List<ManufacturingBomListDetails>>(response.Data.ToString());

@@ -168,7 +168,7 @@ namespace FensaTix.DomainObject.Notification
             this.ValidateId();
             var notificationObj = this.NotificationRepository.GetOne(Guid.Parse(this.Id));
             if (notificationObj.IsNullOrEmpty())
-                throw new IxviTo.NotFoundException(message: "Notification");
+                throw new IxviTo.NotFoundException("Notification");
 
             // The read time is set on the stored object, not on this instance, so ReadDateTime
             // here stays as it was.

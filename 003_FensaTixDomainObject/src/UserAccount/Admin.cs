@@ -1,4 +1,3 @@
-using Database.FFCamera;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.Repository;
 using FensaTix.Utility;

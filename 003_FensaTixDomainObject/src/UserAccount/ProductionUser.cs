@@ -1,14 +1,11 @@
-using Archi.DomainObject;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.Utility.ViewModel;
 using FensaTix.Repository;
 using System;
 using System.Collections.Generic;
-using FensaTix.Core.DomainObject;
 using System.Linq.Expressions;
 using FensaTix.DomainObject.Device;
 using FensaTix.Utility;
-using FensaTix.Utility.ViewModel.PowerBi;
 using Newtonsoft.Json;
 
 namespace FensaTix.DomainObject.UserAccount

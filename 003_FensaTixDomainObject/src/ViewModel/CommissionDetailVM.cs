@@ -4,7 +4,7 @@ namespace FensaTix.DomainObject.ViewModel
 {
     public class TortelioMiniVM
     {
-        public TortelioMiniCommissionResultVM TortelioMiniCommissionResult { get; set; }
+        public FfcMiniCommissionResultVM TortelioMiniCommissionResult { get; set; }
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ namespace FensaTix.DomainObject.ViewModel
     }
     public class TortelioMiniBoardVM
     {
-        public List<TortelioMiniBoardTestResultVM> TortelioMiniBoardTestResultList { get; set; }
+        public List<FfcMiniBoardTestResultVM> TortelioMiniBoardTestResultList { get; set; }
     }
     public class IoBoardVM
     {

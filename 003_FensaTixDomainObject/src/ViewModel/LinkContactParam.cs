@@ -1,4 +1,3 @@
-using FFCViewModel.ViewModel.ContactModule;
 using System.Collections.Generic;
 
 namespace FensaTix.DomainObject.ViewModel

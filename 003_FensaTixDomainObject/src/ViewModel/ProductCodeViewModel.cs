@@ -1,13 +1,8 @@
 using FensaTix.FFCEnum;
 using System.Collections.Generic;
-using static FensaTix.DomainObject.Entity.ProductCode;
 
 namespace FensaTix.DomainObject.ViewModel
 {
-    /// <summary>
-    /// This class shares its name with Entity.ProductCode. A using static directive imports only
-    /// members, so here ProductCode means this view model.
-    /// </summary>
     public class ProductCode
     {
         public string CameraLens { get; set; }

@@ -1,4 +1,3 @@
-using FensaTix.DomainObject.Entity;
 using System;
 
 namespace FensaTix.DomainObject.ViewModel

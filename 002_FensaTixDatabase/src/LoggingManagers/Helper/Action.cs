@@ -49,6 +49,8 @@ namespace LoggingManagers.Helper
         UpdatePassField = 42,
         UpdateTime = 43,
         WifiModuleTest = 44,
-        WifiSsidCheck = 45
+        WifiSsidCheck = 45,
+        ProductFlashed = 46,
+        ComponentEndOfLife = 47
     }
 }

@@ -21,7 +21,7 @@ namespace FensaTix.DomainObject.Component.Factory
                 case (int)ComponentType.PowerBoard:
                     return new PowerBoardComponent(componentVM);
                 case (int)ComponentType.TORTELIOMiniBoard:
-                    return new TortelioMiniBoardComponent(componentVM);
+                    return new FfcMiniBoardComponent(componentVM);
                 case (int)ComponentType.IOBoard:
                     return new IoBoardComponent(componentVM);
                 case (int)ComponentType.BodyCase:
