@@ -5,7 +5,6 @@ using FensaTix.Utility.ViewModel;
 using Newtonsoft.Json.Linq;
 using System;
 using FensaTix.Database.Workspace;
-using FensaTix.Database.SupportPortal;
 using RestSharp;
 
 namespace FensaTix.DomainObject

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using FensaTix.Database.SupportPortal;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.Repository.Workspace;
 using FensaTix.Utility;

@@ -5,6 +5,7 @@ using FensaTix.Database.Workspace;
 using FensaTix.DomainObject.Device;
 using FensaTix.FFCEnum;
 using FensaTix.Models;
+using SourceOfNewVerification = FensaTix.FFCEnum.SourceOfNewVerification;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using Newtonsoft.Json;

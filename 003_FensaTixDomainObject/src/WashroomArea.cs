@@ -2,7 +2,6 @@ using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Utility;
-using LoggingModule;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -676,5 +676,28 @@ namespace FensaTix.Utility
                 }
             }
         }
+
+        // Named by 003 (WashroomArea, CentralServer_*SupportRequest). An Olson (IANA) or Noda (tzdb) zone name gives
+        // its TimeZoneInfo, or null when the system knows no such zone.
+        public static TimeZoneInfo OlsonTimeZoneToTimeZoneInfo(this string olsonName)
+        {
+            return TimeZoneInfo.TryFindSystemTimeZoneById(olsonName ?? "", out TimeZoneInfo timeZone) ? timeZone : null;
+        }
+
+        public static TimeZoneInfo NodaTimeZoneToTimeZoneInfo(this string nodaName)
+        {
+            return TimeZoneInfo.TryFindSystemTimeZoneById(nodaName ?? "", out TimeZoneInfo timeZone) ? timeZone : null;
+        }
+
+        public static DateTime ConvertUtcToTimeZone(this DateTime utcDateTime, TimeZoneInfo timeZone)
+        {
+            return TimeZoneInfo.ConvertTimeFromUtc(utcDateTime, timeZone);
+        }
+
+        // The exception's type, message, inner exceptions and stack trace as one text.
+        public static string ProcessExceptionDetails(this Exception exception)
+        {
+            return exception.ToString();
+        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using SystemEnum = FensaTix.FFCEnum.SystemEnum;
 using Data = FensaTix.Database.CentralServerControl.ComponentList;
 
 namespace FensaTix.DomainObject.Component {

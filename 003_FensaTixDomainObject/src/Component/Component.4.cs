@@ -6,7 +6,7 @@ using FensaTix.Utility;
 using FensaTix.Repository;
 using Newtonsoft.Json.Linq;
 using FensaTix.IxviTo;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using Newtonsoft.Json;
 using LoggingManagers.Helper;
 

@@ -2,7 +2,6 @@ using FensaTix.IxviTo;
 using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Utility;
-using LoggingModule;
 using System;
 using System.Collections.Generic;
 

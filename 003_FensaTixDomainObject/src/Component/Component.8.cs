@@ -1,6 +1,6 @@
 using System;
 using FensaTix.Database.CentralServerControl;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.IxviTo;
 using FensaTix.Repository;
 using FensaTix.Utility;

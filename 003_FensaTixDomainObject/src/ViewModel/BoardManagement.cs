@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Utility;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.DomainObject.ViewModel
 {

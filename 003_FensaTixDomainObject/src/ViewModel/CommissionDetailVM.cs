@@ -1,4 +1,4 @@
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.DomainObject.ViewModel
 {

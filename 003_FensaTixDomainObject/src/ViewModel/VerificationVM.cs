@@ -1,4 +1,4 @@
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;

@@ -1,6 +1,7 @@
 using System;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.IxviTo;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.DomainObject.Component.Factory
 {

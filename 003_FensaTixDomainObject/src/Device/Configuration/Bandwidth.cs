@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using Newtonsoft.Json;
-using static FensaTix.Utility.Common;
 
 namespace FensaTix.DomainObject.Device.Configuration
 {

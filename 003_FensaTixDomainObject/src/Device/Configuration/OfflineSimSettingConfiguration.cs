@@ -1,10 +1,9 @@
 using System;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using Newtonsoft.Json;
-using static FensaTix.Utility.Common;
 
 namespace FensaTix.DomainObject.Device.Configuration
 {

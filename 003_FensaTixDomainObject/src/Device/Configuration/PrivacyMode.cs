@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using Microsoft.EntityFrameworkCore.Internal;
 using Newtonsoft.Json;
-using static FensaTix.Utility.Common;
 
 namespace FensaTix.DomainObject.Device.Configuration
 {

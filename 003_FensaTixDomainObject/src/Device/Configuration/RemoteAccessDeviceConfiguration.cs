@@ -1,5 +1,5 @@
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Repository.RetailCamControlPanel;
 using FensaTix.Utility;

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using FensaTix.Database.RetailCamControlPanel;
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using Newtonsoft.Json;
-using static FensaTix.Utility.Common;
 
 namespace FensaTix.DomainObject.Device.Configuration
 {

@@ -1,4 +1,4 @@
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 using FensaTix.IxviTo;
 
 
