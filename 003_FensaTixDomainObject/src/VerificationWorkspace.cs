@@ -4,6 +4,8 @@ using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Database.Workspace;
 using FensaTix.DomainObject.Device;
 using FensaTix.FFCEnum;
+using FensaTix.Models;
+using SourceOfNewVerification = FensaTix.FFCEnum.SourceOfNewVerification;
 using FensaTix.Repository;
 using FensaTix.Utility;
 using Newtonsoft.Json;

@@ -2,7 +2,6 @@ using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.FFCEnum;
 using FensaTix.Repository;
 using FensaTix.Utility;
-using LoggingModule;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -79,7 +78,7 @@ namespace FensaTix.DomainObject
         {
             // Returns null rather than an empty list when there is no IoT entity.
             if (TbEntity is null) return null;
-            var taskList = ThingsboardRepository.GetRelatedAssetEntities(TbEntity.Id, new[] { "Task" })
+            var taskList = ThingsboardRepository.GetRelatedAssetEntities(TbEntity.Id, new[] { "Task" }, "FROM", "Contains")
                 .Select(child => WashroomTask.Create(child.entityId.id, child.entityId.entityType));
             return taskList.Where(task => task.IsActive)
                 .ToList();

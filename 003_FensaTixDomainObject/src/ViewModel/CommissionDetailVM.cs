@@ -1,10 +1,10 @@
-using FensaTix.TORTELIOEnum;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.DomainObject.ViewModel
 {
     public class TortelioMiniVM
     {
-        public TortelioMiniCommissionResultVM TortelioMiniCommissionResult { get; set; }
+        public FfcMiniCommissionResultVM TortelioMiniCommissionResult { get; set; }
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using FensaTix.DomainObject.ViewModel;
 using FensaTix.IxviTo;
+using FensaTix.FFCEnum;
 
 namespace FensaTix.DomainObject.Component.Factory
 {
@@ -21,7 +22,7 @@ namespace FensaTix.DomainObject.Component.Factory
                 case (int)ComponentType.PowerBoard:
                     return new PowerBoardComponent(componentVM);
                 case (int)ComponentType.TORTELIOMiniBoard:
-                    return new TortelioMiniBoardComponent(componentVM);
+                    return new FfcMiniBoardComponent(componentVM);
                 case (int)ComponentType.IOBoard:
                     return new IoBoardComponent(componentVM);
                 case (int)ComponentType.BodyCase:
