@@ -23,14 +23,14 @@ namespace FensaTix.DomainObject
             var response = new MethodResponse();
             try
             {
-                var url = FFCUtility.GetProjectURL(2) + "SupportTicket/CreateSupportTicketExternal";
+                var url = TORTELIOUtility.GetProjectURL(2) + "SupportTicket/CreateSupportTicketExternal";
                 var restClient = new RestClient(url);
                 // A timeout of -1 lets the call wait with no limit.
                 restClient.Timeout = -1;
                 var restRequest = new RestRequest(Method.POST);
                 restRequest.RequestFormat = DataFormat.Json;
                 restRequest.AddJsonBody(supportTicketExternal);
-                restRequest.AddHeader("AToken", FFCUtility.EncryptHexAccessToken(_accessToken));
+                restRequest.AddHeader("AToken", TORTELIOUtility.EncryptHexAccessToken(_accessToken));
                 var res = restClient.Execute(restRequest);
                 if (res.StatusCode == HttpStatusCode.OK)
                 {

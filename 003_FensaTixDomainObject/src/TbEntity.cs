@@ -69,7 +69,7 @@ namespace FensaTix.DomainObject
 
         public DateTime GetTimeseriesTimestamp(string key)
         {
-            return FFCUtility.ConvertToDateTime(ThingsboardUtility.GetTimeseriesTimestamp(GetTimeseries(), key));
+            return TORTELIOUtility.ConvertToDateTime(ThingsboardUtility.GetTimeseriesTimestamp(GetTimeseries(), key));
         }
 
         public void RefreshAttributes()

@@ -129,7 +129,7 @@ namespace FensaTix.DomainObject
                         Type = "Live_Occupancy",
                         LoginPersonID = 1
                     };
-                    FFCUtility.SendByPulsarClient("ffc-liveoccupancydata", JsonConvert.SerializeObject(dataObj));
+                    TORTELIOUtility.SendByPulsarClient("ffc-liveoccupancydata", JsonConvert.SerializeObject(dataObj));
                     break;
             }
         }

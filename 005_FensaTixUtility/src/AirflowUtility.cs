@@ -36,7 +36,7 @@ namespace FensaTix.Utility
 
             try
             {
-                var privateKeyFile = new PrivateKeyFile(FFCUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>());
+                var privateKeyFile = new PrivateKeyFile(TORTELIOUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>());
 
                 using (var scpClient = new ScpClient(SCPSettings["HostName"].ToObject<string>(), SCPSettings["PortNumber"].ToObject<int>(), SCPSettings["UserName"].ToObject<string>(), privateKeyFile))
                 {
@@ -51,10 +51,10 @@ namespace FensaTix.Utility
             catch (Exception e)
             {
                 // The log records the connection settings but not the passphrase.
-                FFCUtility.WriteLogs("DateTime Utc : " + DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") +
+                TORTELIOUtility.WriteLogs("DateTime Utc : " + DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") +
                 " \n | localDirectory :" + localDirectory +
                 " \n | fileName :" + fileName +
-                " \n | PrivateKeyFilePath : " + FFCUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>() +
+                " \n | PrivateKeyFilePath : " + TORTELIOUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>() +
                 " \n | HostName : " + SCPSettings["HostName"].ToObject<string>() +
                 " \n | PortNumber : " + SCPSettings["PortNumber"].ToObject<string>() +
                 " \n | UserName : " + SCPSettings["UserName"].ToObject<string>() +
@@ -155,7 +155,7 @@ namespace FensaTix.Utility
             // error reaches the caller.
             var privateKeyFile = new PrivateKeyFile[]
             {
-                new PrivateKeyFile(FFCUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>())
+                new PrivateKeyFile(TORTELIOUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>())
             };
 
             using (var sftp = new SftpClient(SCPSettings["HostName"].ToObject<string>(), SCPSettings["PortNumber"].ToObject<int>(), SCPSettings["UserName"].ToObject<string>(), privateKeyFile))
@@ -247,7 +247,7 @@ namespace FensaTix.Utility
 
             try
             {
-                var privateKeyFile = new PrivateKeyFile(FFCUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>());
+                var privateKeyFile = new PrivateKeyFile(TORTELIOUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>(), SCPSettings["PrivateKeyPassphrase"].ToObject<string>());
 
                 using (var scpClient = new ScpClient(SCPSettings["HostName"].ToObject<string>(), SCPSettings["PortNumber"].ToObject<int>(), SCPSettings["UserName"].ToObject<string>(), privateKeyFile))
                 {
@@ -260,10 +260,10 @@ namespace FensaTix.Utility
             }
             catch (Exception e)
             {
-                FFCUtility.WriteLogs("DateTime Utc : " + DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") +
+                TORTELIOUtility.WriteLogs("DateTime Utc : " + DateTime.UtcNow.ToString("yyyy-MM-dd HH:mm:ss") +
                 " \n | localDirectory :" + localDirectory +
                 " \n | fileName :" + fileName +
-                " \n | PrivateKeyFilePath : " + FFCUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>() +
+                " \n | PrivateKeyFilePath : " + TORTELIOUtility.GetProjectRootDirectory() + SCPSettings["SshPrivateKeyPath"].ToObject<string>() +
                 " \n | HostName : " + SCPSettings["HostName"].ToObject<string>() +
                 " \n | PortNumber : " + SCPSettings["PortNumber"].ToObject<string>() +
                 " \n | UserName : " + SCPSettings["UserName"].ToObject<string>() +

@@ -77,8 +77,8 @@ namespace FensaTix.Utility
                 };
 
 
-            IRestResponse restResponse = FFCUtility.CallApi(apiPayload);
-            dynamic result = FFCUtility.HandleRestResponse(restResponse);
+            IRestResponse restResponse = TORTELIOUtility.CallApi(apiPayload);
+            dynamic result = TORTELIOUtility.HandleRestResponse(restResponse);
             return result;
         }
     }

@@ -20,14 +20,14 @@ namespace FensaTix.Utility
             RetailCamModuleConfigVM RetailCamModuleConfig = null;
             try
             {
-                FFCUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM> ModelMapper = new FFCUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM>();
-                if (FFCUtility.IsLocalDebug())
+                TORTELIOUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM> ModelMapper = new TORTELIOUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM>();
+                if (TORTELIOUtility.IsLocalDebug())
                 {
                     RetailCamModuleConfig = ModelMapper.MapContentToObject(@"C:\RetailCamModulesConfig\Config.json");
                 }
                 else
                 {
-                    RetailCamModuleConfig = ModelMapper.MapContentToObject($@"{FFCUtility.RetailCamModuleRoot()}RetailCamModulesConfig\Config.json");
+                    RetailCamModuleConfig = ModelMapper.MapContentToObject($@"{TORTELIOUtility.RetailCamModuleRoot()}RetailCamModulesConfig\Config.json");
                 }
             }
             catch (Exception)
@@ -101,7 +101,7 @@ namespace FensaTix.Utility
             catch (Exception ex)
             {
                 result.IsSuccessful = false;
-                result.ErrorMessage = FFCUtility.ConvertModelToString(ex, false);
+                result.ErrorMessage = TORTELIOUtility.ConvertModelToString(ex, false);
             }
             return result;
         }

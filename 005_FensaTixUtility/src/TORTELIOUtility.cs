@@ -299,12 +299,4 @@ namespace FensaTix.Utility
             }
         }
     }
-
-    /// <summary>
-    /// The old name of TORTELIOUtility (the FFC -> TORTELIO rename is half done): the same class, so FFCUtility.X
-    /// reaches the same members.
-    /// </summary>
-    public class FFCUtility : TORTELIOUtility
-    {
-    }
 }

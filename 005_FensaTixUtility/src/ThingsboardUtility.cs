@@ -13,10 +13,10 @@ namespace FensaTix.Utility
         /// <summary>
         /// The host string is concatenated straight onto "api", so it must end with a slash.
         /// </summary>
-        private static readonly string HOST_ADDRESS = FFCUtility.GetProjectURL(9);
+        private static readonly string HOST_ADDRESS = TORTELIOUtility.GetProjectURL(9);
         private static readonly string ROUTE = HOST_ADDRESS + "api";
         private static readonly string USERNAME = "tenant@thingsboard.org";
-        private static readonly string PASSWORD = FFCUtility.IsLocalDebug() ? "tenant" : FFCUtility.IsStaging() ? "tenant" : "<THINGSBOARD_PASSWORD>";
+        private static readonly string PASSWORD = TORTELIOUtility.IsLocalDebug() ? "tenant" : TORTELIOUtility.IsStaging() ? "tenant" : "<THINGSBOARD_PASSWORD>";
         /// <summary>
         /// The token is cached for 9000 seconds, which is 2.5 hours, counted from when it was
         /// obtained on this machine's clock.

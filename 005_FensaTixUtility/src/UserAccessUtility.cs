@@ -8,7 +8,7 @@ namespace FensaTix.Utility
         {
             // Only the token argument varies here; both other arguments are passed as empty
             // strings.
-            AccessToken tk = FFCUtility.DecryptHexAccessToken("", aToken, "");
+            AccessToken tk = TORTELIOUtility.DecryptHexAccessToken("", aToken, "");
             return tk.UserID;
         }
     }

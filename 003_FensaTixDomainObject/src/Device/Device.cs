@@ -608,7 +608,7 @@ namespace FensaTix.DomainObject.Device
                 Serial = this.Serial,
                 Grade = deviceCommonTestResult.Grade,
                 Details = this.Details,
-                UploadedDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : FFCUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
+                UploadedDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : TORTELIOUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
             };
             DeviceWifiSsidDetailRepository.Upsert(wifiSsidDetail);
 
@@ -619,9 +619,9 @@ namespace FensaTix.DomainObject.Device
                 Grade = deviceCommonTestResult.Grade,
                 ActionDetails = this.Details,
                 UpdatedBy = this.UserId,
-                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : FFCUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
+                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : TORTELIOUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
             };
-            FFCUtility.LoggingModule.CreateLog(wifiSsidLog);
+            TORTELIOUtility.LoggingModule.CreateLog(wifiSsidLog);
         }
 
         /// <summary>
@@ -646,9 +646,9 @@ namespace FensaTix.DomainObject.Device
                 CompanySerial = this.Serial,
                 Grade = this.Grade,
                 UpdatedBy = this.UserId,
-                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : FFCUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
+                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : TORTELIOUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
             };
-            FFCUtility.LoggingModule.CreateLog(productionLog);
+            TORTELIOUtility.LoggingModule.CreateLog(productionLog);
         }
 
         public void LogActivity(LoggingManagers.Helper.Action action, string actionDetails, long? updatedByUserId = null)
@@ -662,9 +662,9 @@ namespace FensaTix.DomainObject.Device
                 UpdatedBy = updatedByUserId == null ? this.UserId : updatedByUserId.Value,
                 CompanyId = this.CompanyId,
                 BranchId = this.BranchId,
-                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : FFCUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
+                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : TORTELIOUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
             };
-            FFCUtility.LoggingModule.CreateLog(activityLog);
+            TORTELIOUtility.LoggingModule.CreateLog(activityLog);
         }
 
         private List<Database.RetailCamControlPanel.FfcounterCameraHcs> GetSQLHealthCheckList(string startDateTime, string endDateTime)
@@ -789,9 +789,9 @@ namespace FensaTix.DomainObject.Device
                 Action = LoggingManagers.Helper.Action.ProductionStageStockIn,
                 CompanySerial = this.Serial,
                 UpdatedBy = this.UserId,
-                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : FFCUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
+                UploadedLocalDateTime = this.ClientMachineTimeZone.IsNullOrEmpty() ? DateTime.UtcNow : TORTELIOUtility.GetLocalDateTime(DateTime.UtcNow, this.ClientMachineTimeZone)
             };
-            FFCUtility.LoggingModule.CreateLog(productionLog);
+            TORTELIOUtility.LoggingModule.CreateLog(productionLog);
 
             // This uses the normal skip rules, so stock-in only succeeds when StockIn is the next
             // stage, the current one, or an earlier one in the sequence. The ERP update above has

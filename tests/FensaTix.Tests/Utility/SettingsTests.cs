@@ -32,7 +32,7 @@ namespace FensaTix.Tests.Utility
             Assert.Equal("dbo", database.DatabaseNamespace.DatabaseName);
             Assert.Equal(new MongoUrl(ShippedURL(10)).Server, database.Client.Settings.Server);
             Assert.Equal(ShippedURL(11), TORTELIOUtility.GetProjectURL(ProjectURL.CubeJs));
-            Assert.Equal(ShippedURL(9), FFCUtility.GetProjectURL(9));
+            Assert.Equal(ShippedURL(9), TORTELIOUtility.GetProjectURL(9));
         }
 
         [Fact]
@@ -52,7 +52,7 @@ namespace FensaTix.Tests.Utility
         [Fact]
         public void AnAccessTokenSurvivesTheHexForm()
         {
-            var aToken = FFCUtility.EncryptHexAccessToken(new AccessToken { UserID = 4321 });
+            var aToken = TORTELIOUtility.EncryptHexAccessToken(new AccessToken { UserID = 4321 });
             Assert.Matches("^[0-9A-F]+$", aToken);
             Assert.Equal(4321, UserAccessUtility.GetUserId(aToken));
         }
@@ -61,9 +61,9 @@ namespace FensaTix.Tests.Utility
         public void LoggingModule_StoresEachEntryInTheDboCollectionOfItsKind()
         {
             var serial = "S" + Guid.NewGuid().ToString("N");
-            FFCUtility.LoggingModule.CreateLog(new DeviceActivityLog { CompanySerial = serial, Action = LoggingManagers.Helper.Action.StockIn });
+            TORTELIOUtility.LoggingModule.CreateLog(new DeviceActivityLog { CompanySerial = serial, Action = LoggingManagers.Helper.Action.StockIn });
             TORTELIOUtility.LoggingModule.CreateLog(new ComponentActivityLog { ComponentSerial = serial, ComponentType = "BodyCase" });
-            FFCUtility.LoggingModule.CreateLog(new DeviceProductionLog { CompanySerial = serial, Grade = "A" });
+            TORTELIOUtility.LoggingModule.CreateLog(new DeviceProductionLog { CompanySerial = serial, Grade = "A" });
 
             var dbo = MongoDBUtility.GetDatabase("dbo");
             BsonDocument Find(string collection, string field) =>
