@@ -27,13 +27,13 @@ namespace FensaTix.Repository
         }
 
         /// <summary>
-        /// existingEntity is ignored; newEntity is saved as-is by its own key, and every column is
-        /// written.
+        /// newEntity takes the stored row's Id and is saved by it; every column is written.
         /// </summary>
         private void Update(CounterHealthChecks existingEntity, CounterHealthChecks newEntity)
         {
 
             using var db = new RetailCamControlPanelContext();
+            newEntity.Id = existingEntity.Id;
             db.CounterHealthChecks.Update(newEntity);
             db.SaveChanges();
         }
@@ -91,8 +91,6 @@ namespace FensaTix.Repository
             }
             else
             {
-                // newEntity needs the stored row's key set already, since Update here does not
-                // copy Id from exist.
                 this.Update(exist, newEntity);
             }
         }
