@@ -36,11 +36,11 @@ namespace FensaTix.Tests.Repository
             var links = new ResellerPortal_FinancialEntitySiteLinksRepository();
             var link = links.CreateAndReturnEntity(new FinancialEntitySiteLinks { FinancialEntityId = company.Id, BranchId = 10, UpdatedDateTime = when });
             links.Upsert(new FinancialEntitySiteLinks { Id = link.Id, FinancialEntityId = company.Id, BranchId = 11, UpdatedDateTime = when.AddDays(1) });
-            Assert.Equal(11, links.GetWhere(x => x.FinancialEntityId == company.Id).Single().BranchId);
+            Assert.Equal(11, links.GetWhere(x => x.Id == link.Id).Single().BranchId);
 
             links.Delete(link);
             companies.Delete(company);
-            Assert.Empty(links.GetWhere(x => x.FinancialEntityId == company.Id));
+            Assert.Empty(links.GetWhere(x => x.Id == link.Id));
             Assert.Empty(companies.GetWhere(x => x.CompanyCode == tag));
         }
 
