@@ -11,12 +11,19 @@ namespace FensaTix.Database
     /// </summary>
     public static class ContextProvider
     {
+        /// <summary>
+        /// The Config.json that DBConnection.Connect reads, chosen by environment as it does.
+        /// </summary>
+        public static string ConfigFilePath()
+        {
+            return DatabaseUtility.IsLocalDebug() ? @"C:\RetailCamModulesConfig\Config.json"
+                : DatabaseUtility.KubernetesEnv() ? $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig/Config.json"
+                : $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig\\Config.json";
+        }
+
         public static void UseConfiguredProvider(this DbContextOptionsBuilder optionsBuilder, string name)
         {
-            var Dbs = new DatabaseUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM>().MapContentToObject(DatabaseUtility.IsLocalDebug()
-                    ? @"C:\RetailCamModulesConfig\Config.json"
-                    : DatabaseUtility.KubernetesEnv() ? $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig/Config.json"
-                    : $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig\\Config.json");
+            var Dbs = new DatabaseUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM>().MapContentToObject(ConfigFilePath());
 
             // The same entry Connect takes: first enabled one of that name with a DataSource.
             if (Dbs.DatabaseConnectionString.Find(f => f.Name == name && f.IsEnabled && !string.IsNullOrEmpty(f.DataSource))?.DBProviderType == DBProviderType.MariaDB)

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using DotPulsar;
 using DotPulsar.Extensions;
+using FensaTix.Database;
 using FensaTix.Database.Helper;
 using FensaTix.Database.ViewModel;
 using FensaTix.FFCEnum;
@@ -59,21 +60,11 @@ namespace FensaTix.Utility
         }
 
         /// <summary>
-        /// The Config.json that DBConnection.Connect reads.
-        /// </summary>
-        static string RetailCamModulesConfigFilePath()
-        {
-            return DatabaseUtility.IsLocalDebug() ? @"C:\RetailCamModulesConfig\Config.json"
-                : DatabaseUtility.KubernetesEnv() ? $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig/Config.json"
-                : $"{DatabaseUtility.RetailCamModuleRoot()}RetailCamModulesConfig\\Config.json";
-        }
-
-        /// <summary>
         /// The URL of the ProjectConfiguration entry with this Id in Config.json.
         /// </summary>
         public static string GetProjectURL(int id)
         {
-            var config = new ConvertFileContentToObjects<RetailCamModuleConfigVM>().MapContentToObject(RetailCamModulesConfigFilePath());
+            var config = new ConvertFileContentToObjects<RetailCamModuleConfigVM>().MapContentToObject(ContextProvider.ConfigFilePath());
             return config.ProjectConfiguration.First(p => p.Id == id).URL;
         }
 
@@ -102,7 +93,7 @@ namespace FensaTix.Utility
         /// </summary>
         public static object GetRetailCamModulesConfig(string key)
         {
-            return JObject.Parse(File.ReadAllText(RetailCamModulesConfigFilePath()))[key];
+            return JObject.Parse(File.ReadAllText(ContextProvider.ConfigFilePath()))[key];
         }
 
         /// <summary>
