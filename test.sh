@@ -30,7 +30,7 @@ fi
 
 PG_VER=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_ctlcluster "$PG_VER" main status >/dev/null 2>&1 || pg_ctlcluster "$PG_VER" main start
-for _ in $(seq 30); do su postgres -c "psql -h 127.0.0.1 -qAtc 'select 1'" >/dev/null 2>&1 && break; sleep 1; done
+for _ in $(seq 30); do pg_isready -q -h 127.0.0.1 -p 5432 && break; sleep 1; done
 su postgres -c "psql -qAt" <<SQL >/dev/null
 DO \$\$ BEGIN
   IF NOT EXISTS (SELECT FROM pg_roles WHERE rolname = '$DB_USER') THEN
@@ -41,14 +41,23 @@ SQL
 su postgres -c "psql -qAtc \"SELECT 1 FROM pg_database WHERE datname='odoo'\"" | grep -q 1 \
   || su postgres -c "psql -qc 'CREATE DATABASE odoo OWNER $DB_USER'"
 
-# The MongoDB stand-in (stubs/MongoStandIn) on the port of Config.json's Id 10 entry, stopped on exit.
+# The stand-ins (stubs/): the MongoDB one on the port of Config.json's Id 10 entry, and ServiceStandIns for the
+# HTTP services and Pulsar on the ports Config.json names; each must print "listening", all stop on exit.
+PIDS="" LOGS=$(mktemp -d)
+trap 'kill $PIDS 2>/dev/null || true' EXIT
+start_standin() { # name, log, command...
+  local name=$1 log=$2; shift 2
+  rm -f "$log"
+  "$@" >"$log" 2>&1 &
+  PIDS="$PIDS $!"
+  for _ in $(seq 60); do grep -q listening "$log" 2>/dev/null && return; sleep 1; done
+  echo "$name did not start:" >&2; cat "$log" >&2; exit 1
+}
 MONGO_PORT=$(python3 -c "import json; c=json.load(open('RetailCamModulesConfig/Config.json')); print([p['URL'] for p in c['ProjectConfiguration'] if p['Id']==10][0].rsplit(':',1)[1].strip('/'))")
 dotnet build stubs/MongoStandIn -nologo -v q >/dev/null
-rm -f /tmp/mongostandin.log
-dotnet stubs/MongoStandIn/bin/Debug/net10.0/MongoStandIn.dll "$MONGO_PORT" >/tmp/mongostandin.log 2>&1 &
-MONGO_PID=$!
-trap 'kill $MONGO_PID 2>/dev/null || true' EXIT
-for _ in $(seq 30); do grep -q listening /tmp/mongostandin.log 2>/dev/null && break; sleep 1; done
+dotnet build stubs/ServiceStandIns -nologo -v q >/dev/null
+start_standin MongoStandIn $LOGS/mongostandin.log dotnet stubs/MongoStandIn/bin/Debug/net10.0/MongoStandIn.dll "$MONGO_PORT"
+start_standin ServiceStandIns $LOGS/servicestandins.log dotnet stubs/ServiceStandIns/bin/Debug/net10.0/ServiceStandIns.dll "$PWD/RetailCamModulesConfig/Config.json"
 
 export KubernetesEnv=true
 dotnet test FensaTix.sln "$@"

@@ -1,0 +1,56 @@
+// Stand-ins for the HTTP services and the Pulsar broker that this library calls and this machine cannot have
+// (see the README, "Stand-ins"): one ASP.NET Core program, one file per service.
+// This file: reads the Config.json given as the first argument, listens on 127.0.0.1 on the port of each service
+// found there, and hands each port's requests to that service's file. Prints "listening" when every port is up.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.Json.Nodes;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Routing;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
+using Microsoft.Extensions.Logging;
+
+namespace ServiceStandIns
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.Error.WriteLine("usage: ServiceStandIns <Config.json>");
+                Environment.Exit(2);
+            }
+            var config = JsonNode.Parse(File.ReadAllText(args[0]));
+            int odooGatewayPort = PortOf(ProjectUrl(config, 3));
+
+            var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
+            builder.Logging.ClearProviders();
+            // Callers read the answers with the exact key case they were written in.
+            builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
+            var ports = new List<int> { odooGatewayPort };
+            builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
+
+            var app = builder.Build();
+            OdooGateway.Map(app, odooGatewayPort);
+
+            app.Start();
+            Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));
+            app.WaitForShutdown();
+        }
+
+        /// <summary>The URL of the ProjectConfiguration entry with this Id.</summary>
+        public static string ProjectUrl(JsonNode config, int id) =>
+            config["ProjectConfiguration"].AsArray().First(p => (int)p["Id"] == id)["URL"].GetValue<string>();
+
+        public static int PortOf(string url) => new Uri(url).Port;
+
+        /// <summary>The requests of one service: those that arrive on its port.</summary>
+        public static RouteGroupBuilder OnPort(WebApplication app, int port) => app.MapGroup("").RequireHost("*:" + port);
+    }
+}
