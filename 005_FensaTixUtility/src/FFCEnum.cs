@@ -59,57 +59,35 @@ namespace FensaTix.FFCEnum
     /// </summary>
     public enum ComponentWareHouseType
     {
-        InActive = 0,
-        Active = 1
+        InActive = 0
     }
 
     /// <summary>
-    /// Warehouse a component sits in; int-backed with no member 0 (003 Component.ValidateWarehouse), 1 is where
-    /// refurbished and end-of-life parts go.
+    /// Warehouse a component sits in; int-backed with no member 0 (003 Component.ValidateWarehouse); the members are
+    /// those 003's WarehouseList.GetList offers.
     /// </summary>
     public enum WarehouseLocation
     {
-        [Description("Main Warehouse")]
-        MainWarehouse = 1
+        [Description("Asia Warehouse")]
+        AsiaWarehouse = 1,
+        [Description("UK Warehouse")]
+        UKWarehouse = 2
     }
 
     /// <summary>
-    /// 0 is no type (003 Notification.ValidateNotificationType).
+    /// 0 is no type (003 Notification.ValidateNotificationType); no line of the code names another.
     /// </summary>
-    public enum NotificationType
-    {
-        General = 1
-    }
+    public enum NotificationType { }
 
-    /// <summary>
-    /// One member per message kind of 003's MessageGatewayViewModel (the MessageVM subclasses).
-    /// </summary>
-    public enum MessageGateway
-    {
-        FirebaseNotification = 1,
-        RocketChat = 2,
-        Telegram = 3,
-        Sms = 4,
-        ControlPanelNotification = 5
-    }
-
-    /// <summary>
-    /// Who a push notification goes to: devices or a topic (as FCMUtility's SendMessageToDevice/SendMessageToTopic).
-    /// </summary>
-    public enum FirebaseNotificationTargetType
-    {
-        Device = 1,
-        Topic = 2
-    }
+    public enum MessageGateway { }
+    public enum FirebaseNotificationTargetType { }
 
     /// <summary>
     /// Stored as an int ThingsBoard attribute "ProgressStatus"; an area without an IoT entity reads NotStarted.
     /// </summary>
     public enum AreaProgressStatus
     {
-        NotStarted = 0,
-        InProgress = 1,
-        Completed = 2
+        NotStarted = 0
     }
 
     /// <summary>

@@ -61,7 +61,7 @@ namespace FensaTix.Tests.Utility
         [Fact]
         public void EnumHelpers_GiveNamesDescriptionsAndParse()
         {
-            Assert.Equal("Main Warehouse", WarehouseLocation.MainWarehouse.GetEnumDescription());
+            Assert.Equal("UK Warehouse", WarehouseLocation.UKWarehouse.GetEnumDescription());
             Assert.Equal("Consumed", ComponentStatusType.Consumed.GetEnumDescription());
             Assert.Equal("Good", ComponentStatusType.Good.GetEnumName());
             Assert.Null(((ComponentStatusType)9).GetEnumName());
