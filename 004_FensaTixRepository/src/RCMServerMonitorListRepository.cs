@@ -1,4 +1,5 @@
 using FensaTix.Database.RetailCamModule;
+using ServiceMonitorLists = FensaTix.Database.CentralServerControl.ServiceMonitorList;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -2,6 +2,8 @@ using System.Data.Common;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.Extensions.Logging;
+using Databasechangelog = FensaTix.Database.Module.IncidentModule.Databasechangelog;
+using Databasechangeloglock = FensaTix.Database.Remark.Databasechangeloglock;
 
 namespace FensaTix.Database.Billing
 {

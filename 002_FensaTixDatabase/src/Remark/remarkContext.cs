@@ -1,5 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore;
+using Databasechangelog = FensaTix.Database.Module.IncidentModule.Databasechangelog;
 
 namespace FensaTix.Database.Remark
 {

@@ -1,3 +1,5 @@
+// The monitored services are the CentralServerControl ServiceMonitorList rows, under the name this part uses.
+global using ServiceMonitorLists = FensaTix.Database.CentralServerControl.ServiceMonitorList;
 using Microsoft.EntityFrameworkCore;
 
 namespace FensaTix.Database.RetailCamModule

@@ -107,7 +107,7 @@ namespace FensaTix.Tests.Database
             using (var db = new RetailCamModuleContext())
             {
                 db.Database.EnsureCreated();
-                db.ServiceMonitorLists.Add(new ServiceMonitorLists { ServiceId = id, ServiceName = "sync", ServiceUrl = "http://127.0.0.1:5000", NeedMonitor = true, CreationDateTime = DateTime.Today });
+                db.ServiceMonitorLists.Add(new ServiceMonitorList { ServiceId = id, ServiceName = "sync", ServiceUrl = "http://127.0.0.1:5000", NeedMonitor = true, CreationDateTime = DateTime.Today });
                 db.SaveChanges();
             }
             using (var db = new RetailCamModuleContext())

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FensaTix.Database.CentralServerControl;
 using FensaTix.Database.ResellerPortal;
 using FensaTix.Database.RetailCamModule;
 using FensaTix.Database.SupportPortal;
@@ -68,8 +69,8 @@ namespace FensaTix.Tests.Repository
 
             // Service monitors: CreateAndReturnId gives back the key; Upsert on it overwrites the row.
             var monitors = new RCMServerMonitorListRepository();
-            var serviceId = monitors.CreateAndReturnId(new ServiceMonitorLists { ServiceId = Guid.NewGuid(), ServiceName = "Gateway", ServiceUrl = "http://gateway.local/", CreationDateTime = when, NeedMonitor = true, ServiceOfflineThreshold = 3 });
-            monitors.Upsert(new ServiceMonitorLists { ServiceId = serviceId, ServiceName = "Gateway", ServiceUrl = "http://gateway.local/", CreationDateTime = when, NeedMonitor = true, DownCount = 2, LastPing = when.AddMinutes(5), ServiceOfflineThreshold = 3 });
+            var serviceId = monitors.CreateAndReturnId(new ServiceMonitorList { ServiceId = Guid.NewGuid(), ServiceName = "Gateway", ServiceUrl = "http://gateway.local/", CreationDateTime = when, NeedMonitor = true, ServiceOfflineThreshold = 3 });
+            monitors.Upsert(new ServiceMonitorList { ServiceId = serviceId, ServiceName = "Gateway", ServiceUrl = "http://gateway.local/", CreationDateTime = when, NeedMonitor = true, DownCount = 2, LastPing = when.AddMinutes(5), ServiceOfflineThreshold = 3 });
             var monitor = new RCMServerMonitorListRepository().GetOneById(serviceId);
             Assert.Equal((2, when.AddMinutes(5)), (monitor.DownCount, monitor.LastPing.Value));
             Assert.Null(monitors.GetOneById(Guid.NewGuid()));
