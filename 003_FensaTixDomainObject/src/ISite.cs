@@ -1,15 +1,9 @@
 namespace FensaTix.DomainObject
 {
     /// <summary>
-    /// What Site and CentralServer_VerificationSite have in common: the branch identity and an
-    /// activity log entry point.
+    /// Implemented by Site and CentralServer_VerificationSite; no caller reads either through it.
     /// </summary>
     public interface ISite
     {
-        long Id { get; }
-        string Name { get; }
-        long CompanyId { get; }
-
-        void LogActivity(LoggingManagers.Helper.Action action, string actionDetails, long? updatedByUserId = null);
     }
 }
