@@ -677,8 +677,10 @@ namespace FensaTix.Utility
             }
         }
 
-        // Named by 003 (WashroomArea, CentralServer_*SupportRequest). An Olson (IANA) or Noda (tzdb) zone name gives
-        // its TimeZoneInfo, or null when the system knows no such zone.
+        /// <summary>
+        /// Named by 003 (WashroomArea, CentralServer_*SupportRequest). An Olson (IANA) or Noda (tzdb) zone name gives
+        /// its TimeZoneInfo, or null when the system knows no such zone.
+        /// </summary>
         public static TimeZoneInfo OlsonTimeZoneToTimeZoneInfo(this string olsonName)
         {
             return TimeZoneInfo.TryFindSystemTimeZoneById(olsonName ?? "", out TimeZoneInfo timeZone) ? timeZone : null;
@@ -694,7 +696,9 @@ namespace FensaTix.Utility
             return TimeZoneInfo.ConvertTimeFromUtc(utcDateTime, timeZone);
         }
 
-        // The exception's type, message, inner exceptions and stack trace as one text.
+        /// <summary>
+        /// The exception's type, message, inner exceptions and stack trace as one text.
+        /// </summary>
         public static string ProcessExceptionDetails(this Exception exception)
         {
             return exception.ToString();

@@ -185,7 +185,7 @@ namespace FensaTix.DomainObject.Device
         public void CheckIsRefurbishment()
         {
             string cmd = "api/odoo/GetBomListByProductCode?productCode=" + this.ManufacturingCode;
-            ApiResponse response = JsonConvert.DeserializeObject<ApiResponse>(OdooUtility.CallWebApi(cmd, Method.GET).ToString());
+            ApiResponse response = JsonConvert.DeserializeObject<ApiResponse>(OdooUtility.CallWebApi(cmd).ToString());
             if (response.Status == 200)
             {
                 var bomlist = JsonConvert.DeserializeObject<List<ManufacturingBomListDetails>>(response.Data.ToString());
