@@ -1,6 +1,7 @@
 using BAMCIS.PrestoClient;
 using BAMCIS.PrestoClient.Interfaces;
 using BAMCIS.PrestoClient.Model.Statement;
+using FensaTix.Database;
 using FensaTix.Database.ViewModel;
 using FensaTix.Utility.ViewModel;
 using System;
@@ -21,14 +22,7 @@ namespace FensaTix.Utility
             try
             {
                 TORTELIOUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM> ModelMapper = new TORTELIOUtility.ConvertFileContentToObjects<RetailCamModuleConfigVM>();
-                if (TORTELIOUtility.IsLocalDebug())
-                {
-                    RetailCamModuleConfig = ModelMapper.MapContentToObject(@"C:\RetailCamModulesConfig\Config.json");
-                }
-                else
-                {
-                    RetailCamModuleConfig = ModelMapper.MapContentToObject($@"{TORTELIOUtility.RetailCamModuleRoot()}RetailCamModulesConfig\Config.json");
-                }
+                RetailCamModuleConfig = ModelMapper.MapContentToObject(ContextProvider.ConfigFilePath());
             }
             catch (Exception)
             {
