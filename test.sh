@@ -57,7 +57,9 @@ MONGO_PORT=$(python3 -c "import json; c=json.load(open('RetailCamModulesConfig/C
 dotnet build stubs/MongoStandIn -nologo -v q >/dev/null
 dotnet build stubs/ServiceStandIns -nologo -v q >/dev/null
 start_standin MongoStandIn $LOGS/mongostandin.log dotnet stubs/MongoStandIn/bin/Debug/net10.0/MongoStandIn.dll "$MONGO_PORT"
-start_standin ServiceStandIns $LOGS/servicestandins.log dotnet stubs/ServiceStandIns/bin/Debug/net10.0/ServiceStandIns.dll "$PWD/RetailCamModulesConfig/Config.json"
+start_standin ServiceStandIns $LOGS/servicestandins.log dotnet stubs/ServiceStandIns/bin/Debug/net10.0/ServiceStandIns.dll "$PWD/RetailCamModulesConfig/Config.json" 8030 8080
+# The PrestoClient package takes its default user name from USERNAME or USER and fails when neither is set.
+export USER="${USER:-$(id -un)}"
 
 export KubernetesEnv=true
 dotnet test FensaTix.sln "$@"

@@ -34,10 +34,15 @@ namespace ServiceStandIns
             // Callers read the answers with the exact key case they were written in.
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
             var ports = new List<int> { odooGatewayPort };
+            int keycloakPort = PortOf((string)config["KeyCloakInfo"]["KeycloakUrl"]), novuPort = int.Parse(args[1]), prestoPort = Presto.Port(config);
+            ports.AddRange(new[] { keycloakPort, novuPort, prestoPort });
             builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
 
             var app = builder.Build();
             OdooGateway.Map(app, odooGatewayPort);
+            Keycloak.Map(app, keycloakPort, config["KeyCloakInfo"]);
+            Novu.Map(app, novuPort);
+            Presto.Map(app, prestoPort, config);
 
             app.Start();
             Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));
