@@ -89,7 +89,7 @@ namespace FensaTix.Utility
                 }
                 else
                 {
-                    result.Message = string.Join("", queryResponse.DataToCsv());
+                    result.Message = string.Join(Environment.NewLine, queryResponse.DataToCsv());
                 }
             }
             catch (Exception ex)

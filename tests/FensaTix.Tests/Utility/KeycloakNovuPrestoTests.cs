@@ -117,8 +117,7 @@ namespace FensaTix.Tests.Utility
 
             var csv = PrestoUtility.QueryPrestoDB(sql, false);
             Assert.True(csv.IsSuccessful);
-            // The lines are joined with nothing between them.
-            Assert.Equal(string.Concat(Enumerable.Range(1, 12).Select(i => $"\"FC{i:00}\",\"{i * 10}\"")), csv.Message);
+            Assert.Equal(string.Join(Environment.NewLine, Enumerable.Range(1, 12).Select(i => $"\"FC{i:00}\",\"{i * 10}\"")), csv.Message);
         }
 
         [Fact]
