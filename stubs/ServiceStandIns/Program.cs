@@ -34,10 +34,13 @@ namespace ServiceStandIns
             // Callers read the answers with the exact key case they were written in.
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
             var ports = new List<int> { odooGatewayPort };
+            int airflowPort = int.Parse(args[2]); // the port the "AirflowDetails" row names
+            ports.Add(airflowPort);
             builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
 
             var app = builder.Build();
             OdooGateway.Map(app, odooGatewayPort);
+            Airflow.Map(app, airflowPort);
 
             app.Start();
             Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));
