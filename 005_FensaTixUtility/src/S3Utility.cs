@@ -33,9 +33,8 @@ public class S3Utility
             string credentialString = (from w in _rccpcontext.SystemSettings
                                        where w.SettingName == "S3CentralCredential"
                                        select w.SettingValue).FirstOrDefault();
-            // A missing setting gives a null string here, and deserializing it is expected to
-            // yield null, which the check below turns into an exception.
-            credential = JsonConvert.DeserializeObject<S3CredentialVM>(credentialString);
+            // A missing setting gives a null string here, which leaves no credential for the check below.
+            credential = credentialString == null ? null : JsonConvert.DeserializeObject<S3CredentialVM>(credentialString);
         }
         if(credential == null) 
         {
