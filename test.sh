@@ -57,7 +57,33 @@ MONGO_PORT=$(python3 -c "import json; c=json.load(open('RetailCamModulesConfig/C
 dotnet build stubs/MongoStandIn -nologo -v q >/dev/null
 dotnet build stubs/ServiceStandIns -nologo -v q >/dev/null
 start_standin MongoStandIn $LOGS/mongostandin.log dotnet stubs/MongoStandIn/bin/Debug/net10.0/MongoStandIn.dll "$MONGO_PORT"
-start_standin ServiceStandIns $LOGS/servicestandins.log dotnet stubs/ServiceStandIns/bin/Debug/net10.0/ServiceStandIns.dll "$PWD/RetailCamModulesConfig/Config.json"
+# Real servers (no stand-in code): OpenSSH's sshd on 127.0.0.1:2222, the SCP/SFTP target of AirflowUtility, with its
+# own config, host key and client key in a temporary folder whose airflow/dag/ is also the Airflow stand-in's DAG
+# folder (the tests find the key and that folder in AIRFLOW_SCP_KEY and AIRFLOW__CORE__DAGS_FOLDER); moto_server
+# (S3) on 127.0.0.1:5000; Node-RED 4.1.18 on 127.0.0.1:1880, installed into $NODE_RED_DIR when missing.
+[ -x /usr/sbin/sshd ] || { apt-get update -qq; DEBIAN_FRONTEND=noninteractive apt-get install -y -qq openssh-server >/dev/null; }
+NODE_RED_DIR=/opt/node-red-4.1.18
+[ -f $NODE_RED_DIR/node_modules/node-red/red.js ] \
+  || npm install --prefix $NODE_RED_DIR --no-audit --no-fund --loglevel=error node-red@4.1.18 >/dev/null
+start_server() { # name, port, log, command...: ready when its port takes connections
+  local name=$1 port=$2 log=$3; shift 3
+  "$@" >"$log" 2>&1 &
+  PIDS="$PIDS $!"
+  for _ in $(seq 60); do (echo >/dev/tcp/127.0.0.1/$port) 2>/dev/null && return; sleep 1; done
+  echo "$name did not start:" >&2; cat "$log" >&2; exit 1
+}
+SSHD=$LOGS/sshd; mkdir -p $SSHD/airflow/dag $SSHD/airflow/parser /run/sshd
+ssh-keygen -q -t ed25519 -N "" -f $SSHD/host_key && ssh-keygen -q -t ed25519 -N "" -f $SSHD/client_key
+cp $SSHD/client_key.pub $SSHD/authorized_keys
+printf '%s\n' "ListenAddress 127.0.0.1" "Port 2222" "HostKey $SSHD/host_key" "PidFile $SSHD/sshd.pid" \
+  "AuthorizedKeysFile $SSHD/authorized_keys" "PasswordAuthentication no" "KbdInteractiveAuthentication no" \
+  "PermitRootLogin prohibit-password" "UsePAM no" "StrictModes no" "Subsystem sftp /usr/lib/openssh/sftp-server" \
+  >$SSHD/sshd_config
+export AIRFLOW_SCP_KEY=$SSHD/client_key AIRFLOW__CORE__DAGS_FOLDER=$SSHD/airflow/dag/
+start_server sshd 2222 $LOGS/sshd.log /usr/sbin/sshd -D -e -f $SSHD/sshd_config
+start_server moto_server 5000 $LOGS/moto.log moto_server -H 127.0.0.1 -p 5000
+start_server Node-RED 1880 $LOGS/node-red.log node $NODE_RED_DIR/node_modules/node-red/red.js -u $LOGS/node-red -p 1880 -D uiHost=127.0.0.1
+start_standin ServiceStandIns $LOGS/servicestandins.log dotnet stubs/ServiceStandIns/bin/Debug/net10.0/ServiceStandIns.dll "$PWD/RetailCamModulesConfig/Config.json" 8030 8080
 
 export KubernetesEnv=true
 dotnet test FensaTix.sln "$@"
