@@ -36,7 +36,7 @@ namespace FensaTix.Tests.Utility
         }
 
         [Fact]
-        public void AirflowUtility_UploadsADagAndItsParser_PausesTriggersAndDeletesTheDag()
+        public async Task AirflowUtility_UploadsADagAndItsParser_PausesTriggersAndDeletesTheDag()
         {
             var remote = Environment.GetEnvironmentVariable("AIRFLOW__CORE__DAGS_FOLDER");
             var key = Path.GetRelativePath(Directory.GetCurrentDirectory(), Environment.GetEnvironmentVariable("AIRFLOW_SCP_KEY"));
@@ -55,20 +55,21 @@ namespace FensaTix.Tests.Utility
             Assert.Equal("def parse(row): return row\n", File.ReadAllText(remote.Replace("/dag/", "/parser/") + dag + "_parser.py"));
 
             using var http = new HttpClient();
-            JObject Get(string path) => JObject.Parse(http.GetStringAsync(airflow + "api/v1/dags/" + dag + path).Result);
+            async Task<JObject> Get(string path) => JObject.Parse(await http.GetStringAsync(airflow + "api/v1/dags/" + dag + path));
             AirflowUtility.SetActiveAirflowDag(dag, true);
-            Assert.False((bool)Get("")["is_paused"]);
+            Assert.False((bool)(await Get(""))["is_paused"]);
             AirflowUtility.SetActiveAirflowDag(dag, false);
-            Assert.True((bool)Get("")["is_paused"]);
+            Assert.True((bool)(await Get(""))["is_paused"]);
 
             AirflowUtility.TriggerExistingDagRun(dag);
-            var run = Get("/dagRuns")["dag_runs"].Single();
+            var run = (await Get("/dagRuns"))["dag_runs"].Single();
             Assert.Equal(("queued", "{}"), ((string)run["state"], run["conf"].ToString()));
 
             AirflowUtility.DeleteAirflowDag(dag);
             Assert.False(File.Exists(remote + dag + ".py"));
-            Assert.Equal(HttpStatusCode.NotFound, http.GetAsync(airflow + "api/v1/dags/" + dag).Result.StatusCode);
+            Assert.Equal(HttpStatusCode.NotFound, (await http.GetAsync(airflow + "api/v1/dags/" + dag)).StatusCode);
             Assert.Equal("Failed to trigger DAG run", Assert.Throws<Exception>(() => AirflowUtility.TriggerExistingDagRun(dag)).Message);
+            Directory.Delete(local, true);
         }
 
         [Fact]
