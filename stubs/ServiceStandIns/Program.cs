@@ -36,6 +36,8 @@ namespace ServiceStandIns
             var ports = new List<int> { odooGatewayPort };
             int keycloakPort = PortOf((string)config["KeyCloakInfo"]["KeycloakUrl"]), novuPort = int.Parse(args[1]), prestoPort = Presto.Port(config);
             ports.AddRange(new[] { keycloakPort, novuPort, prestoPort });
+            int airflowPort = int.Parse(args[2]); // the port the "AirflowDetails" row names
+            ports.Add(airflowPort);
             builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
 
             var app = builder.Build();
@@ -43,6 +45,7 @@ namespace ServiceStandIns
             Keycloak.Map(app, keycloakPort, config["KeyCloakInfo"]);
             Novu.Map(app, novuPort);
             Presto.Map(app, prestoPort, config);
+            Airflow.Map(app, airflowPort);
 
             app.Start();
             Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));
