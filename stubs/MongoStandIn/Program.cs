@@ -1,5 +1,6 @@
-// Stand-in for a MongoDB server, for tests and local runs of this project: speaks just enough of the wire protocol for MongoDB.Driver 2.30 as this code uses it; keeps data in memory.
-// This file: the TCP listener and the wire protocol framing (message header, OP_QUERY/OP_REPLY, OP_MSG).
+// Stand-in for a MongoDB server, for tests and local runs of this project: answers what MongoDB.Driver 2.30 sends for the InsertOne and Find(c => true) calls of this code; keeps data in memory.
+// Callers: InsertOne and Find(c => true) of the five activity-log repositories and DataForSEORepository (004), and
+// TORTELIOUtility.LoggingModule.CreateLog (005). This file: the TCP listener and the wire protocol framing (message header, OP_QUERY/OP_REPLY, OP_MSG).
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
@@ -77,7 +78,7 @@ namespace MongoStandIn
                         lengthBytes.CopyTo(message, 0);
                         stream.ReadExactly(message, 4, length - 4);
                         byte[] reply = Handle(message, connectionId, store);
-                        if (reply != null) stream.Write(reply, 0, reply.Length);
+                        stream.Write(reply, 0, reply.Length);
                     }
                 }
                 catch (IOException) { }
@@ -99,17 +100,14 @@ namespace MongoStandIn
             throw new InvalidDataException("unsupported opCode " + opCode);
         }
 
-        // OP_MSG: flagBits, then sections (kind 0 = the command body, kind 1 = a named document
-        // sequence), then a CRC-32C when checksumPresent is set (not verified here).
+        // OP_MSG: flagBits (the driver sets none for these calls), then sections (kind 0 = the command body,
+        // kind 1 = a named document sequence, as insert sends its documents).
         static byte[] HandleMsg(byte[] msg, int requestId, int connectionId, Store store)
         {
-            uint flags = BinaryPrimitives.ReadUInt32LittleEndian(msg.AsSpan(16));
-            bool checksumPresent = (flags & 1) != 0, moreToCome = (flags & 2) != 0;
-            int end = msg.Length - (checksumPresent ? 4 : 0);
             int pos = 20;
             BsonDocument body = null;
             var sequences = new List<KeyValuePair<string, BsonArray>>();
-            while (pos < end)
+            while (pos < msg.Length)
             {
                 byte kind = msg[pos++];
                 if (kind == 0)
@@ -132,7 +130,6 @@ namespace MongoStandIn
 
             string db = body.GetValue("$db", "admin").AsString;
             BsonDocument result = store.Run(db, body, connectionId);
-            if (moreToCome) return null; // unacknowledged write: the client expects no answer
             return Frame(requestId, OpMsg, new byte[5], result); // flagBits 0, section kind 0
         }
 
