@@ -40,6 +40,9 @@ END \$\$;
 SQL
 su postgres -c "psql -qAtc \"SELECT 1 FROM pg_database WHERE datname='odoo'\"" | grep -q 1 \
   || su postgres -c "psql -qc 'CREATE DATABASE odoo OWNER $DB_USER'"
+# Odoo's own tables, which OdooContext maps and EnsureCreated cannot build: created as $DB_USER when missing.
+PGPASSWORD=$DB_PASS PGOPTIONS='-c client_min_messages=warning' \
+  psql -qX -v ON_ERROR_STOP=1 -h 127.0.0.1 -U $DB_USER -d odoo -f 002_FensaTixDatabase/src/OdooSchema.sql
 
 # The stand-ins (stubs/): the MongoDB one on the port of Config.json's Id 10 entry, and ServiceStandIns for the
 # HTTP services and Pulsar on the ports Config.json names; each must print "listening", all stop on exit.

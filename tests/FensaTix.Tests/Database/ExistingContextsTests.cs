@@ -75,7 +75,6 @@ namespace FensaTix.Tests.Database
         public void OdooContext_RoundTripsATodoListOnPostgreSQL()
         {
             var name = "todo " + Guid.NewGuid();
-            OdooSchema.EnsureCreated();
             using (var db = new OdooContext())
             {
                 db.CrmLeadTodolists.Add(new CrmLeadTodolist { Name = name, Hours = 1.5f, CreateDate = DateTime.UtcNow });

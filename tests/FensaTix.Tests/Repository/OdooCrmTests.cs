@@ -18,7 +18,6 @@ namespace FensaTix.Tests.Repository
         [Fact]
         public void OdooRepositories_TodoUpsertBulkSaveRelationsDelete()
         {
-            Database.OdooSchema.EnsureCreated();
             var tag = "Todo " + Guid.NewGuid().ToString("N");
             var when = new DateTime(2024, 8, 5, 9, 0, 0, DateTimeKind.Utc);
 
