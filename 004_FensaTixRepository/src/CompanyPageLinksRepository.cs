@@ -47,13 +47,13 @@ namespace FensaTix.Repository
             }
         }
         /// <summary>
-        /// Find looks the row up by primary key; the key type here is string.
+        /// Find looks the row up by primary key; the id comes as a string and is parsed to the long key.
         /// </summary>
         public void Delete(string id)
         {
             using (var db = new RetailCamControlPanelContext())
             {
-                var entity = db.CompanyPageLinks.Find(id);
+                var entity = db.CompanyPageLinks.Find(long.Parse(id));
                 db.CompanyPageLinks.Remove(entity);
                 db.SaveChanges();
             }

@@ -78,5 +78,18 @@ namespace FensaTix.Tests.Repository
 
             new RetailCamControlPanelContext().Companies.Where(x => x.Id == kept.Id).ExecuteDelete();
         }
+
+        [Fact]
+        public void CompanyPageLinksRepository_DeleteTakesTheIdAsAString()
+        {
+            new RetailCamControlPanelContext().Database.EnsureCreated();
+            var page = Guid.NewGuid().ToString("N");
+            var links = new CompanyPageLinksRepository();
+            links.Insert(new CompanyPageLinks { CompanyId = 3, PageId = page });
+            var stored = links.GetWhere(x => x.PageId == page).Single();
+
+            links.Delete(stored.Id.ToString());
+            Assert.Empty(new CompanyPageLinksRepository().GetWhere(x => x.PageId == page));
+        }
     }
 }
