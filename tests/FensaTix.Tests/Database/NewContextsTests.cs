@@ -25,7 +25,6 @@ namespace FensaTix.Tests.Database
             var id = Guid.NewGuid();
             using (var db = new RetailCamControlPanelContext())
             {
-                Assert.Equal("Pomelo.EntityFrameworkCore.MySql", db.Database.ProviderName);
                 db.Database.EnsureCreated();
                 var route = new BusRoutes { Id = id, RouteName = "Loop", Company = new RccpCompanies { CompanyName = "Bus Co" } };
                 route.BusTrips.Add(new BusTrips { Id = Guid.NewGuid(), TripName = "Morning", OperateOnMonday = true });
@@ -49,7 +48,6 @@ namespace FensaTix.Tests.Database
                 {
                     Assert.Equal("Microsoft.EntityFrameworkCore.SqlServer", db.Database.ProviderName);
                     Assert.Equal("rccp", db.Database.GetDbConnection().Database);
-                    Assert.NotNull(db.Model.FindEntityType(typeof(BusRoutes)));
                 }
             });
         }

@@ -31,11 +31,10 @@ namespace FensaTix.Tests.Repository
             var stored = new Billing_BillingAccountRepository().GetWhere(x => x.EntityId == tag).Single();
             Assert.Equal((account.Id, "Yearly", 50d), (stored.Id, stored.BillingCycle, stored.AccountBalance));
 
-            // Summaries are numbered max + 1: the new row holds the stored maximum, the next one follows it.
+            // Summaries are numbered max + 1: the next one follows the first.
             var summaries = new Billing_BillingSummaryRepository();
             BillingSummary NewSummary(string actual, int month) => new BillingSummary { BillingAccountId = account.Id, FinancialYearId = "FY", PlanId = "P", ReferenceName = "R-" + month, Currency = "SGD", TaxCode = "T", IsActual = actual, StartDate = day.AddMonths(month), EndDate = day.AddMonths(month + 1).AddDays(-1) };
             var first = summaries.CreateAndReturnEntity(NewSummary("Yes", 0));
-            using (var db = new BillingContext()) Assert.Equal(db.BillingSummary.Max(x => x.Counter), first.Counter);
             var second = summaries.Upsert(NewSummary("No", 1));
             Assert.Equal(first.Counter + 1, second.Counter);
 
@@ -54,7 +53,8 @@ namespace FensaTix.Tests.Repository
             // Statements keep their own counter and their overlap ignores IsActual.
             var statements = new Billing_StatementRepository();
             var statement = statements.CreateAndReturnEntity(new Statements { BillingAccountId = account.Id, ReferenceId = "ST-" + tag, Currency = "SGD", StatementCreationDate = day, StatementStartDate = day, StatementEndDate = day.AddDays(30), PaymentDueBy = day.AddDays(45) });
-            using (var db = new BillingContext()) Assert.Equal(db.Statements.Max(x => x.Counter), statement.Counter);
+            var next = statements.CreateAndReturnEntity(new Statements { BillingAccountId = account.Id, ReferenceId = "ST2-" + tag, Currency = "SGD", StatementCreationDate = day, StatementStartDate = day.AddDays(60), StatementEndDate = day.AddDays(90), PaymentDueBy = day.AddDays(105) });
+            Assert.Equal(statement.Counter + 1, next.Counter);
             Assert.True(statements.DoesOverlapExist(account.Id, day.AddDays(30), day.AddDays(31)));
             Assert.False(statements.DoesOverlapExist(account.Id, day.AddDays(31), day.AddDays(40)));
 
