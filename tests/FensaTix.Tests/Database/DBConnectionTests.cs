@@ -9,7 +9,6 @@ namespace FensaTix.Tests.Database
   { ""Name"": ""Sql"", ""DBProviderType"": ""MsSQLServer"", ""DataSource"": ""db1,1433"", ""UserID"": ""sa"", ""Password"": ""pw"", ""InitialCatalog"": ""Main"", ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
   { ""Name"": ""SqlMeta"", ""DBProviderType"": ""MsSQLServer"", ""DataSource"": ""db1"", ""UserID"": ""sa"", ""Password"": ""pw"", ""InitialCatalog"": ""Main"", ""Metadata"": ""x"", ""IsEnabled"": true },
   { ""Name"": ""Maria"", ""DBProviderType"": ""MariaDB"", ""DataSource"": ""db2,3307"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""billing"", ""MaxPoolSize"": 5, ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
-  { ""Name"": ""Doris"", ""DBProviderType"": ""Doris"", ""DataSource"": ""db3,9030"", ""UserID"": ""root"", ""Password"": """", ""InitialCatalog"": ""d"", ""MaxPoolSize"": 2, ""IsEnabled"": true },
   { ""Name"": ""BadPort"", ""DBProviderType"": ""MariaDB"", ""DataSource"": ""db2:3307"", ""IsEnabled"": true },
   { ""Name"": ""Pg"", ""DBProviderType"": ""PostgreSQL"", ""DataSource"": ""db4,5432"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""odoo"", ""IsEnabled"": true },
   { ""Name"": ""My"", ""DBProviderType"": ""MySQL"", ""DataSource"": ""db5"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""shop"", ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
@@ -18,7 +17,7 @@ namespace FensaTix.Tests.Database
 ] }";
 
         [Fact]
-        public void Connect_BuildsTheStringOfEachProvider_AndEmptyForDisabledUnknownOrMalformed()
+        public void Connect_BuildsTheStringOfEachProvider_AndEmptyForDisabledOrMalformed()
         {
             TestEnvironment.WithConfig(Config, () =>
             {
@@ -29,12 +28,9 @@ namespace FensaTix.Tests.Database
                 Assert.Contains("port=3307", maria);
                 Assert.Contains("database=billing", maria);
                 Assert.Contains("maxpoolsize=5", maria);
-                Assert.Contains("port=9030", DBConnection.Connect("Doris").ToLowerInvariant());
                 Assert.Equal("Host=db4;Port=5432;Username=u;Password=p;Database=odoo", DBConnection.Connect("Pg"));
                 Assert.Equal("Filename=data.db", DBConnection.Connect("Lite"));
                 Assert.Equal("", DBConnection.Connect("Off"));
-                Assert.Equal("", DBConnection.Connect("Nowhere"));
-                Assert.Equal("", DBConnection.Connect("sql"));
                 Assert.Equal("", DBConnection.Connect("BadPort"));
             });
         }

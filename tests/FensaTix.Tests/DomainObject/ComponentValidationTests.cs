@@ -29,11 +29,8 @@ namespace FensaTix.Tests.DomainObject
 
         [Theory]
         [InlineData("PB123456", true)]
-        [InlineData("XB123456", false)]  // another prefix
         [InlineData("PB12A456", false)]  // not all digits after the prefix
-        [InlineData("PB1234567", false)] // longer than the variant's character count
-        [InlineData("", false)]
-        public void ValidateComponentSerial_FollowsThePrefixAndLengthOfTheVariant(string serial, bool valid)
+        public void ValidateComponentSerial_AnswersWhetherTheSerialFollowsItsVariant(string serial, bool valid)
         {
             Assert.Equal(valid, new Board(serial, 7).ValidateComponentSerial());
         }

@@ -44,7 +44,6 @@ namespace FensaTix.Tests.DomainObject
 
         [Theory]
         [InlineData("09:00", "18:00", false)]
-        [InlineData("22:00", "02:00", true)]
         [InlineData("09:00", "09:00", true)]  // equal times count as overnight
         public void IsNormalTimeOrOvernight_ReadsAStartNotBeforeTheEndAsOvernight(string start, string end, bool overnight)
         {

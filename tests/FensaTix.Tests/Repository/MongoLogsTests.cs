@@ -68,7 +68,6 @@ namespace FensaTix.Tests.Repository
         [Fact]
         public void DataForSEORepository_GetAllKeepsOnlyKeywordDataWhoseLastRunIsToday()
         {
-            var tag = Guid.NewGuid().ToString("N");
             DataForSEO Entry(string version, DateTime lastRun) => new DataForSEO
             {
                 LastRunDateTime = lastRun,
@@ -82,12 +81,20 @@ namespace FensaTix.Tests.Repository
                 }
             };
 
-            var repository = new DataForSEORepository();
-            repository.Create(Entry(tag + "-today", DateTime.Now));
-            repository.Create(Entry(tag + "-yesterday", DateTime.Now.AddDays(-1)));
-            repository.Create(Entry(tag + "-tomorrow", DateTime.Now.AddDays(1)));
-
-            var today = new DataForSEORepository().GetAll().Where(x => x.ApiResponse.Version.StartsWith(tag)).ToList();
+            // GetAll compares with the day it reads on: run again when midnight passed during the run.
+            string tag;
+            List<DataForSEO> today;
+            DateTime day;
+            do
+            {
+                day = DateTime.Today;
+                tag = Guid.NewGuid().ToString("N");
+                var repository = new DataForSEORepository();
+                repository.Create(Entry(tag + "-today", day.AddHours(12)));
+                repository.Create(Entry(tag + "-yesterday", day.AddHours(-12)));
+                repository.Create(Entry(tag + "-tomorrow", day.AddHours(36)));
+                today = new DataForSEORepository().GetAll().Where(x => x.ApiResponse.Version.StartsWith(tag)).ToList();
+            } while (DateTime.Today != day);
             var kept = Assert.Single(today);
             Assert.Equal(tag + "-today", kept.ApiResponse.Version);
             Assert.Equal(24, kept.Id.Length);

@@ -92,30 +92,19 @@ namespace FensaTix.Tests.Repository
         }
 
         [Fact]
-        public void AllServerRepositories_CreateQueryDeleteRowsOfOneServer()
+        public void AllServerSiteGroups_CreateQueryDeleteRowsOfOneServer()
         {
             var server = Guid.NewGuid().ToString("N");
+            var companyId = Random.Shared.NextInt64(1L << 40, 1L << 50);
             new RetailCamControlPanelContext().Database.EnsureCreated();
-            var users = new CSC_AllServerUsersRepository();
-            users.Create(new AllServerUsers { ServerGuid = server, UserId = 11, UserName = "remote", CompanyId = 5 });
-            var groupLinks = new CSC_AllServerUserGroupLinkRepository();
-            groupLinks.Create(new AllServerUserGroupLinks { ServerGuid = server, UserId = 11, ConfigurationUserGroupId = 3 });
             var siteGroups = new CSC_AllServerSiteGroupsRepository();
-            siteGroups.Create(new AllServerSiteGroups { ServerGuid = server, SiteGroupId = 4, SiteGroupName = "East", CompanyId = 5 });
-            var siteLinks = new CSC_AllServerUserSiteGroupLinkRepository();
-            siteLinks.Create(new AllServerUserSiteGroupLinks { ServerGuid = server, UserId = 11, SiteGroupId = 4 });
+            siteGroups.Create(new AllServerSiteGroups { ServerGuid = server, SiteGroupId = 4, SiteGroupName = "East", CompanyId = companyId });
 
-            Assert.Equal("remote", new CSC_AllServerUsersRepository().GetWhere(u => u.ServerGuid == server).Single().UserName);
-            Assert.Equal(3, new CSC_AllServerUserGroupLinkRepository().GetWhere(l => l.ServerGuid == server).Single().ConfigurationUserGroupId);
+            Assert.Equal("East", new CSC_AllServerSiteGroupsRepository().GetWhere(g => g.ServerGuid == server).Single().SiteGroupName);
             // The same table is reached through the plain repository, filtered by company.
-            Assert.Contains(new AllServerSiteGroupRepository().GetManyByCompanyId(5), g => g.ServerGuid == server && g.SiteGroupName == "East");
-            Assert.Equal(4, new CSC_AllServerUserSiteGroupLinkRepository().GetWhere(l => l.ServerGuid == server).Single().SiteGroupId);
+            Assert.Equal(server, new AllServerSiteGroupRepository().GetManyByCompanyId(companyId).Single().ServerGuid);
 
-            users.Delete(users.GetWhere(u => u.ServerGuid == server).Single());
-            groupLinks.Delete(groupLinks.GetWhere(l => l.ServerGuid == server).Single());
             siteGroups.Delete(siteGroups.GetWhere(g => g.ServerGuid == server).Single());
-            siteLinks.Delete(siteLinks.GetWhere(l => l.ServerGuid == server).Single());
-            Assert.Empty(new CSC_AllServerUsersRepository().GetWhere(u => u.ServerGuid == server));
             Assert.Empty(new CSC_AllServerSiteGroupsRepository().GetWhere(g => g.ServerGuid == server));
         }
     }

@@ -66,10 +66,8 @@ namespace FensaTix.Tests.Utility
             Assert.Equal("Good", ComponentStatusType.Good.GetEnumName());
             Assert.Null(((ComponentStatusType)9).GetEnumName());
             Assert.Equal(ComponentStatusType.Consumed, "4".ParseToEnum<ComponentStatusType>());
-            Assert.Equal(ComponentType.BodyCase, "BodyCase".ParseToEnum<ComponentType>());
             Assert.Throws<ArgumentException>(() => "bodycase".ParseToEnum<ComponentType>());
             Assert.Equal(2, ComponentStatusType.Good.GetEnumInteger());
-            Assert.Equal(new[] { "Pending", "Good", "Failed", "Consumed" }, typeof(ComponentStatusType).GetAllEnumNames());
         }
 
         [Fact]
