@@ -27,6 +27,8 @@ fi
     echo "GRANT ALL ON \`$db\`.* TO '$DB_USER'@'%'; GRANT ALL ON \`$db\`.* TO '$DB_USER'@'localhost';"
   done
 } | mariadb -uroot
+# The Cube cubes: tables of the analytics database that no context creates (each made when missing).
+mariadb -uroot doris < 005_FensaTixUtility/src/Cubes.sql
 
 PG_VER=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_ctlcluster "$PG_VER" main status >/dev/null 2>&1 || pg_ctlcluster "$PG_VER" main start

@@ -61,9 +61,9 @@ namespace FensaTix.Tests.Database
         public void DorisContext_RoundTripsARegisteredFaceOverTheMySqlProtocol()
         {
             var id = Guid.NewGuid().ToString();
+            DorisSchema.EnsureCreated();
             using (var db = new DorisContext())
             {
-                db.Database.EnsureCreated();
                 db.RegisteredFace.Add(new RegisteredFace { ID = id, CreatedDateTime = "2026-12-14 10:00:00", AIImageId = "img1", FaceGuid = "f1", FaceEmbedding = "0.1,0.2", IsFavourite = 1 });
                 db.SaveChanges();
             }

@@ -21,7 +21,7 @@ namespace FensaTix.Tests.Repository
         [Fact]
         public void DorisRepositories_CountsBulkUpdateUpsertSiteAreaDataAndFaces()
         {
-            using (var db = new DorisContext()) db.Database.EnsureCreated();
+            Database.DorisSchema.EnsureCreated();
             var serial = "SN-" + Guid.NewGuid().ToString("N");
             var hour = new DateTime(2024, 4, 1, 10, 0, 0);
 
