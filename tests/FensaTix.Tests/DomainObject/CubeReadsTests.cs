@@ -26,13 +26,16 @@ namespace FensaTix.Tests.DomainObject
         [Fact]
         public void ProductionUser_GetDeviceList_CountsAndPagesTheDevicesNewestFirst()
         {
-            // The list without an order filter is every row; these are the newest (now + 500 years, later each run).
+            // The list without an order filter is every row; this test's rows are the newest (after the latest stored).
             string key = Unique();
-            var newest = DateTime.UtcNow.AddYears(500);
-            newest = newest.AddTicks(-(newest.Ticks % TimeSpan.TicksPerSecond));
+            DateTime newest;
             using (var db = new DorisContext())
+            {
+                newest = db.Database.SqlQueryRaw<DateTime?>("SELECT MAX(UpdatedDateTime) AS Value FROM device_production_list_view").Single() ?? DateTime.UtcNow;
+                newest = newest.AddTicks(-(newest.Ticks % TimeSpan.TicksPerSecond)).AddMinutes(3);
                 for (int i = 0; i < 3; i++)
                     db.Database.ExecuteSql($"INSERT INTO device_production_list_view (CompanySerial, ProductVariant, UserId, UpdatedDateTime, ProductionStage) VALUES ({"P" + i + key}, {"variant " + key}, {7 + i}, {newest.AddSeconds(-i)}, {20 + i})");
+            }
 
             var user = new ProductionUser();
             var page = user.GetDeviceList(2, 1, null);
