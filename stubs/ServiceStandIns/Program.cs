@@ -28,12 +28,13 @@ namespace ServiceStandIns
             }
             var config = JsonNode.Parse(File.ReadAllText(args[0]));
             int odooGatewayPort = PortOf(ProjectUrl(config, 3));
+            int cubePort = PortOf(ProjectUrl(config, 11));
 
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
             // Callers read the answers with the exact key case they were written in.
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
-            var ports = new List<int> { odooGatewayPort };
+            var ports = new List<int> { odooGatewayPort, cubePort };
             int keycloakPort = PortOf((string)config["KeyCloakInfo"]["KeycloakUrl"]), novuPort = int.Parse(args[1]), prestoPort = Presto.Port(config);
             ports.AddRange(new[] { keycloakPort, novuPort, prestoPort });
             int airflowPort = int.Parse(args[2]); // the port the "AirflowDetails" row names
@@ -46,6 +47,7 @@ namespace ServiceStandIns
             Novu.Map(app, novuPort);
             Presto.Map(app, prestoPort, config);
             Airflow.Map(app, airflowPort);
+            Cube.Map(app, cubePort, config);
 
             app.Start();
             Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));
