@@ -360,7 +360,7 @@ namespace FensaTix.DomainObject
 
                         // Validation stops at the first bad entry. The message in checking then
                         // blocks the merge phase and the save.
-                        if (day > 7 || day < 0) {
+                        if (day > 6 || day < 0) {
                             checking = "BranchCode : " + branchOperatingHour1.BranchCode + " (BranchId : " + branchOperatingHour1.BranchId.ToString()  + ") is having invalid Day : " + day.ToString() + " . Please insert days in range of 0 to 6. " ;
                             break;
                         }
