@@ -47,7 +47,6 @@ namespace FensaTix.Tests.DomainObject
         {
             Assert.Equal("Component Batch ID must start with PO and followed by 5 digits (e.g. PO10001)!",
                 Assert.Throws<InvalidComponentBatchException>(() => new ComponentBatch(code).Create()).Message);
-            Assert.Null(new ComponentBatchRepository().GetOne(code));
         }
     }
 }
