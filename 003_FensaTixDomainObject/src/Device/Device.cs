@@ -284,7 +284,7 @@ namespace FensaTix.DomainObject.Device
         {
             CentralServerControlContext entities = new CentralServerControlContext();
 
-            var test = false;
+            var test = true;
             var _dataResult = "";
 
             switch (CurrentProductionStage)

@@ -6,8 +6,8 @@ using FensaTix.Utility.ViewModel;
 namespace FensaTix.DomainObject.Device
 {
     /// <summary>
-    /// Each product class returns its own ordered list of production steps; ProductFactory builds
-    /// them from a product code.
+    /// Each product class returns its own ordered list of production steps, each ending with StockIn
+    /// (Device.DeviceStockIn moves the device there); ProductFactory builds them from a product code.
     /// </summary>
     public class BusController : Device
     {
@@ -30,7 +30,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -58,7 +59,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -90,7 +92,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -116,7 +119,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -145,7 +149,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -172,7 +177,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -198,7 +204,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -212,7 +219,8 @@ namespace FensaTix.DomainObject.Device
         {
             get
             {
-                // Ends at PowerModuleTest, with no firmware, connection, BBTest or grading step.
+                // Ends at PowerModuleTest and StockIn, with no firmware, connection, BBTest or grading
+                // step.
                 return new List<Action>{
                     Action.UpdateTime,
                     Action.ModuleConfigUpdate,
@@ -221,7 +229,8 @@ namespace FensaTix.DomainObject.Device
                     Action.WifiModuleTest,
                     Action.SimModuleTest,
                     Action.CpuModuleTest,
-                    Action.PowerModuleTest
+                    Action.PowerModuleTest,
+                    Action.StockIn
                 };
             }
         }
@@ -229,8 +238,8 @@ namespace FensaTix.DomainObject.Device
         public MeshHub() : base() { }
 
         /// <summary>
-        /// Runs the base stock update for every action; on PowerModuleTest, the last step here, it
-        /// also sends a BB-test log.
+        /// Runs the base stock update for every action; on PowerModuleTest, the last test step here,
+        /// it also sends a BB-test log.
         /// </summary>
         public override void DeviceStockUpdate(Action action)
         {
@@ -264,7 +273,7 @@ namespace FensaTix.DomainObject.Device
         {
             get
             {
-                // Same steps as MeshHub, ending at PowerModuleTest.
+                // Same steps as MeshHub, ending at PowerModuleTest and StockIn.
                 return new List<Action>{
                     Action.UpdateTime,
                     Action.ModuleConfigUpdate,
@@ -273,7 +282,8 @@ namespace FensaTix.DomainObject.Device
                     Action.WifiModuleTest,
                     Action.SimModuleTest,
                     Action.CpuModuleTest,
-                    Action.PowerModuleTest
+                    Action.PowerModuleTest,
+                    Action.StockIn
                 };
             }
         }
@@ -324,7 +334,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
@@ -350,7 +361,8 @@ namespace FensaTix.DomainObject.Device
                     Action.FFCFirmwareupdate,
                     Action.ConnectionTest,
                     Action.BBTest,
-                    Action.GradeSpliting
+                    Action.GradeSpliting,
+                    Action.StockIn
                 };
             }
         }
