@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using FensaTix.DomainObject.Component.Factory;
 using FensaTix.DomainObject.ViewModel;
+using FensaTix.FFCEnum;
 using FensaTix.IxviTo;
 using Xunit;
 using Component = FensaTix.DomainObject.Component.Component;
@@ -8,22 +10,15 @@ using Component = FensaTix.DomainObject.Component.Component;
 namespace FensaTix.Tests.DomainObject
 {
     /// <summary>
-    /// Serial and variant rules of a component. The part classes fill VariantList from the Odoo bridge in
-    /// their constructors; this board fills it from the test instead, and the rules run as written.
+    /// Serial and variant rules of a component. The part classes load their variants from the Odoo gateway in
+    /// their constructors (here its stand-in, stubs/ServiceStandIns): PoE module board variant 7 is "Rev B", "PB"
+    /// and 6 digits, attribute Blue; there is no variant 8.
     /// </summary>
     public class ComponentValidationTests
     {
-        class Board : Component
-        {
-            public Board(string serial, long variantId) : base(new ComponentVM { ComponentSerial = serial, ComponentVariant = "Rev B", ComponentVariantId = variantId })
-            {
-                VariantList = new List<OdooProductVariantVM>
-                {
-                    new OdooProductVariantVM { Id = 7, Variant = "Rev B", Prefix = "PB", CharacterCount = 8, AfterPrefixCount = 6,
-                        Attributes = new List<OdooProductAttributes> { new OdooProductAttributes { Name = "Blue" } } }
-                };
-            }
-        }
+        // A PoE module board as ComponentFactory builds it, with the variants the gateway stand-in gives for its type.
+        static Component Board(string serial, long variantId) => ComponentFactory.CreateInstance(new ComponentVM
+            { ComponentType = (int)ComponentType.PowerBoard, ComponentSerial = serial, ComponentVariant = "Rev B", ComponentVariantId = variantId });
 
         public ComponentValidationTests() => TestEnvironment.UseShippedConfig();
 
@@ -35,21 +30,21 @@ namespace FensaTix.Tests.DomainObject
         [InlineData("", false)]
         public void ValidateComponentSerial_FollowsThePrefixAndLengthOfTheVariant(string serial, bool valid)
         {
-            Assert.Equal(valid, new Board(serial, 7).ValidateComponentSerial());
+            Assert.Equal(valid, Board(serial, 7).ValidateComponentSerial());
         }
 
         [Fact]
         public void GetVariantByProductId_ChecksVariantThenSerial()
         {
-            Assert.Equal(new[] { "Blue" }, new Board("PB123456", 7).GetVariantByProductId());
+            Assert.Equal(new[] { "Blue" }, Board("PB123456", 7).GetVariantByProductId());
             Assert.Equal("Invalid serial. The serial format for Rev B is PB followed by 6 digits.",
-                Assert.Throws<InvalidSerialNumberFormatException>(() => new Board("XB123456", 7).GetVariantByProductId()).Message);
+                Assert.Throws<InvalidSerialNumberFormatException>(() => Board("XB123456", 7).GetVariantByProductId()).Message);
             Assert.Equal("Serial number cannot be empty!",
-                Assert.Throws<InvalidSerialNumberFormatException>(() => new Board("", 7).GetVariantByProductId()).Message);
+                Assert.Throws<InvalidSerialNumberFormatException>(() => Board("", 7).GetVariantByProductId()).Message);
             Assert.Equal("Component Variant must be selected!",
-                Assert.Throws<InvalidComponentVariantException>(() => new Board("PB123456", -1).GetVariantByProductId()).Message);
+                Assert.Throws<InvalidComponentVariantException>(() => Board("PB123456", -1).GetVariantByProductId()).Message);
             Assert.Equal("Component variant: Rev B does not exist in Odoo.",
-                Assert.Throws<InvalidComponentVariantException>(() => new Board("PB123456", 8).GetVariantByProductId()).Message);
+                Assert.Throws<InvalidComponentVariantException>(() => Board("PB123456", 8).GetVariantByProductId()).Message);
         }
     }
 }
