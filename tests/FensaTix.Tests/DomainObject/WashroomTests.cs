@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Threading.Tasks;
 using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.DomainObject;
 using FensaTix.DomainObject.Factory;
@@ -115,7 +116,7 @@ namespace FensaTix.Tests.DomainObject
         }
 
         [Fact]
-        public void ResetMetricCurrentValue_PublishesAnFC05ResetAtTheSiteLocalTime()
+        public async Task ResetMetricCurrentValue_PublishesAnFC05ResetAtTheSiteLocalTime()
         {
             var washroom = Washroom();
             var area = WashroomArea.Create(washroom.Area);
@@ -123,7 +124,7 @@ namespace FensaTix.Tests.DomainObject
 
             // Read back through the broker's admin route, on the HTTP address Config.json's PulsarServerAddress gives.
             var pulsar = JsonConvert.DeserializeObject<PulsarServerAddress>(TORTELIOUtility.GetRetailCamModulesConfig(nameof(PulsarServerAddress)).ToString());
-            var sent = JObject.Parse(new HttpClient().GetStringAsync($"http://{pulsar.Host}:{pulsar.Port}/admin/v2/persistent/public/default/ffc-liveoccupancydata/examinemessage?initialPosition=latest&messagePosition=1").Result);
+            var sent = JObject.Parse(await new HttpClient().GetStringAsync($"http://{pulsar.Host}:{pulsar.Port}/admin/v2/persistent/public/default/ffc-liveoccupancydata/examinemessage?initialPosition=latest&messagePosition=1"));
             Assert.Equal(($"data-area-{washroom.Area.Id}-fc05", "FC05_RESET"), ((string)sent["DeviceCode"], (string)sent["EventType"]));
             // Singapore keeps UTC+8 all year: the local TimeStamp is the UTC QueryID plus 8 hours.
             DateTime Read(string key) => DateTime.ParseExact((string)sent[key], "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
