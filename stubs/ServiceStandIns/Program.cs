@@ -28,13 +28,14 @@ namespace ServiceStandIns
             }
             var config = JsonNode.Parse(File.ReadAllText(args[0]));
             int odooGatewayPort = PortOf(ProjectUrl(config, 3));
-            int thingsBoardPort = PortOf(ProjectUrl(config, 9)), pulsarHttpPort = Pulsar.HttpPort(config);
 
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
             // Callers read the answers with the exact key case they were written in.
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
-            var ports = new List<int> { odooGatewayPort, thingsBoardPort, pulsarHttpPort };
+            var ports = new List<int> { odooGatewayPort };
+            int thingsBoardPort = PortOf(ProjectUrl(config, 9)), pulsarHttpPort = Pulsar.HttpPort(config);
+            ports.AddRange(new[] { thingsBoardPort, pulsarHttpPort });
             builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
 
             var app = builder.Build();
