@@ -21,24 +21,22 @@ namespace ServiceStandIns
     {
         public static void Main(string[] args)
         {
-            if (args.Length < 1)
+            if (args.Length < 3)
             {
-                Console.Error.WriteLine("usage: ServiceStandIns <Config.json>");
+                Console.Error.WriteLine("usage: ServiceStandIns <Config.json> <Novu port> <Airflow port>");
                 Environment.Exit(2);
             }
             var config = JsonNode.Parse(File.ReadAllText(args[0]));
-            int odooGatewayPort = PortOf(ProjectUrl(config, 3));
-            int cubePort = PortOf(ProjectUrl(config, 11));
+            int odooGatewayPort = PortOf(ProjectUrl(config, 3)), thingsBoardPort = PortOf(ProjectUrl(config, 9)), cubePort = PortOf(ProjectUrl(config, 11));
+            int keycloakPort = PortOf((string)config["KeyCloakInfo"]["KeycloakUrl"]), prestoPort = Presto.Port(config), pulsarHttpPort = Pulsar.HttpPort(config);
+            // Services the code finds through SystemSettings rows (Novu, Airflow): their ports are the program's arguments.
+            int novuPort = int.Parse(args[1]), airflowPort = int.Parse(args[2]);
+            var ports = new List<int> { odooGatewayPort, thingsBoardPort, cubePort, keycloakPort, prestoPort, pulsarHttpPort, novuPort, airflowPort };
 
             var builder = WebApplication.CreateBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.ClearProviders();
             // Callers read the answers with the exact key case they were written in.
             builder.Services.ConfigureHttpJsonOptions(o => o.SerializerOptions.PropertyNamingPolicy = null);
-            var ports = new List<int> { odooGatewayPort, cubePort };
-            int keycloakPort = PortOf((string)config["KeyCloakInfo"]["KeycloakUrl"]), novuPort = int.Parse(args[1]), prestoPort = Presto.Port(config);
-            ports.AddRange(new[] { keycloakPort, novuPort, prestoPort });
-            int airflowPort = int.Parse(args[2]); // the port the "AirflowDetails" row names
-            ports.Add(airflowPort);
             builder.WebHost.ConfigureKestrel(k => { foreach (int port in ports) k.Listen(IPAddress.Loopback, port); });
 
             var app = builder.Build();
@@ -48,6 +46,8 @@ namespace ServiceStandIns
             Presto.Map(app, prestoPort, config);
             Airflow.Map(app, airflowPort);
             Cube.Map(app, cubePort, config);
+            ThingsBoard.Map(app, thingsBoardPort);
+            Pulsar.Map(app, config);
 
             app.Start();
             Console.WriteLine("listening on 127.0.0.1:" + string.Join(",", ports));

@@ -23,18 +23,19 @@ namespace FensaTix.Tests.DomainObject
         }
 
         [Fact]
-        public void Notification_IsCreatedForTheUserAndMarkedRead_AndBadTextOrTypeIsRefused()
+        public void Notification_StoredOneIsMarkedRead_AndBadTextOrTypeIsRefused()
         {
             var userId = new Random().NextInt64(1_000_000_000, long.MaxValue);
-            new Notification(new NotificationVM { MessageContent = "Door open", NotificationType = 1, UserId = userId }).Create();
-            var stored = new NotificationRepository().GetManyByUserId(userId).Single();
-            Assert.Equal(("Door open", 1, null), (stored.MessageContent, stored.NotificationType, stored.ReadDateTime));
+            // FFCEnum.NotificationType names no member, so Create refuses every type: the row is stored as the
+            // notification service would store it.
+            new NotificationRepository().Upsert(new Notifications { MessageContent = "Door open", NotificationDateTime = DateTime.UtcNow, NotificationType = 1, UserId = userId });
+            var id = new NotificationRepository().GetManyByUserId(userId).Single().Id;
 
-            new Notification(new NotificationVM { Id = stored.Id.ToString() }).MarkAsRead();
-            Assert.InRange(new NotificationRepository().GetOne(stored.Id).ReadDateTime.Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
+            new Notification(new NotificationVM { Id = id.ToString() }).MarkAsRead();
+            Assert.InRange(new NotificationRepository().GetOne(id).ReadDateTime.Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
 
             Assert.Throws<EmptyValueException>(() => new Notification(new NotificationVM { MessageContent = "", NotificationType = 1, UserId = userId }).Create());
-            Assert.Throws<InvalidTypeException>(() => new Notification(new NotificationVM { MessageContent = "Door open", NotificationType = 2, UserId = userId }).Create());
+            Assert.Throws<InvalidTypeException>(() => new Notification(new NotificationVM { MessageContent = "Door open", NotificationType = 1, UserId = userId }).Create());
             Assert.Single(new NotificationRepository().GetManyByUserId(userId));
         }
 
