@@ -26,13 +26,7 @@ namespace ServiceStandIns
 
         public static void Map(WebApplication app, int port, JsonNode config)
         {
-            var entry = config["DatabaseConnectionString"].AsArray().First(c => (string)c["Name"] == "DorisClient");
-            var hostPort = ((string)entry["DataSource"]).Split(',');
-            string connectionString = new MySqlConnectionStringBuilder
-            {
-                Server = hostPort[0], Port = uint.Parse(hostPort[1]), UserID = (string)entry["UserID"],
-                Password = (string)entry["Password"], Database = (string)entry["InitialCatalog"],
-            }.ConnectionString;
+            string connectionString = Program.DorisConnectionString(config);
 
             // The caller's bearer token is not checked: the code sends a placeholder.
             Program.OnPort(app, port).MapPost("API/v1/load", async (HttpRequest request) =>

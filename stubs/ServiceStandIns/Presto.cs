@@ -25,25 +25,13 @@ namespace ServiceStandIns
             public JsonObject Error;
         }
 
-        static JsonNode Entry(JsonNode config, string name) =>
-            config["DatabaseConnectionString"].AsArray().First(d => (string)d["Name"] == name);
-
         /// <summary>The port of the "PrestoClient" entry's DataSource.</summary>
-        public static int Port(JsonNode config) => int.Parse(((string)Entry(config, "PrestoClient")["DataSource"]).Split(',')[1]);
+        public static int Port(JsonNode config) => int.Parse(((string)Program.DatabaseEntry(config, "PrestoClient")["DataSource"]).Split(',')[1]);
 
         public static void Map(WebApplication app, int port, JsonNode config)
         {
             var routes = Program.OnPort(app, port);
-            var dorisClient = Entry(config, "DorisClient");
-            string[] dataSource = ((string)dorisClient["DataSource"]).Split(',');
-            string connectionString = new MySqlConnectionStringBuilder
-            {
-                Server = dataSource[0],
-                Port = dataSource.Length > 1 ? uint.Parse(dataSource[1]) : 3306,
-                UserID = (string)dorisClient["UserID"],
-                Password = (string)dorisClient["Password"],
-                Database = (string)dorisClient["InitialCatalog"]
-            }.ConnectionString;
+            string connectionString = Program.DorisConnectionString(config);
             var queries = new ConcurrentDictionary<string, Query>();
 
             routes.MapPost("v1/statement", async (HttpRequest request) =>

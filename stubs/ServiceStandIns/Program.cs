@@ -14,6 +14,7 @@ using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using MySqlConnector;
 
 namespace ServiceStandIns
 {
@@ -57,6 +58,22 @@ namespace ServiceStandIns
         /// <summary>The URL of the ProjectConfiguration entry with this Id.</summary>
         public static string ProjectUrl(JsonNode config, int id) =>
             config["ProjectConfiguration"].AsArray().First(p => (int)p["Id"] == id)["URL"].GetValue<string>();
+
+        /// <summary>The DatabaseConnectionString entry of this Name.</summary>
+        public static JsonNode DatabaseEntry(JsonNode config, string name) =>
+            config["DatabaseConnectionString"].AsArray().First(d => (string)d["Name"] == name);
+
+        /// <summary>The analytics database of the DorisClient entry ("host,port"), where Cube and Presto run their SQL.</summary>
+        public static string DorisConnectionString(JsonNode config)
+        {
+            var entry = DatabaseEntry(config, "DorisClient");
+            string[] hostPort = ((string)entry["DataSource"]).Split(',');
+            return new MySqlConnectionStringBuilder
+            {
+                Server = hostPort[0], Port = uint.Parse(hostPort[1]), UserID = (string)entry["UserID"],
+                Password = (string)entry["Password"], Database = (string)entry["InitialCatalog"],
+            }.ConnectionString;
+        }
 
         public static int PortOf(string url) => new Uri(url).Port;
 

@@ -53,7 +53,7 @@ namespace FensaTix.Tests.DomainObject
 
         static List<Action> ProductionLog(string serial) =>
             MongoDBUtility.GetDatabase("dbo").GetCollection<BsonDocument>("deviceproductionlog")
-                .Find(Builders<BsonDocument>.Filter.Eq("CompanySerial", serial)).ToList().Select(x => (Action)x["Action"].AsInt32).ToList();
+                .Find(_ => true).ToList().Where(d => d.GetValue("CompanySerial", "") == serial).Select(x => (Action)x["Action"].AsInt32).ToList();
 
         [Fact]
         public void DeviceWithAnOrder_TakesTheProductLineOfTheOrdersVariantsAndChecksTheSerialAgainstTheFirst()

@@ -58,7 +58,7 @@ namespace FensaTix.Tests.DomainObject
             Assert.Equal(("C", "ssid seen"), (ssid.Grade, ssid.Details));
 
             var logs = MongoDBUtility.GetDatabase("dbo").GetCollection<BsonDocument>("deviceproductionlog")
-                .Find(Builders<BsonDocument>.Filter.Eq("CompanySerial", serial)).ToList();
+                .Find(_ => true).ToList().Where(d => d.GetValue("CompanySerial", "") == serial).ToList();
             Assert.Equal(new[] { (Action.NewCalibration, "A"), (Action.NewDepthMap, "B"), (Action.NewDepthMap, "A"), (Action.WifiSsidCheck, "C") },
                 logs.Select(l => ((Action)l["Action"].AsInt32, l["Grade"].AsString)));
             Assert.All(logs, l => Assert.Equal(42L, l["UpdatedBy"].ToInt64()));

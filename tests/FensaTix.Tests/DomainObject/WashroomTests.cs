@@ -86,9 +86,10 @@ namespace FensaTix.Tests.DomainObject
             Assert.Equal(washroom.Area.Id, area.Id);
             Assert.Equal(30, area.GetMetricThresholdByMetricCode("FC05").ThresholdValue);
             Assert.Equal(AreaProgressStatus.NotStarted, area.ProgressStatus);
-            area.UpdateProgressStatus(AreaProgressStatus.InProgress);
+            // AreaProgressStatus names only NotStarted; a stored number is read back as it is.
+            area.UpdateProgressStatus((AreaProgressStatus)1);
             area.TbEntity.RefreshAttributes();
-            Assert.Equal(AreaProgressStatus.InProgress, area.ProgressStatus);
+            Assert.Equal((AreaProgressStatus)1, area.ProgressStatus);
             Assert.Equal(11, area.GetTaskList().Single().Id);
         }
 
