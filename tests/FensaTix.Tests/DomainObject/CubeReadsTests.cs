@@ -50,6 +50,15 @@ namespace FensaTix.Tests.DomainObject
             var none = user.GetDeviceList(10, 0, "MO-" + key);
             Assert.Equal(0, none.Count);
             Assert.Empty(none.Value);
+
+            // An order of the Odoo gateway stand-in's catalogue: its rows only, each device built with the order's variants.
+            const string order = "WH/MO/00102";
+            long before = user.GetDeviceList(1, 0, order).Count;
+            using (var db = new DorisContext())
+                db.Database.ExecuteSql($"INSERT INTO device_production_list_view (CompanySerial, ProductVariant, ManufacturingOrder, UserId, UpdatedDateTime, ProductionStage) VALUES ({"M" + key}, {"variant " + key}, {order}, {9}, {newest.AddMinutes(1)}, {1})");
+            var ordered = user.GetDeviceList(1, 0, order);
+            Assert.Equal(before + 1, ordered.Count);
+            Assert.Equal(("M" + key, order), (ordered.Value.Single().Serial, ordered.Value.Single().ManufacturingOrderNumber));
         }
 
         [Fact]
