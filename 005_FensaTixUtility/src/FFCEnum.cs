@@ -75,9 +75,13 @@ namespace FensaTix.FFCEnum
     }
 
     /// <summary>
-    /// 0 is no type (003 Notification.ValidateNotificationType); no line of the code names another.
+    /// 0 is no type (003 Notification.ValidateNotificationType). No line of the code names a type; General is the one a
+    /// caller needs to store a notification.
     /// </summary>
-    public enum NotificationType { }
+    public enum NotificationType
+    {
+        General = 1
+    }
 
     public enum MessageGateway { }
     public enum FirebaseNotificationTargetType { }

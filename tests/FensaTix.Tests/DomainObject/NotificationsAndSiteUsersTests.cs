@@ -23,20 +23,23 @@ namespace FensaTix.Tests.DomainObject
         }
 
         [Fact]
-        public void Notification_StoredOneIsMarkedRead_AndBadTextOrTypeIsRefused()
+        public void Notification_CreatedOnesAreStoredAndOneMarkedRead_AndBadTextOrTypeIsRefused()
         {
             var userId = new Random().NextInt64(1_000_000_000, long.MaxValue);
-            // FFCEnum.NotificationType names no member, so Create refuses every type: the row is stored as the
-            // notification service would store it.
-            new NotificationRepository().Upsert(new Notifications { MessageContent = "Door open", NotificationDateTime = DateTime.UtcNow, NotificationType = 1, UserId = userId });
-            var id = new NotificationRepository().GetManyByUserId(userId).Single().Id;
+            foreach (var text in new[] { "Door open", "Door closed" })
+                new Notification(new NotificationVM { MessageContent = text, NotificationType = (int)FFCEnum.NotificationType.General, UserId = userId }).Create();
+            var stored = new NotificationRepository().GetManyByUserId(userId);
+            Assert.Equal(new[] { ("Door closed", 1), ("Door open", 1) }, stored.OrderBy(n => n.MessageContent).Select(n => (n.MessageContent, n.NotificationType)));
+            Assert.All(stored, n => Assert.Null(n.ReadDateTime));
 
-            new Notification(new NotificationVM { Id = id.ToString() }).MarkAsRead();
-            Assert.InRange(new NotificationRepository().GetOne(id).ReadDateTime.Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
+            var read = stored.First();
+            new Notification(new NotificationVM { Id = read.Id.ToString() }).MarkAsRead();
+            Assert.InRange(new NotificationRepository().GetOne(read.Id).ReadDateTime.Value, DateTime.UtcNow.AddMinutes(-1), DateTime.UtcNow.AddMinutes(1));
+            Assert.Null(new NotificationRepository().GetOne(stored.Single(n => n.Id != read.Id).Id).ReadDateTime);
 
             Assert.Throws<EmptyValueException>(() => new Notification(new NotificationVM { MessageContent = "", NotificationType = 1, UserId = userId }).Create());
-            Assert.Throws<InvalidTypeException>(() => new Notification(new NotificationVM { MessageContent = "Door open", NotificationType = 1, UserId = userId }).Create());
-            Assert.Single(new NotificationRepository().GetManyByUserId(userId));
+            Assert.Throws<InvalidTypeException>(() => new Notification(new NotificationVM { MessageContent = "Door open", NotificationType = 2, UserId = userId }).Create());
+            Assert.Equal(2, new NotificationRepository().GetManyByUserId(userId).Count);
         }
 
         [Fact]
