@@ -120,10 +120,22 @@ namespace ServiceStandIns
 
             routes.MapPost("relation", (JsonNode body) =>
             {
-                var relation = new Relation((string)body["from"]["id"], (string)body["from"]["entityType"], (string)body["to"]["id"], (string)body["to"]["entityType"],
-                    (string)body["type"], (string)body["typeGroup"] ?? "COMMON");
+                var relation = RelationOf(body);
                 Relations.Remove(relation);
                 Relations.Add(relation);
+                return Results.Ok();
+            });
+
+            // The relation to delete comes as the JSON body, in the shape it was saved.
+            routes.MapDelete("relation", async (HttpRequest request) =>
+            {
+                var relation = RelationOf(await JsonNode.ParseAsync(request.Body));
+                return Relations.Remove(relation) ? Results.Ok() : NotFound(relation.FromId + " -> " + relation.ToId);
+            });
+
+            routes.MapDelete("relations", (string entityId, string entityType) =>
+            {
+                Relations.RemoveAll(relation => (relation.FromId == entityId && relation.FromType == entityType) || (relation.ToId == entityId && relation.ToType == entityType));
                 return Results.Ok();
             });
 
@@ -166,7 +178,7 @@ namespace ServiceStandIns
         }
 
         /// <summary>
-        /// Entity filters assetType and assetSearchQuery (relations of relationType walked from the root in its direction,
+        /// Entity filters assetType, deviceType and assetSearchQuery (relations of relationType walked from the root in its direction,
         /// to maxLevel or any depth, keeping the asset types given); ATTRIBUTE key filters with EQUAL on NUMERIC or STRING
         /// values, matched against the attributes of any scope. Sorted by createdTime in the pageLink's direction.
         /// </summary>
@@ -190,6 +202,9 @@ namespace ServiceStandIns
                         .Select(id => Entities.GetValueOrDefault(id))
                         .Where(entity => entity?.EntityType == "ASSET" && assetTypes.Contains(entity.Type));
                     break;
+                case "deviceType":
+                    found = Entities.Values.Where(entity => entity.EntityType == "DEVICE" && entity.Type == (string)filter["deviceType"]);
+                    break;
                 default:
                     return Error(400, "Entity filter " + filter["type"] + " is not kept by this stand-in");
             }
@@ -202,6 +217,9 @@ namespace ServiceStandIns
             found = (string)pageLink["direction"] == "DESC" ? found.OrderByDescending(entity => entity.CreatedTime) : found.OrderBy(entity => entity.CreatedTime);
             return Page(found.Select(entity => new { entityId = new { entityType = entity.EntityType, id = entity.Id } }), (int)pageLink["page"], (int)pageLink["pageSize"]);
         }
+
+        static Relation RelationOf(JsonNode body) => new Relation((string)body["from"]["id"], (string)body["from"]["entityType"], (string)body["to"]["id"],
+            (string)body["to"]["entityType"], (string)body["type"], (string)body["typeGroup"] ?? "COMMON");
 
         /// <summary>The relations reached from the root in the direction given (FROM: outgoing), level by level, to maxLevel (0: any depth), following those that pass.</summary>
         static List<(Relation Relation, int Level)> Walk(string rootId, string direction, int maxLevel, Func<Relation, bool> follow)
