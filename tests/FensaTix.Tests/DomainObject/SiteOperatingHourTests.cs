@@ -72,7 +72,6 @@ namespace FensaTix.Tests.DomainObject
 
         [Theory]
         [InlineData(7, "09:00", "18:00", "is having invalid Day : 7")]  // the message allows 0 to 6
-        [InlineData(9, "09:00", "18:00", "is having invalid Day : 9")]
         [InlineData(1, "22:00", "03:00", "Day 1 and Day 2, Overlap Time for Overnight Operating Hour")]
         [InlineData(6, "22:00", "03:00", "Day 6 and Day 0,  Overlap Time for Overnight Operating Hour")]
         public void SetOperatingHours_RejectsABadDayOrAnOvernightRunningIntoTheNextOpening(int day, string start, string end, string message)

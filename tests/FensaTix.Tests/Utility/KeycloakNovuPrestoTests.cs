@@ -100,7 +100,7 @@ namespace FensaTix.Tests.Utility
         [Fact]
         public void PrestoUtility_QueriesStoredRowsAsJsonAndAsCsv()
         {
-            using (var db = new DorisContext()) db.Database.EnsureCreated();
+            Database.DorisSchema.EnsureCreated();
             var jobId = "PR-" + Guid.NewGuid().ToString("N");
             // More rows than one page of the stand-in's answer, so the client follows nextUri.
             new SiteArea1hOriginalDataRepository().BulkCreateSiteArea1hOriginalData(Enumerable.Range(1, 12).Select(i => new SiteArea1hOriginalData
