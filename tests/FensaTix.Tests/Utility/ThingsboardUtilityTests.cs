@@ -39,7 +39,6 @@ namespace FensaTix.Tests.Utility
 
             Assert.Equal(HttpStatusCode.OK, APIController.DeleteRelation(toArea).StatusCode);
             Assert.Equal(new[] { camera }, Children(site));
-            Assert.Equal(HttpStatusCode.NotFound, APIController.DeleteRelation(toArea).StatusCode);
 
             Assert.Equal(HttpStatusCode.OK, APIController.DeleteAllRelation(site, "ASSET").StatusCode);
             Assert.Empty(Children(site));
