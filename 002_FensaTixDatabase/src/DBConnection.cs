@@ -141,13 +141,13 @@ namespace FensaTix.Database
 
                     if (x.DBProviderType == DBProviderType.MsSQLServer)
                     {
-                        // This template appends a fixed port after the host instead of taking one
-                        // from DataSource.
-                        var _TempConnection = "XpoProvider={0};data source={1},41433;user id={2};password={3};initial catalog={4};Persist Security Info=true";
+                        // This template appends a fixed port after the host only when DataSource
+                        // carries no port of its own.
+                        var _TempConnection = "XpoProvider={0};data source={1};user id={2};password={3};initial catalog={4};Persist Security Info=true";
 
                         Connection = string.Format(_TempConnection,
                          DBProviderType.MsSQLServer.GetEnumDescription(),
-                            x.DataSource,
+                            x.DataSource.Contains(",") ? x.DataSource : x.DataSource + ",41433",
                             x.UserID,
                             x.Password,
                             x.InitialCatalog
@@ -191,7 +191,7 @@ namespace FensaTix.Database
 
                         Connection = string.Format(_TempConnection,
                           DBProviderType.PostgreSQL.GetEnumDescription(),
-                            x.DataSource,
+                            x.DataSource.Replace(",", "; Port="),
                             x.UserID,
                             x.Password,
                             x.InitialCatalog
@@ -392,11 +392,11 @@ namespace FensaTix.Database
                     }
                     catch (Exception ex)
                     {
-
+                        return false;
                     }
                 }
-                // Set whenever no exception reaches the outer catch. Errors from the inner try are
-                // swallowed, so true does not confirm that the script ran.
+                // Set whenever no exception reaches the outer catch. Errors from the inner try
+                // return false before this point.
                 _TempResult = true;
 
             }

@@ -10,7 +10,7 @@ namespace FensaTix.Tests.Database
   { ""Name"": ""SqlMeta"", ""DBProviderType"": ""MsSQLServer"", ""DataSource"": ""db1"", ""UserID"": ""sa"", ""Password"": ""pw"", ""InitialCatalog"": ""Main"", ""Metadata"": ""x"", ""IsEnabled"": true },
   { ""Name"": ""Maria"", ""DBProviderType"": ""MariaDB"", ""DataSource"": ""db2,3307"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""billing"", ""MaxPoolSize"": 5, ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
   { ""Name"": ""BadPort"", ""DBProviderType"": ""MariaDB"", ""DataSource"": ""db2:3307"", ""IsEnabled"": true },
-  { ""Name"": ""Pg"", ""DBProviderType"": ""PostgreSQL"", ""DataSource"": ""db4,5432"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""odoo"", ""IsEnabled"": true },
+  { ""Name"": ""Pg"", ""DBProviderType"": ""PostgreSQL"", ""DataSource"": ""db4,5432"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""odoo"", ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
   { ""Name"": ""My"", ""DBProviderType"": ""MySQL"", ""DataSource"": ""db5"", ""UserID"": ""u"", ""Password"": ""p"", ""InitialCatalog"": ""shop"", ""IsEnabled"": true, ""IsEnabledInDevExpress"": true },
   { ""Name"": ""Lite"", ""DBProviderType"": ""SQLLite"", ""DataSource"": ""data.db"", ""IsEnabled"": true },
   { ""Name"": ""Off"", ""DBProviderType"": ""MariaDB"", ""DataSource"": ""db2,3306"", ""IsEnabled"": false, ""IsEnabledInDevExpress"": true }
@@ -41,9 +41,10 @@ namespace FensaTix.Tests.Database
             TestEnvironment.WithConfig(Config, () =>
             {
                 var list = DBConnection.InitDevExpressConString();
-                Assert.Equal(new[] { "Main", "My" }, list.ConvertAll(c => c.ConStringDisplayName));
-                Assert.Contains("data source=db1,1433,41433", list[0].ConString);
-                Assert.Contains("Server=db5;port=8080;", list[1].ConString);
+                Assert.Equal(new[] { "Main", "Pg", "My" }, list.ConvertAll(c => c.ConStringDisplayName));
+                Assert.Contains("data source=db1,1433;", list[0].ConString);
+                Assert.Contains("Server=db4; Port=5432; User ID=u;", list[1].ConString);
+                Assert.Contains("Server=db5;port=8080;", list[2].ConString);
             });
         }
     }
