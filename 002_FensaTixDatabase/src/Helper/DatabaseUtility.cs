@@ -126,6 +126,10 @@ namespace FensaTix.Database.Helper
             // A leading separator is added even though RetailCamModuleRoot usually already ends
             // with one, yielding a doubled separator.
             path = diskDrive + "\\RetailCamModulesConfig\\";
+            if (KubernetesEnv())
+            {
+                path = path.Replace("\\", "/");
+            }
             return path;
         }
         public class ConvertFileContentToObjects<T> where T : new()
