@@ -42,6 +42,9 @@ namespace FensaTix.Tests.Repository
             var prepared = new DataPreparationRepository().GetWhere(x => x.IncidentId == tag).Single();
             Assert.Equal((firstId, 2, "FC03", when.AddHours(1)), (prepared.Id, prepared.Status, prepared.Metric, prepared.UtcUpdatedDateTime.Value));
 
+            // An incident stored without an Id gets one from the database's uuid() default.
+            Assert.NotEqual(incident.Id, incidents.CreateAndReturnEntity(new Incident { IncidentType = 1, CreatedUtcDateTime = when, Detail = tag, Version = "1", CreateUid = "u1" }).Id);
+
             preparations.DeleteRange(preparations.GetWhere(x => x.IncidentId == tag));
             incidents.DeleteRange(incidents.GetWhere(x => x.Detail == tag));
             Assert.Empty(new DataPreparationRepository().GetWhere(x => x.IncidentId == tag));

@@ -367,7 +367,7 @@ namespace FensaTix.Database.Module.IncidentModule
                 // column out.
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
