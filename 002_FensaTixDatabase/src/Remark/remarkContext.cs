@@ -178,7 +178,7 @@ namespace FensaTix.Database.Remark
                 // left unset on insert.
                 entity.Property(e => e.Id)
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -215,7 +215,7 @@ namespace FensaTix.Database.Remark
                 entity.Property(e => e.Guid)
                     .HasColumnName("GUID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -234,7 +234,7 @@ namespace FensaTix.Database.Remark
 
                 entity.Property(e => e.Id)
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 

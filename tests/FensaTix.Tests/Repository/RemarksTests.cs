@@ -36,6 +36,14 @@ namespace FensaTix.Tests.Repository
             var detail = new DeviceRemarkDetailsRepository().GetWhere(x => x.EntityRemarkId == tag).Single();
             Assert.Equal((detailId, 4L, (long?)null, "T"), (detail.Id, detail.CurrentAllocatedCompanyId.Value, detail.CurrentAllocatedBranchId, detail.CurrentAllocatedServerGuid));
 
+            // Remarks stored without an Id each get their own key from the database's uuid() default.
+            for (var i = 0; i < 2; i++)
+                remarks.Create(new EntityRemark { EntityType = "Device", EntityTypeId = tag, Remark = "Unkeyed", RemarkDateTime = when, UserId = 5, UserType = "Support", RemarkType = "Note", ServerGuid = "S" });
+            var stored = new EntityRemarkRepository();
+            var unkeyed = stored.GetWhere(x => x.EntityTypeId == tag);
+            Assert.Equal(2, unkeyed.Select(x => x.Id).Distinct().Count());
+            unkeyed.ForEach(stored.Delete);
+
             details.Delete(details.GetWhere(x => x.Id == detailId).Single());
             remarks.Delete(remarks.GetOneById(tag));
             Assert.Empty(new DeviceRemarkDetailsRepository().GetWhere(x => x.EntityRemarkId == tag));
