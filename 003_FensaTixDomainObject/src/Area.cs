@@ -131,9 +131,9 @@ namespace FensaTix.DomainObject
         {
             //get camera from db by serial
             Ffcameras deviceEntity = FfcameraRepository.GetOneByCompanySerial(deviceSerial);
-            // A device is found by serial alone here, and unlike removal its branch is not
-            // compared with this area's site.
-            if (null == deviceEntity)
+            // A device is found by serial, and as in removal its branch must match this area's
+            // site.
+            if (null == deviceEntity || deviceEntity.BranchId != _ffAreaEntity.BranchId)
             {
                 throw new Exception("Could not find device from this site");
             }
