@@ -162,6 +162,8 @@ namespace FensaTix.DomainObject
         public static CentralServer_VerificationSite Create(long siteId, string ServerGuid)
         {
             var allServerBranch = AllServerBranchesRepository.GetWhere(w => w.BranchId == siteId && w.ServerGuid == ServerGuid).FirstOrDefault();
+            if (allServerBranch == null)
+                throw new IxviTo.NotFoundException("Site");
             var siteVerificationDetailEntity = Workspace_SiteVerificationDetailsRepository.GetWhere(s => s.BranchId == siteId & s.ServerGuid == ServerGuid).FirstOrDefault();
             // On first access to a site, a detail row holding just the branch id and server GUID
             // is stored. Later calls find that row instead of creating another one.
