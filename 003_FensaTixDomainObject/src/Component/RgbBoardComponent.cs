@@ -100,11 +100,11 @@ namespace FensaTix.DomainObject.Component
             var existingDetail = _rgbBoardDetailRepository.GetOne(componentId);
             if (existingDetail.Detail == null)
             {
-                existingDetail.Detail = GetNewTestDetailJObjectString();
+                existingDetail.Detail = GetDetailEntity().Detail;
             }
             // When no JSON detail is stored, the fields are rebuilt from the new results, so every
-            // value matches and no change is logged. The rebuilt text has no outer braces, so
-            // parsing it as JSON depends on how the deserializer treats that text.
+            // value matches and no change is logged. The rebuilt text is the same full JSON object
+            // that the new side is parsed from.
             var oldJson = JObject.Parse(JsonConvert.DeserializeObject<RgbBoardTestResultVM>(existingDetail.Detail).Serialize().ToString());
 
             var newJson = JObject.Parse(JsonConvert.DeserializeObject<RgbBoardTestResultVM>(GetDetailEntity().Detail).Serialize().ToString());
