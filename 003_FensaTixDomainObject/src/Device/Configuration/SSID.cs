@@ -55,8 +55,8 @@ namespace FensaTix.DomainObject.Device.Configuration
         {
             var FfcameraRepository = new FfcameraRepository();
             Ffcameras camera = FfcameraRepository.GetOneByCompanySerial(Device.Serial);
-            // Maps back to 1 or 0, so a saved 2 reads back as 0; throws if no camera row matches.
-            return isSSIDVisible = camera.IsSsidvisible ? 1 : 0;
+            // Maps back to 1 or 0, so a saved 2 reads back as 0; reads as 0 if no camera row matches.
+            return isSSIDVisible = (camera != null && camera.IsSsidvisible) ? 1 : 0;
         }
 
         public override string CreateMessage(DeviceConfigurationJobStatus status)
