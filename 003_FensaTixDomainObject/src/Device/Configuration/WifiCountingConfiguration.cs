@@ -60,7 +60,11 @@ namespace FensaTix.DomainObject.Device.Configuration
 		public override object GetConfigurationValue()
 		{
 			var camera = _ffcameraRepository.GetOneByCompanySerial(Device.Serial);
-			// Throws when no camera row matches the device serial.
+			// Returns the current flag when no camera row matches the device serial.
+			if (camera == null)
+			{
+				return isWifiDisabled;
+			}
 			return isWifiDisabled = camera.IsWifiDisabled;
 		}
 
