@@ -61,7 +61,11 @@ namespace FensaTix.DomainObject.Device.Configuration
 		public override object GetConfigurationValue()
 		{
 			var camera = _ffcameraRepository.GetOneByCompanySerial(Device.Serial);
-			// Throws when no camera row matches the device serial.
+			// Returns the current flag when no camera row matches the device serial.
+			if (camera == null)
+			{
+				return isWifiModuleDisabled;
+			}
 			return isWifiModuleDisabled = camera.IsWifiModuleDisabled;
 		}
 
