@@ -58,6 +58,7 @@ namespace FensaTix.Repository
             catch (Exception)
             {
                  tran.Dispose();
+                 throw;
             }
         }
         /// <summary>
@@ -76,6 +77,7 @@ namespace FensaTix.Repository
             catch (Exception)
             {
                 tran.Dispose();
+                throw;
             }
         }
         /// <summary>
@@ -93,6 +95,7 @@ namespace FensaTix.Repository
             catch (Exception)
             {
                 tran.Dispose();
+                throw;
             }
         }
         /// <summary>

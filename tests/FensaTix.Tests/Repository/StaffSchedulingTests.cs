@@ -4,6 +4,7 @@ using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Repository;
 using FensaTix.Repository.RetailCamControlPanel;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace FensaTix.Tests.Repository
@@ -59,19 +60,19 @@ namespace FensaTix.Tests.Repository
         }
 
         [Fact]
-        public void AreaStaffHours_FailedBulkCreate_IsSwallowedAndKeepsNoRow()
+        public void AreaStaffHours_FailedBulkCreate_ThrowsAndKeepsNoRow()
         {
             new RetailCamControlPanelContext().Database.EnsureCreated();
             var areaId = Random.Shared.NextInt64(1L << 40, 1L << 50);
             var first = new AreaStaffHours { AreaId = areaId, ValueDateTime = DateTime.Today, StaffCount = 1, RowCreatedDateTime = DateTime.Today };
             new AreaStaffHourRepository().Create(first);
 
-            // The second row reuses the stored Id: the save fails, nothing is thrown, and the new row is rolled back too.
-            new AreaStaffHourRepository().CreateRange(new List<AreaStaffHours>
+            // The second row reuses the stored Id: the save fails, the error reaches the caller, and the new row is rolled back too.
+            Assert.Throws<DbUpdateException>(() => new AreaStaffHourRepository().CreateRange(new List<AreaStaffHours>
             {
                 new AreaStaffHours { AreaId = areaId, ValueDateTime = DateTime.Today.AddHours(1), StaffCount = 2, RowCreatedDateTime = DateTime.Today },
                 new AreaStaffHours { Id = first.Id, AreaId = areaId, ValueDateTime = DateTime.Today.AddHours(2), StaffCount = 3, RowCreatedDateTime = DateTime.Today }
-            });
+            }));
             var repo = new AreaStaffHourRepository();
             Assert.Equal(new long[] { 1 }, repo.GetManyByAreaId(areaId).Select(x => x.StaffCount));
             repo.DeleteRange(repo.GetManyByAreaId(areaId));
