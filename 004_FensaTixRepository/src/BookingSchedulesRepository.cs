@@ -68,6 +68,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var oldData = db.BookingSchedules.FirstOrDefault(x => (entity.Id == x.Id));
+                if (oldData == null)
+                {
+                    continue;
+                }
                 Update(oldData, entity);
 
             }
