@@ -60,8 +60,12 @@ namespace FensaTix.Repository.CentralServerControl
         {
             foreach (var entity in entityList)
             {
-                // A missing Id yields null, and Update then fails on it.
+                // A missing Id yields null, and such an item is skipped.
                 var existingEntity = db.AllServerBranches.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }
