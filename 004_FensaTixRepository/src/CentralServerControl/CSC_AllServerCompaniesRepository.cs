@@ -35,19 +35,23 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerCompanies entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // SaveChanges runs inside the transaction; the insert is permanent only after Commit.
-            db.AllServerCompanies.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // SaveChanges runs inside the transaction; the insert is permanent only after Commit.
+                db.AllServerCompanies.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void CreateRange(List<AllServerCompanies> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerCompanies.AddRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerCompanies.AddRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -66,11 +70,13 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void DeleteRange(List<AllServerCompanies> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // All entities are removed in one save; they must be tracked or carry their keys.
-            db.AllServerCompanies.RemoveRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // All entities are removed in one save; they must be tracked or carry their keys.
+                db.AllServerCompanies.RemoveRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void Upsert(AllServerCompanies newEntity)
