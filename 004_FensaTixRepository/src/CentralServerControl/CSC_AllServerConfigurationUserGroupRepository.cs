@@ -39,20 +39,24 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerConfigurationUserGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // The insert is written by SaveChanges and made permanent only by Commit.
-            db.AllServerConfigurationUserGroups.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // The insert is written by SaveChanges and made permanent only by Commit.
+                db.AllServerConfigurationUserGroups.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void Delete(AllServerConfigurationUserGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // The entity must be tracked or carry its key for Remove to delete the right row.
-            db.AllServerConfigurationUserGroups.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // The entity must be tracked or carry its key for Remove to delete the right row.
+                db.AllServerConfigurationUserGroups.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
