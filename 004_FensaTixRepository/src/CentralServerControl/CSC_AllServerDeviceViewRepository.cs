@@ -25,28 +25,34 @@ namespace FensaTix.Repository.CentralServerControl
         public void Create(AllServerDeviceView entity)
         {
             // The insert is written by SaveChanges and made permanent only by Commit.
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerDeviceView.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerDeviceView.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void CreateRange(List<AllServerDeviceView> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // All entities are inserted in one save inside one transaction.
-            db.AllServerDeviceView.AddRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // All entities are inserted in one save inside one transaction.
+                db.AllServerDeviceView.AddRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void DeleteRange(List<AllServerDeviceView> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // All entities are removed in one save; they must be tracked or carry their keys.
-            db.AllServerDeviceView.RemoveRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // All entities are removed in one save; they must be tracked or carry their keys.
+                db.AllServerDeviceView.RemoveRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
