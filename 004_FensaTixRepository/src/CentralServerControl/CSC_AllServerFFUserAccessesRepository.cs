@@ -39,7 +39,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerFfuserAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The insert is written by SaveChanges and made permanent only by Commit.
             db.AllServerFfuserAccesses.Add(entity);
             db.SaveChanges();
@@ -48,7 +48,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Delete(AllServerFfuserAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The entity must be tracked or carry its key for Remove to delete the right row.
             db.AllServerFfuserAccesses.Remove(entity);
             db.SaveChanges();
