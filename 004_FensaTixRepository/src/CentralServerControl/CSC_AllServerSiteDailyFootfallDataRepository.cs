@@ -35,10 +35,12 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerSiteDailyFootfallData entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerSiteDailyFootfallData.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerSiteDailyFootfallData.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -47,10 +49,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Delete(AllServerSiteDailyFootfallData entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerSiteDailyFootfallData.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerSiteDailyFootfallData.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
