@@ -34,10 +34,12 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerSiteGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerSiteGroups.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerSiteGroups.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -46,10 +48,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Delete(AllServerSiteGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerSiteGroups.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerSiteGroups.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
