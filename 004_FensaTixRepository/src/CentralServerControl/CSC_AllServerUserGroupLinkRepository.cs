@@ -35,10 +35,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Create(AllServerUserGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUserGroupLinks.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUserGroupLinks.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -47,10 +49,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Delete(AllServerUserGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUserGroupLinks.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUserGroupLinks.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
