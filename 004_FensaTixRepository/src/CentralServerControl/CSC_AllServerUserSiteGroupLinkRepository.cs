@@ -35,10 +35,12 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerUserSiteGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUserSiteGroupLinks.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUserSiteGroupLinks.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -47,10 +49,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Delete(AllServerUserSiteGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUserSiteGroupLinks.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUserSiteGroupLinks.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
