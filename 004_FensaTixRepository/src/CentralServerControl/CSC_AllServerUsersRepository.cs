@@ -34,10 +34,12 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerUsers entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUsers.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUsers.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -46,10 +48,12 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         public void Delete(AllServerUsers entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerUsers.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerUsers.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
