@@ -42,10 +42,12 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(Ffservers entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.Ffservers.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.Ffservers.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void CreateRange(List<Ffservers> entity)
