@@ -12,12 +12,13 @@ namespace FensaTix.Repository
 
         public void Create(ComponentStockReview entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                this.db.ComponentStockReview.Add(entity);
+                this.db.SaveChanges();
 
-            this.db.ComponentStockReview.Add(entity);
-            this.db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
 
