@@ -19,12 +19,13 @@ namespace FensaTix.Repository
 
         private void Create(ComputeModuleDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                this.db.ComputeModuleDetail.Add(entity);
+                this.db.SaveChanges();
 
-            this.db.ComputeModuleDetail.Add(entity);
-            this.db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
         private void Update(ComputeModuleDetail existingEntity, ComputeModuleDetail newEntity)
