@@ -22,14 +22,15 @@ namespace FensaTix.Repository
 
         private void Update(ConfigurationUserGroups existingEntity, ConfigurationUserGroups newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                newEntity.Id = existingEntity.Id;
+                this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
 
-            newEntity.Id = existingEntity.Id;
-            this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                this.db.SaveChanges();
 
-            this.db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
 
@@ -45,12 +46,13 @@ namespace FensaTix.Repository
 
         public void Create(ConfigurationUserGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                this.db.ConfigurationUserGroups.Add(entity);
+                this.db.SaveChanges();
 
-            this.db.ConfigurationUserGroups.Add(entity);
-            this.db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -100,11 +102,13 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(ConfigurationUserGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            this.db.ConfigurationUserGroups.Remove(entity);
-            this.db.SaveChanges();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                this.db.ConfigurationUserGroups.Remove(entity);
+                this.db.SaveChanges();
 
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
     }
 }
