@@ -21,7 +21,7 @@ namespace FensaTix.Repository
 
         public void Create(CounterAllocationHistories entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             this.db.CounterAllocationHistories.Add(entity);
             this.db.SaveChanges();
