@@ -23,12 +23,14 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DateCommentDetails existingEntity, DateCommentDetails newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            newEntity.Id = existingEntity.Id;
-            // Copies scalar values only; navigation properties on newEntity are not applied.
-            this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                newEntity.Id = existingEntity.Id;
+                // Copies scalar values only; navigation properties on newEntity are not applied.
+                this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
 
         }
 
@@ -49,10 +51,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(DateCommentDetails entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            this.db.DateCommentDetails.Add(entity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                this.db.DateCommentDetails.Add(entity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public long CreateAndReturnId(DateCommentDetails entity)
@@ -97,10 +101,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(DateCommentDetails entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            this.db.DateCommentDetails.Remove(entity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                this.db.DateCommentDetails.Remove(entity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
