@@ -18,10 +18,12 @@ namespace FensaTix.Repository
 
         private void Create(DepthMapPoint entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            this.db.DepthMapPoint.Add(entity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                this.db.DepthMapPoint.Add(entity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void Insert(DepthMapPoint newEntity)
@@ -35,16 +37,18 @@ namespace FensaTix.Repository
         /// </summary>
         public void DeleteAllBySerial(string deviceSerial)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            // An unknown serial matches no rows, and the commit then changes nothing.
-            var records = this.db.DepthMapPoint.Where(w => w.DeviceSerial == deviceSerial).ToList();
-            foreach (var s in records)
+            using (var transaction = this.db.Database.BeginTransaction())
             {
-                this.db.Remove(s);
-            }
+                // An unknown serial matches no rows, and the commit then changes nothing.
+                var records = this.db.DepthMapPoint.Where(w => w.DeviceSerial == deviceSerial).ToList();
+                foreach (var s in records)
+                {
+                    this.db.Remove(s);
+                }
 
-            this.db.SaveChanges();
-            transaction.Commit();
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
