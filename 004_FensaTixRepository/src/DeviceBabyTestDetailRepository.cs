@@ -16,10 +16,12 @@ namespace FensaTix.Repository
 
         private void Create(DeviceBabyTestDetail entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            this.db.DeviceBabyTestDetail.Add(entity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                this.db.DeviceBabyTestDetail.Add(entity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -28,11 +30,13 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DeviceBabyTestDetail existingEntity, DeviceBabyTestDetail newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
-            newEntity.DeviceSerial = existingEntity.DeviceSerial;
-            this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            this.db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                newEntity.DeviceSerial = existingEntity.DeviceSerial;
+                this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                this.db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
