@@ -46,6 +46,7 @@ namespace FensaTix.Repository
                 newEntity.serial = existingEntity.serial;
                 newEntity.currentlocaltime = existingEntity.currentlocaltime;
                 newEntity.heartbeatcount = existingEntity.heartbeatcount;
+                db.DeviceHourlyAutoCountData.Attach(existingEntity);
                 //Set the existing object values with new entity values
                 db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
                 db.SaveChanges();
