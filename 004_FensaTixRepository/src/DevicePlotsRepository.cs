@@ -33,11 +33,12 @@ namespace FensaTix.Repository
 
         public void Create(DevicePlots entity)
         {
-            var transaction = db.Database.BeginTransaction();
-
-            db.DevicePlots.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.DevicePlots.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void CreateRange(List<DevicePlots> entity)
