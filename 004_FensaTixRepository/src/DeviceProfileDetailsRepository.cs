@@ -33,11 +33,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<DeviceProfileDetails> entities)
         {
-            var transaction = db.Database.BeginTransaction();
-
-            db.DeviceProfileDetails.AddRange(entities);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.DeviceProfileDetails.AddRange(entities);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void BulkDelete(List<DeviceProfileDetails> entities)
