@@ -33,11 +33,12 @@ namespace FensaTix.Repository
 
         public void Create(DeviceRemarkDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
-
-            db.DeviceRemarkDetail.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.DeviceRemarkDetail.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public List<DeviceRemarkDetail> GetAll()
