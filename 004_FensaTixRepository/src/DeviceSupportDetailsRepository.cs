@@ -20,7 +20,7 @@ namespace FensaTix.Repository
 
         public void Create(DeviceSupportDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DeviceSupportDetails.Add(entity);
             db.SaveChanges();
