@@ -19,11 +19,12 @@ namespace FensaTix.Repository
 
         public void Create(DeviceTrackers entity)
         {
-            var transaction = db.Database.BeginTransaction();
-
-            db.DeviceTrackers.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.DeviceTrackers.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void Update(DeviceTrackers existingEntity, DeviceTrackers newEntity)
