@@ -47,10 +47,12 @@ namespace FensaTix.Repository
 
         public void Create(DeviceVerificationDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.DeviceVerificationDetails.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.DeviceVerificationDetails.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
