@@ -60,26 +60,32 @@ namespace FensaTix.Repository
 
         public void Create(EntityAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.EntityAccesses.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.EntityAccesses.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void BulkCreate(List<EntityAccesses> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.EntityAccesses.AddRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.EntityAccesses.AddRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void BulkDelete(List<EntityAccesses> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.EntityAccesses.RemoveRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.EntityAccesses.RemoveRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public string CreateAndReturnId(EntityAccesses entity)
