@@ -24,10 +24,12 @@ namespace FensaTix.Repository
         /// </summary>
         public long Create(EntityAttachments entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.EntityAttachments.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.EntityAttachments.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
             return entity.Id;
         }
 
