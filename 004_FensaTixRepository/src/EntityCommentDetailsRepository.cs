@@ -44,10 +44,12 @@ namespace FensaTix.Repository
 
         public void Create(EntityCommentDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.EntityCommentDetails.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.EntityCommentDetails.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
