@@ -37,10 +37,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(EslTags existingEntity, EslTags newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                transaction.Commit();
+            }
             db.SaveChanges();
         }
 
