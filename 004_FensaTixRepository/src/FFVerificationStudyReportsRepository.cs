@@ -52,13 +52,15 @@ namespace FensaTix.Repository
         }
         /// <summary>
         /// Each item gets its own lookup and transaction; an Id with no stored row yields null from
-        /// FirstOrDefault and that null is passed to Update.
+        /// FirstOrDefault and that item is skipped.
         /// </summary>
         public void BulkUpdate(List<FfverificationStudyReports> entityList)
         {
             foreach (var entity in entityList)
             {
                 var oldEntity = db.FfverificationStudyReports.FirstOrDefault(x => entity.Id == x.Id);
+                if (oldEntity == null)
+                    continue;
                 Update(oldEntity, entity);
             }
         }
