@@ -72,7 +72,7 @@ namespace FensaTix.Repository
         {
             var transaction = db.Database.BeginTransaction();
 
-            db.Ffareas.RemoveRange(entity);
+            db.Ffareas.UpdateRange(entity);
 
             db.SaveChanges();
             transaction.Commit();

@@ -45,6 +45,12 @@ namespace FensaTix.Tests.Repository
             var child = new FfAreaRepository().GetOneById(childId);
             Assert.Equal(("Main entrance", 500), (child.Name, child.TargetVisitorCount));
             Assert.Throws<InvalidOperationException>(() => new FfAreaRepository().GetOneById(-1));
+            // The bulk area update writes the areas back; it does not delete them.
+            var bulk = new FfAreaRepository();
+            var changed = bulk.GetOneById(childId);
+            changed.TargetVisitorCount = 600;
+            bulk.BulkUpdateArea(new List<Ffareas> { changed });
+            Assert.Equal(600, new FfAreaRepository().GetOneById(childId).TargetVisitorCount);
 
             // Cameras upsert by CompanySerial: the second call rewrites the first camera.
             var cameras = new FfcameraRepository();
