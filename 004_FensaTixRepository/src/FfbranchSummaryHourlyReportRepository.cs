@@ -89,12 +89,17 @@ namespace FensaTix.Repository
                 // Disposing without Commit rolls the transaction back, so no row of the range is
                 // kept.
                 dbContextTransaction.Dispose();
+                foreach (var item in entity)
+                {
+                    db.Entry(item).State = EntityState.Detached;
+                }
 
-                // The exception is only logged, not rethrown, so callers cannot tell the save
+                // The exception is logged and then rethrown so callers can tell the save
                 // failed; the log holds the message, details and the serialized entities.
                 TORTELIOUtility.WriteLogs(exception.Message + "  | " + exception.GetExceptionDetails() + " | " + JsonConvert.SerializeObject(entity),
                                                                  "MiscLogs\\",
                     "FfbranchSummaryHourlyReportRepository_CreateRange-" + TORTELIOUtility.ConvertToTimestamp(DateTime.UtcNow) + ".txt", true);
+                throw;
             }
         }
 

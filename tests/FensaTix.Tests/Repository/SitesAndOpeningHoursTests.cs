@@ -3,13 +3,14 @@ using System.IO;
 using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Repository;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
     /// Group 4: branches upserted by Id, their weekly operating hours, and hourly summary reports saved
-    /// in bulk (a failed bulk save goes to a log file). RetailCamControlPanel on MariaDB.
+    /// in bulk (a failed bulk save goes to a log file and is rethrown). RetailCamControlPanel on MariaDB.
     /// </summary>
     public class SitesAndOpeningHoursTests
     {
@@ -53,15 +54,15 @@ namespace FensaTix.Tests.Repository
         }
 
         [Fact]
-        public void HourlyReports_FailedCreateRange_IsLoggedNotThrown()
+        public void HourlyReports_FailedCreateRange_IsLoggedAndThrown()
         {
             new RetailCamControlPanelContext().Database.EnsureCreated();
             var missingBranch = -Random.Shared.NextInt64(1L << 40, 1L << 50);
             var logs = Path.Combine(Directory.GetCurrentDirectory(), "MiscLogs");
             var marker = "\"BranchId\":" + missingBranch;
 
-            // The branch does not exist, so the save fails; the range is rolled back and written to MiscLogs.
-            new FfbranchSummaryHourlyReportRepository().CreateRange(new() { new FfbranchSummaryHourlyReports { BranchId = missingBranch, ValueDateTime = DateTime.Today, ValueIn = 1 } });
+            // The branch does not exist, so the save fails; the range is rolled back, written to MiscLogs and the error rethrown.
+            Assert.Throws<DbUpdateException>(() => new FfbranchSummaryHourlyReportRepository().CreateRange(new() { new FfbranchSummaryHourlyReports { BranchId = missingBranch, ValueDateTime = DateTime.Today, ValueIn = 1 } }));
             Assert.Empty(new FfbranchSummaryHourlyReportRepository().GetMany(x => x.BranchId == missingBranch));
             var log = Directory.GetFiles(logs, "FfbranchSummaryHourlyReportRepository_CreateRange-*.txt").Single(f => File.ReadAllText(f).Contains(marker));
             Assert.Contains("foreign key", File.ReadAllText(log), StringComparison.OrdinalIgnoreCase);
