@@ -20,10 +20,12 @@ namespace FensaTix.Repository
 
         private void Create(FfcMiniBoardDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfcMiniBoardDetail.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfcMiniBoardDetail.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         private void Update(FfcMiniBoardDetail existingEntity, FfcMiniBoardDetail newEntity)
