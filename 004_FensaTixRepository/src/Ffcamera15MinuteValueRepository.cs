@@ -21,7 +21,7 @@ namespace FensaTix.Repository
 
         public void Create(Ffcamera15MinuteValue entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.Ffcamera15MinuteValue.Add(entity);
             db.SaveChanges();
             transaction.Commit();
