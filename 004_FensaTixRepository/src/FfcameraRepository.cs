@@ -21,10 +21,12 @@ namespace FensaTix.Repository
 
         public void Create(Ffcameras entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.Ffcameras.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.Ffcameras.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public Ffcameras CreateAndReturnEntity(Ffcameras entity)

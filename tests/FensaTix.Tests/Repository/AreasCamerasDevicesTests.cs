@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FensaTix.Database.RetailCamControlPanel;
 using FensaTix.Repository;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace FensaTix.Tests.Repository
@@ -58,6 +59,12 @@ namespace FensaTix.Tests.Repository
             cameras.Upsert(new Ffcameras { CompanySerial = "CS-" + tag, Serial = "S-" + tag, CameraName = "Front door", BranchId = branch.Id });
             var camera = new FfcameraRepository().GetManyByCompanySerial("CS-" + tag).Single();
             Assert.Equal("Front door", camera.CameraName);
+            // A failed save rolls its transaction back, so the same repository can save again once the input is put right.
+            var retried = new Ffcameras { CompanySerial = "CS2-" + tag, BranchId = branch.Id, NewZoneId = -1 };
+            Assert.Throws<DbUpdateException>(() => cameras.Create(retried));
+            retried.NewZoneId = null;
+            cameras.Create(retried);
+            Assert.Single(new FfcameraRepository().GetManyByCompanySerial("CS2-" + tag));
 
             var lines = new CameraLineSettingsRepository();
             lines.CreateRange(new List<CameraLineSettings>
