@@ -87,10 +87,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(FfpageAccessCompanies entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfpageAccessCompanies.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfpageAccessCompanies.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
     }
