@@ -41,10 +41,12 @@ namespace FensaTix.Repository
 
         public void Create(FfpageAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfpageAccesses.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfpageAccesses.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -87,10 +89,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(FfpageAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfpageAccesses.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfpageAccesses.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
