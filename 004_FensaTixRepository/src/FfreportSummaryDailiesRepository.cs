@@ -18,7 +18,7 @@ namespace FensaTix.Repository
 
         public void Create(FfreportSummaryDailies entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FfreportSummaryDailies.Add(entity);
             db.SaveChanges();
             transaction.Commit();
