@@ -30,10 +30,12 @@ namespace FensaTix.Repository
 
         public void Create(FfuserAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfuserAccesses.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfuserAccesses.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -42,10 +44,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(FfuserAccesses entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.FfuserAccesses.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.FfuserAccesses.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
