@@ -26,10 +26,12 @@ namespace FensaTix.Repository
         }
         public void BulkCreate(List<FfvideoSchedules> entity)
         {
-            var t = db.Database.BeginTransaction();
-            db.FfvideoSchedules.AddRange(entity);
-            db.SaveChanges();
-            t.Commit();
+            using (var t = db.Database.BeginTransaction())
+            {
+                db.FfvideoSchedules.AddRange(entity);
+                db.SaveChanges();
+                t.Commit();
+            }
         }
         /// <summary>
         /// The existing key is forced onto the new entity; SaveChanges runs after the commit,
