@@ -31,12 +31,14 @@ namespace FensaTix.Repository
         }
         public void Create(HotFixDetails entity)
         {
-            var t = db.Database.BeginTransaction();
-            // Any Id supplied by the caller is replaced by a new Guid.
-            entity.Id = Guid.NewGuid();
-            db.HotFixDetail.Add(entity);
-            db.SaveChanges();
-            t.Commit();
+            using (var t = db.Database.BeginTransaction())
+            {
+                // Any Id supplied by the caller is replaced by a new Guid.
+                entity.Id = Guid.NewGuid();
+                db.HotFixDetail.Add(entity);
+                db.SaveChanges();
+                t.Commit();
+            }
         }
         /// <summary>
         /// Returns the first match or null; several rows with one serial give no fixed choice.
@@ -47,20 +49,24 @@ namespace FensaTix.Repository
         }
         public void CreateRange(List<HotFixDetails> entity)
         {
-            var t = db.Database.BeginTransaction();
-            entity.ForEach(w =>
+            using (var t = db.Database.BeginTransaction())
             {
-                w.Id = Guid.NewGuid();
-            });
-            db.HotFixDetail.AddRange(entity);
-            db.SaveChanges();
-            t.Commit();
+                entity.ForEach(w =>
+                {
+                    w.Id = Guid.NewGuid();
+                });
+                db.HotFixDetail.AddRange(entity);
+                db.SaveChanges();
+                t.Commit();
+            }
         }
         public void DeleteRange(List<HotFixDetails> entity)
         {
-            var t = db.Database.BeginTransaction();
-            db.HotFixDetail.RemoveRange(entity); db.SaveChanges();
-            t.Commit();
+            using (var t = db.Database.BeginTransaction())
+            {
+                db.HotFixDetail.RemoveRange(entity); db.SaveChanges();
+                t.Commit();
+            }
         }
         /// <summary>
         /// Matches on DeviceSerial rather than Id; on a match the stored Guid is copied over so the
