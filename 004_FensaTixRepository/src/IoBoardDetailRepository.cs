@@ -17,10 +17,12 @@ namespace FensaTix.Repository
         }
         private void Create(IoBoardDetail entity)
         {
-            var t = db.Database.BeginTransaction();
-            db.IoBoardDetail.Add(entity);
-            db.SaveChanges();
-            t.Commit();
+            using (var t = db.Database.BeginTransaction())
+            {
+                db.IoBoardDetail.Add(entity);
+                db.SaveChanges();
+                t.Commit();
+            }
         }
         /// <summary>
         /// The stored Id is kept; SaveChanges runs after the commit and so outside the transaction.
