@@ -81,6 +81,10 @@ namespace FensaTix.Repository
             foreach (QuerySchedulerEntities entity in entityList)
             {
                 var existingEntity = db.QuerySchedulerEntities.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }
