@@ -31,10 +31,12 @@ namespace FensaTix.Repository
         }
         public void Create(AllCounterAllocationHistories entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllCounterAllocationHistories.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllCounterAllocationHistories.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
                 
         /// <summary>
