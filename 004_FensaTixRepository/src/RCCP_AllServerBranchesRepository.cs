@@ -30,10 +30,12 @@ namespace FensaTix.Repository
         }
         public void Create(AllServerBranches entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerBranches.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerBranches.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
                 
         /// <summary>
@@ -41,10 +43,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<AllServerBranches> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerBranches.AddRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerBranches.AddRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         /// <summary>
         /// Each item is looked up by Id and updated separately.
@@ -65,10 +69,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void DeleteRange(List<AllServerBranches> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerBranches.RemoveRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerBranches.RemoveRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
