@@ -24,13 +24,15 @@ namespace FensaTix.Repository
         /// <param name="newEntity">AllServerCompanies holding the new values.</param>
         private void Update(AllServerCompanies existingEntity, AllServerCompanies newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // Id is copied from the stored row so SetValues keeps the key; all other properties,
-            // including nulls, are overwritten from newEntity.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            transaction.Commit();
-            db.SaveChanges();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // Id is copied from the stored row so SetValues keeps the key; all other properties,
+                // including nulls, are overwritten from newEntity.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                transaction.Commit();
+                db.SaveChanges();
+            }
         }
 
         /// <summary>
@@ -40,10 +42,12 @@ namespace FensaTix.Repository
         public void Create(AllServerCompanies entity)
         {
             // The row is committed only after SaveChanges succeeds inside the transaction.
-            var transaction = db.Database.BeginTransaction();
-            db.AllServerCompanies.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.AllServerCompanies.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
 
         }
 
@@ -54,12 +58,14 @@ namespace FensaTix.Repository
         /// <param name="entity">AllServerCompanies entities that we have to create.</param>
         public void CreateRange(List<AllServerCompanies> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // All rows are saved by one SaveChanges in one transaction, so the batch is committed
-            // whole or not at all.
-            db.AllServerCompanies.AddRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // All rows are saved by one SaveChanges in one transaction, so the batch is committed
+                // whole or not at all.
+                db.AllServerCompanies.AddRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
 
@@ -83,12 +89,14 @@ namespace FensaTix.Repository
         /// <param name="entity">AllServerCompanies entities that we have to delete.</param>
         public void DeleteRange(List<AllServerCompanies> entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // The entities must be tracked by this context or carry keys it can attach by; an
-            // empty list saves nothing.
-            db.AllServerCompanies.RemoveRange(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // The entities must be tracked by this context or carry keys it can attach by; an
+                // empty list saves nothing.
+                db.AllServerCompanies.RemoveRange(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
 
         }
 
