@@ -67,6 +67,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var existingEntity = db.ReportFolders.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }
