@@ -65,6 +65,8 @@ namespace FensaTix.Repository
             {
                 // If several rows share a ReportId, only the first one returned is updated.
                 var existingEntity = db.ReportSchedulerSettings.FirstOrDefault(x => entity.ReportId == x.ReportId);
+                if (existingEntity == null)
+                    continue;
                 Update(existingEntity, entity);
             }
         }
