@@ -26,10 +26,12 @@ namespace Repository
         /// </summary>
         public void Create(SupportTickets entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.SupportTickets.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.SupportTickets.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         void Update(SupportTickets existingEntity, SupportTickets newEntity)
         {
