@@ -37,16 +37,17 @@ namespace FensaTix.Repository.RetailCamControlPanel
         #region Update
         public void Update(Database.AnnouncementMessages existingEntity, Database.AnnouncementMessages newEntity)
         {
-            // The transaction is neither disposed nor rolled back, so if SaveChanges throws it
-            // stays open on this long-lived context.
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-
-            // Forcing the stored key onto the incoming entity keeps SetValues from changing the
-            // key.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            transaction.Commit();
+            // The transaction is disposed on leaving the block, which rolls it back if
+            // SaveChanges throws.
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                // Forcing the stored key onto the incoming entity keeps SetValues from changing the
+                // key.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         #endregion
 
@@ -57,11 +58,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         public void Create(Database.AnnouncementMessages entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-
-            db.AnnouncementMessages.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.AnnouncementMessages.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         #endregion
 
@@ -83,10 +85,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         public void Delete(AnnouncementMessages entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            db.AnnouncementMessages.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.AnnouncementMessages.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         #endregion
     }
