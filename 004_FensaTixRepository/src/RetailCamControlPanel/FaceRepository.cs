@@ -41,7 +41,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         private void Update(Database.Faces existingEntity, Database.Faces newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
@@ -57,10 +57,18 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         public void Create(Database.Faces entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
 
             db.Faces.Add(entity);
-            db.SaveChanges();
+            try
+            {
+                db.SaveChanges();
+            }
+            catch
+            {
+                db.Entry(entity).State = EntityState.Detached;
+                throw;
+            }
             transaction.Commit();
         }
         #endregion
@@ -92,12 +100,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         #region Delete
         /// <summary>
-        /// The transaction is left undisposed, so an exception in SaveChanges leaves it open on the
+        /// The transaction is disposed on exit, so an exception in SaveChanges rolls it back on the
         /// shared context.
         /// </summary>
         public void Delete(Faces entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             db.Faces.Remove(entity);
             db.SaveChanges();
             transaction.Commit();
