@@ -10,7 +10,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
 {
     /// <summary>
     /// One context is created per repository instance and reused by every method, so tracked
-    /// entities and any failed changes stay in it for the repository's lifetime.
+    /// entities and any failed deletes or bulk creates stay in it for the repository's lifetime.
     /// </summary>
     public class RCCP_ActualStaffScheduleRepository
     {
@@ -45,6 +45,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 catch (Exception ex)
                 {
                     transaction.Dispose();
+                    if (entity != null) db.Entry(entity).State = Microsoft.EntityFrameworkCore.EntityState.Detached;
                     throw new Exception("ActualStaffSchedule Creation Failed: " + ex.ToString());
                 }
             }
@@ -67,6 +68,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 catch (Exception ex)
                 {
                     transaction.Dispose();
+                    if (existingEntity != null) db.Entry(existingEntity).State = Microsoft.EntityFrameworkCore.EntityState.Detached;
                     throw new Exception("ActualStaffSchedule Update Failed: " + ex.ToString());
                 }
             }
