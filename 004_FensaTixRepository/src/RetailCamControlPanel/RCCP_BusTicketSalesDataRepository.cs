@@ -44,6 +44,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                db.Entry(entity).State = EntityState.Detached;
                 throw new Exception("Bus Station Creation Failed: " + e.ToString());
 
             }
@@ -68,6 +69,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                db.Entry(existingEntity).State = EntityState.Detached;
                 throw new Exception("Bus Station Update Failed: " + e.ToString());
 
             }
