@@ -45,6 +45,10 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                if (entity != null)
+                {
+                    db.Entry(entity).State = EntityState.Detached;
+                }
                 throw new Exception("Bus Trips Creation Failed: " + e.ToString());
 
             }
@@ -68,6 +72,11 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                if (existingEntity != null && db.Entry(existingEntity).State == EntityState.Modified)
+                {
+                    db.Entry(existingEntity).CurrentValues.SetValues(db.Entry(existingEntity).OriginalValues);
+                    db.Entry(existingEntity).State = EntityState.Unchanged;
+                }
                 throw new Exception("Bus Trips Update Failed: " + e.ToString());
 
             }
