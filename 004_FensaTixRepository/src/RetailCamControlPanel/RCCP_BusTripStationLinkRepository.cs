@@ -20,6 +20,14 @@ namespace FensaTix.Repository.RetailCamControlPanel
             this.db = new RetailCamControlPanelContext();
         }
 
+        private void DiscardPendingChanges()
+        {
+            foreach (var entry in db.ChangeTracker.Entries().Where(x => x.State != EntityState.Unchanged).ToList())
+            {
+                entry.State = EntityState.Detached;
+            }
+        }
+
         public List<BusTripStationLinks> GetAll()
         {
             return db.BusTripStationLinks.ToList();
@@ -44,6 +52,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                DiscardPendingChanges();
                 throw new Exception("Bus Station Creation Failed: " + e.ToString());
 
             }
@@ -67,6 +76,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                DiscardPendingChanges();
                 throw new Exception("Bus Station Update Failed: " + e.ToString());
 
             }
@@ -84,6 +94,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 trans.Dispose();
+                DiscardPendingChanges();
                 throw new Exception("Bus Station Delete Failed: " + e.ToString());
 
             }
