@@ -31,22 +31,24 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         public void Create(Database.CounterUsageConfigurations entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-
-            db.CounterUsageConfigurations.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.CounterUsageConfigurations.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         #endregion
 
         #region Delete
         public void Delete(Database.CounterUsageConfigurations entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-
-            db.CounterUsageConfigurations.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.CounterUsageConfigurations.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         #endregion
 
