@@ -22,16 +22,17 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         private void Update(RemoteAccessDetails existingEntity, RemoteAccessDetails newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                // Keeping the existing key stops SetValues from altering the primary key.
+                newEntity.Id = existingEntity.Id;
+                // All scalar fields of newEntity replace the stored ones, including nulls.
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                this.db.SaveChanges();
 
-            // Keeping the existing key stops SetValues from altering the primary key.
-            newEntity.Id = existingEntity.Id;
-            // All scalar fields of newEntity replace the stored ones, including nulls.
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            this.db.SaveChanges();
-
-            // If SaveChanges throws, Commit is skipped and the transaction is never disposed here.
-            transaction.Commit();
+                // If SaveChanges throws, Commit is skipped and the transaction is disposed without committing.
+                transaction.Commit();
+            }
         }
 
         #endregion
@@ -43,12 +44,13 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         public void Create(RemoteAccessDetails entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using (var transaction = this.db.Database.BeginTransaction())
+            {
+                db.RemoteAccessDetails.Add(entity);
+                this.db.SaveChanges();
 
-            db.RemoteAccessDetails.Add(entity);
-            this.db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
         public void Upsert(RemoteAccessDetails newEntity)
