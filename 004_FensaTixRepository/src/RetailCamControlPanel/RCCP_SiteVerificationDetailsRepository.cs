@@ -19,15 +19,16 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         private void Update(SiteVerificationDetails existingEntity, SiteVerificationDetails newEntity)
         {
-            // If SaveChanges throws, the transaction is never committed or disposed here.
-            var transaction = db.Database.BeginTransaction();
+            // If SaveChanges throws, the transaction is disposed without being committed.
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // Copying the key first keeps SetValues from changing the tracked entity's Id.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
 
-            // Copying the key first keeps SetValues from changing the tracked entity's Id.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
         public List<SiteVerificationDetails> GetAll()
@@ -42,12 +43,13 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         public void Create(SiteVerificationDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.SiteVerificationDetails.Add(entity);
+                db.SaveChanges();
 
-            db.SiteVerificationDetails.Add(entity);
-            db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
 
         public long CreateAndReturnId(SiteVerificationDetails entity)
@@ -93,12 +95,13 @@ namespace FensaTix.Repository.RetailCamControlPanel
 
         public void Delete(SiteVerificationDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.SiteVerificationDetails.Remove(entity);
+                db.SaveChanges();
 
-            db.SiteVerificationDetails.Remove(entity);
-            db.SaveChanges();
-
-            transaction.Commit();
+                transaction.Commit();
+            }
         }
     }
 }
