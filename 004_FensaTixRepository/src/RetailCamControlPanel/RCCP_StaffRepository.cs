@@ -53,6 +53,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 transaction.Dispose();
+                this.db.Entry(entity).State = EntityState.Detached;
                 // The inner exception's full text, including its stack trace, is folded into the
                 // message, and the original is not kept as InnerException.
                 throw new Exception("Staff Creation Failed: " + e.ToString());
