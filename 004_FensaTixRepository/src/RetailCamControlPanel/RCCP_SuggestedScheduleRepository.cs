@@ -53,6 +53,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
             catch (Exception e)
             {
                 transaction.Dispose();
+                this.db.Entry(entity).State = EntityState.Detached;
                 throw new Exception("SuggestedSchedule Creation Failed: " + e.ToString());
             }
         }
