@@ -20,11 +20,13 @@ namespace FensaTix.Repository
         }
         private void Update(RuleEngineActions existingEntity, RuleEngineActions newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public List<RuleEngineActions> GetAll()
@@ -43,10 +45,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(RuleEngineActions entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.RuleEngineActions.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.RuleEngineActions.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -93,10 +97,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(RuleEngineActions entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.RuleEngineActions.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.RuleEngineActions.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
