@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         private void Update(SiteGroups existingEntity,
                    SiteGroups newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied from the tracked row so SetValues does not try to change the
             // primary key, which the context refuses for a tracked entity.
             newEntity.Id = existingEntity.Id;
@@ -48,9 +48,9 @@ namespace FensaTix.Repository
 
         public void Create(SiteGroups entity)
         {
-            // The transaction is never disposed here; if SaveChanges throws, Commit is skipped and
-            // the open transaction stays on this context.
-            var transaction = db.Database.BeginTransaction();
+            // The transaction is disposed when the method exits; if SaveChanges throws, Commit is
+            // skipped and the transaction is rolled back rather than left open on this context.
+            using var transaction = db.Database.BeginTransaction();
             this.db.SiteGroups.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -59,7 +59,7 @@ namespace FensaTix.Repository
 
         public void BulkCreate(List<SiteGroups> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.SiteGroups.AddRange(entityList);
             db.SaveChanges();
             transaction.Commit();
@@ -67,7 +67,7 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<SiteGroups> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.SiteGroups.RemoveRange(entityList);
             db.SaveChanges();
             transaction.Commit();
