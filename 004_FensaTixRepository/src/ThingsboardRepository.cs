@@ -234,7 +234,7 @@ namespace FensaTix.Repository
             var pagesize = 200000;
             string result = "";
 
-            // Only a 200 response leaves the loop; any other status repeats the same request.
+            // Any status other than 200 leaves the loop with no result.
             while (true)
             {
                 // The name is used as a text search, so partial matches can also come back.
@@ -252,6 +252,10 @@ namespace FensaTix.Repository
 
                         break;
                     }
+                }
+                else
+                {
+                    break;
                 }
             }
 
