@@ -19,10 +19,12 @@ namespace FensaTix.Repository
 
         private void Create(TofBoardDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.TofBoardDetail.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.TofBoardDetail.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         private void Update(TofBoardDetail existingEntity, TofBoardDetail newEntity)
