@@ -22,13 +22,15 @@ namespace FensaTix.Repository
 
         private void Update(UserBookmarkedReports existingEntity, UserBookmarkedReports newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
-            // Copying the stored key first keeps SetValues from trying to change the primary key,
-            // which EF rejects.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                // Copying the stored key first keeps SetValues from trying to change the primary key,
+                // which EF rejects.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public List<UserBookmarkedReports> GetAll()
@@ -43,10 +45,12 @@ namespace FensaTix.Repository
 
         public void Create(UserBookmarkedReports entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserBookmarkedReports.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserBookmarkedReports.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -89,10 +93,12 @@ namespace FensaTix.Repository
 
         public void Delete(UserBookmarkedReports entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserBookmarkedReports.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserBookmarkedReports.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
