@@ -41,10 +41,12 @@ namespace FensaTix.Repository
 
         public void Create(UserComments entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserComments.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserComments.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -89,10 +91,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(UserComments entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserComments.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserComments.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
