@@ -22,11 +22,13 @@ namespace FensaTix.Repository
 
         private void Update(UserDevices existingEntity, UserDevices newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public List<UserDevices> GetAll()
@@ -41,10 +43,12 @@ namespace FensaTix.Repository
 
         public void Create(UserDevices entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserDevices.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserDevices.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
