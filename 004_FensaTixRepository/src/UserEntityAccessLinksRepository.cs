@@ -41,10 +41,12 @@ namespace FensaTix.Repository
 
         public void Create(UserEntityAccessLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserEntityAccessLinks.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserEntityAccessLinks.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -53,10 +55,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<UserEntityAccessLinks> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserEntityAccessLinks.AddRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserEntityAccessLinks.AddRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -65,10 +69,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkDelete(List<UserEntityAccessLinks> entityList)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserEntityAccessLinks.RemoveRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserEntityAccessLinks.RemoveRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
