@@ -41,10 +41,12 @@ namespace FensaTix.Repository
 
         public void Create(UserGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserGroupLinks.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserGroupLinks.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -89,10 +91,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(UserGroupLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
-            db.UserGroupLinks.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (var transaction = db.Database.BeginTransaction())
+            {
+                db.UserGroupLinks.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
     }
 }
