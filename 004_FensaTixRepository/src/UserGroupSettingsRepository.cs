@@ -46,10 +46,12 @@ namespace FensaTix.Repository
 
         public void Create(UserGroupSettings entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            db.UserGroupSettings.Add(entity);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                db.UserGroupSettings.Add(entity);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
         public long CreateAndReturnId(UserGroupSettings entity)
         {
