@@ -24,7 +24,8 @@ namespace FensaTix.Repository
 
         private void Update(UserGroupsEmails existingEntity, UserGroupsEmails newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             // Copying the existing key onto the incoming entity keeps SetValues from trying to
             // change the primary key, which the tracked entry would reject.
             newEntity.Id = existingEntity.Id;
@@ -33,6 +34,7 @@ namespace FensaTix.Repository
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
         #endregion
 
@@ -48,10 +50,12 @@ namespace FensaTix.Repository
          
         public void Create(UserGroupsEmails entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             db.UserGroupsEmails.Add(entity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
         public long CreateAndReturnId(UserGroupsEmails entity)
         {
@@ -87,10 +91,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkDeleteUserGroupsEmail(List<UserGroupsEmails> entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
              db.UserGroupsEmails.RemoveRange(entity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
 
         }
 
@@ -103,10 +109,12 @@ namespace FensaTix.Repository
 
         public void Delete(UserGroupsEmails entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             db.UserGroupsEmails.Remove(entity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
 
     }
