@@ -24,13 +24,15 @@ namespace FensaTix.Repository
 
         private void Update(UserGroups existingEntity, UserGroups newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             // Keeping the existing key on the incoming entity stops SetValues from changing the
             // primary key of the tracked row.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
         #endregion
 
@@ -46,10 +48,12 @@ namespace FensaTix.Repository
 
         public void Create(UserGroups entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             db.UserGroups.Add(entity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
         public long CreateAndReturnId(UserGroups entity)
         {
@@ -88,10 +92,12 @@ namespace FensaTix.Repository
 
         public void Delete(UserGroups entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
             db.UserGroups.Remove(entity);
             db.SaveChanges();
             dbTransaction.Commit();
+            }
         }
     }
 }
