@@ -23,13 +23,15 @@ namespace FensaTix.Repository
 
         private void Update(UserSiteGroupLinks existingEntity, UserSiteGroupLinks newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            // The stored key is copied onto the incoming link so SetValues leaves the primary key
-            // unchanged.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                // The stored key is copied onto the incoming link so SetValues leaves the primary key
+                // unchanged.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
         #endregion
 
@@ -51,10 +53,12 @@ namespace FensaTix.Repository
 
         public void Create(UserSiteGroupLinks entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            db.UserSiteGroupLinks.Add(entity);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                db.UserSiteGroupLinks.Add(entity);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
 
         /// <summary>
@@ -62,10 +66,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<UserSiteGroupLinks> entityList)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            db.UserSiteGroupLinks.AddRange(entityList);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                db.UserSiteGroupLinks.AddRange(entityList);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
 
         /// <summary>
@@ -86,10 +92,12 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<UserSiteGroupLinks> entityList)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            db.UserSiteGroupLinks.RemoveRange(entityList);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                db.UserSiteGroupLinks.RemoveRange(entityList);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
 
         public long CreateAndReturnId(UserSiteGroupLinks entity)
