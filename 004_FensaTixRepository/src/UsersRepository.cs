@@ -46,10 +46,12 @@ namespace FensaTix.Repository
 
         public void Create(Users entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
-            db.Users.Add(entity);
-            db.SaveChanges();
-            dbTransaction.Commit();
+            using (IDbContextTransaction dbTransaction = db.Database.BeginTransaction())
+            {
+                db.Users.Add(entity);
+                db.SaveChanges();
+                dbTransaction.Commit();
+            }
         }
         public long CreateAndReturnId(Users entity)
         {
