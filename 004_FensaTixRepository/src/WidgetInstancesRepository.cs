@@ -25,12 +25,14 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(WidgetInstances existingEntity, WidgetInstances newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            // Setting Id on newEntity first means SetValues leaves the key unchanged.
-            newEntity.Id = existingEntity.Id;
-            db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                // Setting Id on newEntity first means SetValues leaves the key unchanged.
+                newEntity.Id = existingEntity.Id;
+                db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public List<WidgetInstances> GetWhere(Expression<Func<WidgetInstances, bool>> where)
@@ -48,10 +50,12 @@ namespace FensaTix.Repository
 
         public void Create(WidgetInstances entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            db.WidgetInstances.Add(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.WidgetInstances.Add(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -59,10 +63,12 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(WidgetInstances entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            db.WidgetInstances.Remove(entity);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.WidgetInstances.Remove(entity);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
         /// <summary>
         /// All rows are inserted in one SaveChanges inside one transaction, so either all or none
@@ -70,18 +76,22 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<WidgetInstances> entityList)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            db.WidgetInstances.AddRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.WidgetInstances.AddRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         public void BulkDelete(List<WidgetInstances> entityList)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
-            db.WidgetInstances.RemoveRange(entityList);
-            db.SaveChanges();
-            transaction.Commit();
+            using (IDbContextTransaction transaction = db.Database.BeginTransaction())
+            {
+                db.WidgetInstances.RemoveRange(entityList);
+                db.SaveChanges();
+                transaction.Commit();
+            }
         }
 
         /// <summary>
