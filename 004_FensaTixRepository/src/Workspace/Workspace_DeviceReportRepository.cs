@@ -59,9 +59,12 @@ namespace FensaTix.Repository.Workspace
         {
             foreach (var entity in entityList)
             {
-                // If no row matches the three keys, the lookup returns null and Update then fails
-                // on it.
+                // If no row matches the three keys, the lookup returns null and the item is skipped.
                 var deviceReport = this.db.DeviceReport.FirstOrDefault(x => entity.DeviceSerial == x.DeviceSerial && entity.ServerGuid == x.ServerGuid && entity.ReportGuid == x.ReportGuid);
+                if (deviceReport == null)
+                {
+                    continue;
+                }
                 Update(deviceReport, entity);
             }
         }
