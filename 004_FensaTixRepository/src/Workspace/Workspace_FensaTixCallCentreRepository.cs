@@ -84,13 +84,13 @@ namespace FensaTix.Repository.Workspace
         }
         /// <summary>
         /// Checks that a row with the same CallType and OpportunityId exists before deleting. The
-        /// entity passed in is the one removed, not the row that was found.
+        /// row that was found is the one removed.
         /// </summary>
         public void DeleteData(FensaTixCallCentre entity)
         {
             var entitystat = db.FensaTixCallCentre.FirstOrDefault(x => x.CallType == entity.CallType && x.OpportunityId == entity.OpportunityId);
             if (entitystat != null)
-                Delete(entity);
+                Delete(entitystat);
         }
 
 
