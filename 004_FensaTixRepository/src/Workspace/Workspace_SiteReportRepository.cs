@@ -69,9 +69,9 @@ namespace FensaTix.Repository.Workspace
         {
             foreach (var entity in entityList)
             {
-                // If no stored report matches, reportEntity is null and Update throws when it
-                // reads BranchId.
+                // If no stored report matches, reportEntity is null and the report is skipped.
                 var reportEntity = db.SiteReport.FirstOrDefault(x => entity.BranchId == x.BranchId && entity.ServerGuid == x.ServerGuid && entity.ReportGuid == x.ReportGuid);
+                if (reportEntity != null)
                     Update(reportEntity, entity);
             }
         }
