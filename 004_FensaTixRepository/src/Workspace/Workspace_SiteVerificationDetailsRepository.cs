@@ -62,8 +62,8 @@ namespace FensaTix.Repository.Workspace
 
         #region one entity c
         /// <summary>
-        /// Insert failures are caught and written to a log file instead of being thrown, so callers
-        /// cannot tell a save failed.
+        /// Insert failures are caught and written to a log file, then thrown again so callers
+        /// can tell a save failed.
         /// </summary>
         public void Create(SiteVerificationDetails entity)
         {           
@@ -85,6 +85,7 @@ namespace FensaTix.Repository.Workspace
                 // The file name combines ServerGuid, BranchId and the UTC second, so two failures
                 // for the same site in the same second produce the same name.
                 TORTELIOUtility.WriteLogs("entity : " + entity.Serialize() + "ex : " + ex.Serialize(), "MiscLogs\\", "Workspace_SiteVerificationDetailsRepository-Create " + entity.ServerGuid + "_" + entity.BranchId + "_" + dateTimeString + ".txt", true);
+                throw;
             }
         }
         #endregion one entity c
@@ -92,8 +93,7 @@ namespace FensaTix.Repository.Workspace
         #region public members...
         #region one entity r
         /// <summary>
-        /// After a failed insert the Id is not set by the database, so this returns whatever Id the
-        /// entity already had.
+        /// A failed insert throws from Create, so no Id is returned in that case.
         /// </summary>
         public long CreateAndReturnId(SiteVerificationDetails entity)
         {
