@@ -12,7 +12,7 @@ namespace FensaTix.Utility
     {
         public static IRestResponse SendMessageToDevice(string serverKey, string senderId, string deviceToken, object notification = null, IReadOnlyDictionary<string, string> data = null)
         {
-            object body = ConstructBody(deviceToken, notification);
+            object body = ConstructBody(deviceToken, notification, data);
             return SendMessage(serverKey, senderId, body);
         }
 
@@ -20,7 +20,7 @@ namespace FensaTix.Utility
         {
             // The service treats a "to" value starting with "/topics/" as a topic name, so the
             // topic must be given without that prefix.
-            object body = ConstructBody($"/topics/{topic}", notification);
+            object body = ConstructBody($"/topics/{topic}", notification, data);
             return SendMessage(serverKey, senderId, body);
         }
 
@@ -36,12 +36,13 @@ namespace FensaTix.Utility
             };
         }
 
-        private static object ConstructBody(string to, object notification)
+        private static object ConstructBody(string to, object notification, IReadOnlyDictionary<string, string> data)
         {
             return new
             {
                 to,
-                notification
+                notification,
+                data
             };
         }
 
