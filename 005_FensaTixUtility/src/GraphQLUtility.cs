@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using FensaTix.Utility.GraphQL.Models;
 using GraphQL;
@@ -44,11 +45,11 @@ namespace FensaTix.Utility
         if (argumentString.Contains("and"))
         {
           string[] doubleArguments = argumentString.Split("and");
-          resultText = columnName + " " + doubleArguments[0] + " and " + columnName + " " + doubleArguments[1];
+          resultText = BuildComparison(columnName, doubleArguments[0], false) + " and " + BuildComparison(columnName, doubleArguments[1], false);
         }
         else
         {
-          resultText = columnName + " " + argumentString;
+          resultText = BuildComparison(columnName, argumentString, false);
         }
 
       }
@@ -65,15 +66,35 @@ namespace FensaTix.Utility
         if (argumentString.Contains("and"))
         {
           string[] doubleArguments = argumentString.Split("and");
-          resultText = columnName + " " + doubleArguments[0] + " and " + columnName + " " + doubleArguments[1];
+          resultText = BuildComparison(columnName, doubleArguments[0], true) + " and " + BuildComparison(columnName, doubleArguments[1], true);
         }
         else
         {
-          resultText = columnName + " '" + argumentString.Replace("'", "''") + "'";
+          resultText = columnName + " = '" + argumentString.Replace("'", "''") + "'";
         }
       }
 
       return resultText;
+    }
+
+    private static string BuildComparison(string columnName, string condition, bool isDateTime)
+    {
+      string trimmed = condition.Trim();
+      int operatorLength = 0;
+      while (operatorLength < trimmed.Length && "<>=!".IndexOf(trimmed[operatorLength]) >= 0) operatorLength++;
+      string comparisonOperator = trimmed.Substring(0, operatorLength);
+      string value = trimmed.Substring(operatorLength).Trim();
+      if (!new[] { "=", "<", ">", "<=", ">=", "<>", "!=" }.Contains(comparisonOperator))
+        throw new ArgumentException("Unsupported comparison operator.", nameof(condition));
+      if (isDateTime)
+      {
+        if (value.Length >= 2 && value.StartsWith("'") && value.EndsWith("'"))
+          value = value.Substring(1, value.Length - 2);
+        return columnName + " " + comparisonOperator + " '" + value.Replace("'", "''") + "'";
+      }
+      if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double number) || double.IsNaN(number) || double.IsInfinity(number))
+        throw new ArgumentException("Invalid numeric value.", nameof(condition));
+      return columnName + " " + comparisonOperator + " " + value;
     }
 
     public static string GetStringArguments(string columnName = null, string argumentString = null)

@@ -44,5 +44,13 @@ namespace FensaTix.Tests.Utility
             var pagination = GraphQLUtility.Pagination(context);
             Assert.Equal((25L, 0L), (pagination.limit, pagination.page));
         }
+
+        [Fact]
+        public void FilterArguments_CompareTheColumnWithEachValue()
+        {
+            Assert.Equal("day = '2024-01-31'", GraphQLUtility.GetDateTimeArguments("day", "2024-01-31"));
+            Assert.Equal("sold > 5 and sold <= 10.5", GraphQLUtility.GetDoubleArguments("sold", "> 5 and <= 10.5"));
+            Assert.Equal("day >= '2024-01-01' and day < '2024-02-01'", GraphQLUtility.GetDateTimeArguments("day", ">= '2024-01-01' and < '2024-02-01'"));
+        }
     }
 }
