@@ -20,9 +20,8 @@ namespace FensaTix.Utility
             // Dictionary.Add throws on a duplicate key, so assigning the same property twice on
             // one instance fails the second set. Names that T does not have are ignored.
             if (property != null) changedProperties.Add(property, value);
-            // The base DynamicObject returns false, so the runtime still raises a binder error
-            // after the value has been recorded.
-            return base.TrySetMember(binder, value);
+            // Every assignment is accepted, so the runtime raises no binder error.
+            return true;
         }
 
         /// <summary>

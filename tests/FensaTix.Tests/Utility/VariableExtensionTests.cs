@@ -59,6 +59,16 @@ namespace FensaTix.Tests.Utility
         }
 
         [Fact]
+        public void Patchable_CopiesOnlyTheAssignedProperties()
+        {
+            dynamic patch = new Patchable<Person>();
+            patch.Name = "Ann";
+            var person = new Person { Name = "Bob", Active = true };
+            ((Patchable<Person>)patch).Patch(person);
+            Assert.Equal(("Ann", true), (person.Name, person.Active));
+        }
+
+        [Fact]
         public void EnumHelpers_GiveNamesDescriptionsAndParse()
         {
             Assert.Equal("UK Warehouse", WarehouseLocation.UKWarehouse.GetEnumDescription());
