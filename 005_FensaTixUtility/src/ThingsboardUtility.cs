@@ -524,7 +524,7 @@ namespace FensaTix.Utility
                         key = new
                         {
                             key = "createdTime",
-                            type = "ENITITY_FIELD"
+                            type = "ENTITY_FIELD"
                         },
                         direction = "DESC"
                     }
