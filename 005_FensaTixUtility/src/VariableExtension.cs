@@ -549,7 +549,7 @@ namespace FensaTix.Utility
             foreach (var map in dictcolumnMapping)
             {
                 source = source.Where(r => r[map.Value] != null
-                                     && r[map.Value] != ""
+                                     && r[map.Value].ToString() != ""
                                      && parentSource[map.Key].ToString().ToUpper() == r[map.Value].ToString().ToUpper());
             }
             return source;
