@@ -57,8 +57,12 @@ namespace FensaTix.DomainObject.Device.Configuration
         {
             var FfcameraRepository = new FfcameraRepository();
             Ffcameras camera = FfcameraRepository.GetOneByCompanySerial(Device.Serial);
-            // Also caches the read value in liveviewPrivacy; a missing camera row throws here,
-            // unlike in SaveConfigurationValue.
+            // Also caches the read value in liveviewPrivacy; as in SaveConfigurationValue, a missing
+            // camera row leaves the current value.
+            if (camera == null)
+            {
+                return liveviewPrivacy;
+            }
             return liveviewPrivacy = camera.LiveviewPrivacy;
         }
 
