@@ -67,7 +67,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -129,7 +129,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -195,7 +195,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -350,7 +350,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -375,7 +375,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -420,7 +420,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -452,7 +452,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -483,7 +483,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
@@ -539,7 +539,7 @@ namespace FensaTix.Database.Billing
                 entity.Property(e => e.Id)
                     .HasColumnName("ID")
                     .HasColumnType("varchar(50)")
-                    .HasDefaultValueSql("'uuid()'")
+                    .HasDefaultValueSql("uuid()")
                     .HasCharSet("utf8mb3")
                     .HasCollation("utf8mb3_unicode_ci");
 
