@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AllServerAreas existingEntity, AllServerAreas newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // The commit happens before SaveChanges, so the write runs outside this transaction.
@@ -33,14 +33,14 @@ namespace FensaTix.Repository
         }
         public void Create(AllServerAreas entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerAreas.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void CreateRange(List<AllServerAreas> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerAreas.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -59,7 +59,7 @@ namespace FensaTix.Repository
         }
         public void DeleteRange(List<AllServerAreas> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerAreas.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AllServerSiteGroups existingEntity, AllServerSiteGroups newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // Commit runs before SaveChanges, so the changes are not written inside this
@@ -34,14 +34,14 @@ namespace FensaTix.Repository
         }
         public void Create(AllServerSiteGroups entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerSiteGroups.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void CreateRange(List<AllServerSiteGroups> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerSiteGroups.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -60,7 +60,7 @@ namespace FensaTix.Repository
         }
         public void DeleteRange(List<AllServerSiteGroups> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerSiteGroups.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

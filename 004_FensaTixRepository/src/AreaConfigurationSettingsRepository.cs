@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AreaConfigurationSettings existingEntity, AreaConfigurationSettings newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // The transaction is committed before SaveChanges, so that write happens outside it.
@@ -33,21 +33,21 @@ namespace FensaTix.Repository
 
         public void Create(AreaConfigurationSettings entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaConfigurationSettings.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void CreateRange(List<AreaConfigurationSettings> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaConfigurationSettings.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void DeleteRange(List<AreaConfigurationSettings> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaConfigurationSettings.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -74,7 +74,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkUpdateAreaConfig(List<AreaConfigurationSettings> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaConfigurationSettings.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

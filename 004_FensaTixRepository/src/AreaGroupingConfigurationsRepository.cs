@@ -28,7 +28,7 @@ namespace FensaTix.Repository
 
         public void Create(AreaGroupingConfigurations entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaGroupingConfigurations.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -43,7 +43,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(AreaGroupingConfigurations entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaGroupingConfigurations.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

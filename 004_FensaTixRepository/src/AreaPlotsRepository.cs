@@ -22,7 +22,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AreaPlots existingEntity, AreaPlots newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // Commit precedes SaveChanges, so the update is written outside the transaction.
@@ -31,21 +31,21 @@ namespace FensaTix.Repository
         }
         public void Create(AreaPlots entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaPlots.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void CreateRange(List<AreaPlots> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaPlots.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void DeleteRange(List<AreaPlots> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AreaPlots.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         #region Private Methods
         private void Update(Database.AreaStaffHours existingEntity, Database.AreaStaffHours newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
             entry.CurrentValues.SetValues(newEntity);
@@ -37,7 +37,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(Database.AreaStaffHours entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.AreaStaffHours.Add(entity);
             db.SaveChanges();
             tran.Commit();

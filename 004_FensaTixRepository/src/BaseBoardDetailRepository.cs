@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(Database.BaseBoardDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BaseBoardDetail.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -36,7 +36,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.BaseBoardDetail existingEntity, Database.BaseBoardDetail newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
             entry.CurrentValues.SetValues(newEntity);

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.BetaCubeCredentials existingEntity, Database.BetaCubeCredentials newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
 
@@ -35,7 +35,7 @@ namespace FensaTix.Repository
         #endregion
         public void Create(Database.BetaCubeCredentials entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BetaCubeCredentials.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -54,7 +54,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<Database.BetaCubeCredentials> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BetaCubeCredentials.AddRange(entity);
             db.SaveChanges();
             tran.Commit();
@@ -77,14 +77,14 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(Database.BetaCubeCredentials entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BetaCubeCredentials.Remove(entity);
             db.SaveChanges();
             tran.Commit();
         }
         public void DeleteRange(List<Database.BetaCubeCredentials> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BetaCubeCredentials.RemoveRange(entity);
             db.SaveChanges();
             tran.Commit();

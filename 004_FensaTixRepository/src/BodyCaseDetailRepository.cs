@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(Database.BodyCaseDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BodyCaseDetail.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -36,7 +36,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.BodyCaseDetail existingEntity, Database.BodyCaseDetail newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
             entry.CurrentValues.SetValues(newEntity);

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.BookingSchedules existingEntity, Database.BookingSchedules newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
 
@@ -35,7 +35,7 @@ namespace FensaTix.Repository
         #endregion
         public void Create(Database.BookingSchedules entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BookingSchedules.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -54,7 +54,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<Database.BookingSchedules> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BookingSchedules.AddRange(entity);
             db.SaveChanges();
             tran.Commit();
@@ -78,7 +78,7 @@ namespace FensaTix.Repository
         }
         public void DeleteRange(List<Database.BookingSchedules> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.BookingSchedules.RemoveRange(entity);
             db.SaveChanges();
             tran.Commit();

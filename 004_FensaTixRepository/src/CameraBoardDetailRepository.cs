@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(Database.CameraBoardDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.CameraBoardDetail.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -36,7 +36,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.CameraBoardDetail existingEntity, Database.CameraBoardDetail newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
             entry.CurrentValues.SetValues(newEntity);

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Database.CameraLineSettings existingEntity, Database.CameraLineSettings newEntity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = db.Entry(existingEntity);
 
@@ -35,7 +35,7 @@ namespace FensaTix.Repository
         #endregion
         public void Create(Database.CameraLineSettings entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.CameraLineSettings.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -46,14 +46,14 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<Database.CameraLineSettings> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.CameraLineSettings.AddRange(entity);
             db.SaveChanges();
             tran.Commit();
         }
         public void DeleteRange(List<Database.CameraLineSettings> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.CameraLineSettings.RemoveRange(entity);
             db.SaveChanges();
             tran.Commit();
@@ -80,7 +80,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkDeleteCameraLineSetting(List<Database.CameraLineSettings> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.CameraLineSettings.RemoveRange(entity);
             db.SaveChanges();
             tran.Commit();

@@ -19,7 +19,7 @@ namespace FensaTix.Repository
         }
         public void Create(CompanyCounterSettings entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.CompanyCounterSettings.Add(entity);
             db.SaveChanges();
             trans.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(CompanyCounterSettings existingEntity, CompanyCounterSettings newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             newEntity.CompanyId = existingEntity.CompanyId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

@@ -18,14 +18,14 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(FensaTix.Database.RetailCamControlPanel.Companies entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.Companies.Add(entity);
             db.SaveChanges();
             trans.Commit();
         }
         private void Update(FensaTix.Database.RetailCamControlPanel.Companies existingEntity, FensaTix.Database.RetailCamControlPanel.Companies newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             // Keeps the existing Id so SetValues copies every other column without changing the
             // key.
             newEntity.Id = existingEntity.Id;

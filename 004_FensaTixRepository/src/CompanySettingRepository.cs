@@ -21,14 +21,14 @@ namespace FensaTix.Repository
 
         private void Create(CompanySettings entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.CompanySettings.Add(entity);
             db.SaveChanges();
             trans.Commit();
         }
         private void Update(CompanySettings existingEntity, CompanySettings newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             // CompanyId is taken from the tracked row, so the key never changes on update.
             newEntity.CompanyId = existingEntity.CompanyId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

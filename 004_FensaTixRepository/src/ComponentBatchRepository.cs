@@ -19,7 +19,7 @@ namespace FensaTix.Repository
 
         private void Create(ComponentBatch entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.ComponentBatch.Add(entity);
             db.SaveChanges();
             trans.Commit();

@@ -21,14 +21,14 @@ namespace FensaTix.Repository
 
         private void Create(ComponentConsumptionDetail newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.ComponentConsumptionDetail.Add(newEntity);
             db.SaveChanges();
             trans.Commit();
         }
         private void Update(ComponentConsumptionDetail existingEntity, ComponentConsumptionDetail newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             // Id is copied from the tracked row so that SetValues leaves the primary key
             // unchanged.
             newEntity.Id = existingEntity.Id;
@@ -38,7 +38,7 @@ namespace FensaTix.Repository
         }
         private void DeleteComponentConsumptionDetail(ComponentConsumptionDetail existingEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.ComponentConsumptionDetail.Remove(existingEntity);
             db.SaveChanges();
             trans.Commit();

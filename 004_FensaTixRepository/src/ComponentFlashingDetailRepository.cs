@@ -19,14 +19,14 @@ namespace FensaTix.Repository
 
         private void Create(ComponentFlashingDetail entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             db.ComponentFlashingDetail.Add(entity);
             db.SaveChanges();
             trans.Commit();
         }
         private void Update(ComponentFlashingDetail existingEntity, ComponentFlashingDetail newEntity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             // The key is taken from the existing row so only non-key columns change.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

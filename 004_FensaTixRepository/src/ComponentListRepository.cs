@@ -20,7 +20,7 @@ namespace FensaTix.Repository
 
         private void Create(ComponentList entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             this.db.ComponentList.Add(entity);
             this.db.SaveChanges();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
 
         private void Update(ComponentList existingEntity, ComponentList newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
 

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
 
         private void Update(ComponentStockReview existingEntity, ComponentStockReview newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
 

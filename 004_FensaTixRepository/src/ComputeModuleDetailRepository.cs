@@ -30,7 +30,7 @@ namespace FensaTix.Repository
 
         private void Update(ComputeModuleDetail existingEntity, ComputeModuleDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
 

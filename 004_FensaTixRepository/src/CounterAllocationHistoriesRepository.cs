@@ -36,7 +36,7 @@ namespace FensaTix.Repository
 
         public void Update(CounterAllocationHistories existingEntity, CounterAllocationHistories newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

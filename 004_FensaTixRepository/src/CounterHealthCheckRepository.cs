@@ -102,7 +102,7 @@ namespace FensaTix.Repository
         {
 
             using var db = new RetailCamControlPanelContext();
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.CounterHealthChecks.Remove(entity);
             db.SaveChanges();
 

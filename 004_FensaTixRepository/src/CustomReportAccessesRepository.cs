@@ -55,7 +55,7 @@ namespace FensaTix.Repository
         {
             // SaveChanges runs inside the explicit transaction, so the insert only persists once
             // Commit runs.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             this.db.CustomReportAccesses.Add(entity);
             this.db.SaveChanges();
@@ -73,7 +73,7 @@ namespace FensaTix.Repository
         {
             // The entity should be one tracked by this repository's context, such as one returned
             // by GetAll or GetWhere.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             this.db.CustomReportAccesses.Remove(entity);
             this.db.SaveChanges();

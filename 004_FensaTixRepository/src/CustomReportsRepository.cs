@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(CustomReports existingEntity, CustomReports newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -46,7 +46,7 @@ namespace FensaTix.Repository
 
         public void Create(CustomReports entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.CustomReports.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -96,7 +96,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(CustomReports entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.CustomReports.Remove(entity);
             this.db.SaveChanges();
             transaction.Commit();

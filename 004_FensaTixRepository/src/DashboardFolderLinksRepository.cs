@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DashboardFolderLinks existingEntity, DashboardFolderLinks newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -32,7 +32,7 @@ namespace FensaTix.Repository
 
         public void Create(DashboardFolderLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.DashboardFolderLinks.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -50,7 +50,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<DashboardFolderLinks> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.DashboardFolderLinks.AddRange(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -72,7 +72,7 @@ namespace FensaTix.Repository
 
         public void Delete(DashboardFolderLinks entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.DashboardFolderLinks.Remove(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -83,7 +83,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void DeleteRange(List<DashboardFolderLinks> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             this.db.DashboardFolderLinks.RemoveRange(entity);
             this.db.SaveChanges();
             transaction.Commit();

@@ -19,7 +19,7 @@ namespace FensaTix.Repository
         
         private void Update(DeviceBandwidths existingEntity,DeviceBandwidths newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Copying the stored key onto the incoming entity stops SetValues from changing the
             // primary key of the tracked row.
             newEntity.Id = existingEntity.Id;
@@ -33,7 +33,7 @@ namespace FensaTix.Repository
        
         public void Create(DeviceBandwidths entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceBandwidths.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -41,7 +41,7 @@ namespace FensaTix.Repository
 
 	    public void CreateRange(List<DeviceBandwidths> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceBandwidths.AddRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();
@@ -49,7 +49,7 @@ namespace FensaTix.Repository
 
 	    public void DeleteRange(List<DeviceBandwidths> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceBandwidths.RemoveRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();

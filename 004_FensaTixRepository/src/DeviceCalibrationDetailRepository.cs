@@ -17,14 +17,14 @@ namespace FensaTix.Repository
 
         private void Create(DeviceCalibrationDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceCalibrationDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         private void Update(DeviceCalibrationDetail existingEntity, DeviceCalibrationDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The serial is the lookup key, so it is kept as stored and SetValues cannot move the
             // row to another serial.
             newEntity.DeviceSerial = existingEntity.DeviceSerial;

@@ -16,7 +16,7 @@ namespace FensaTix.Repository
         
         private void Update(DeviceConfigurationJobs existingEntity,DeviceConfigurationJobs newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Keeps the stored Id, so the job keeps the same key when SetValues copies the other
             // fields.
             newEntity.Id = existingEntity.Id;
@@ -28,7 +28,7 @@ namespace FensaTix.Repository
        
         public void Create(DeviceConfigurationJobs entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceConfigurationJobs.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -45,7 +45,7 @@ namespace FensaTix.Repository
 
 	    public void CreateRange(List<DeviceConfigurationJobs> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceConfigurationJobs.AddRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();
@@ -53,7 +53,7 @@ namespace FensaTix.Repository
 
 	    public void DeleteRange(List<DeviceConfigurationJobs> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceConfigurationJobs.RemoveRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();

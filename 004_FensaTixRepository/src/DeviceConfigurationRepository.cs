@@ -15,7 +15,7 @@ namespace FensaTix.Repository
         
         private void Update(DeviceConfigurations existingEntity,DeviceConfigurations newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Keeps the stored Id, so the existing row is updated in place and no key change is
             // attempted.
             newEntity.Id = existingEntity.Id;
@@ -27,7 +27,7 @@ namespace FensaTix.Repository
        
         public void Create(DeviceConfigurations entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceConfigurations.Add(entity);
             db.SaveChanges();
             transaction.Commit();

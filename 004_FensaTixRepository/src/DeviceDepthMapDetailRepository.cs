@@ -14,14 +14,14 @@ namespace FensaTix.Repository
 
         private void Create(DeviceDepthMapDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceDepthMapDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         private void Update(DeviceDepthMapDetail existingEntity, DeviceDepthMapDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Keeps the stored serial, which is the lookup key, so SetValues only replaces the
             // other fields.
             newEntity.DeviceSerial = existingEntity.DeviceSerial;

@@ -17,7 +17,7 @@ namespace FensaTix.Repository
         
         private void Update(DeviceFinalQcdetail existingEntity, DeviceFinalQcdetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The serial is the lookup key. Keeping the stored value stops SetValues from changing
             // it.
             newEntity.DeviceSerial = existingEntity.DeviceSerial;
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
        
         public void Create(DeviceFinalQcdetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceFinalQcdetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -52,7 +52,7 @@ namespace FensaTix.Repository
 	    /// </summary>
 	    public void CreateRange(List<DeviceFinalQcdetail> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceFinalQcdetail.AddRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();
@@ -66,7 +66,7 @@ namespace FensaTix.Repository
 		    /// </summary>
 		    public void DeleteRange(List<DeviceFinalQcdetail> entity)
 		    {
-			    var transaction = db.Database.BeginTransaction();
+			    using var transaction = db.Database.BeginTransaction();
 			    db.DeviceFinalQcdetail.RemoveRange(entity);
 			    db.SaveChanges();
 			    transaction.Commit();

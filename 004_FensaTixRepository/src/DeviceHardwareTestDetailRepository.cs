@@ -17,7 +17,7 @@ namespace FensaTix.Repository
         
         private void Update(DeviceHardwareTestDetail existingEntity, DeviceHardwareTestDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Keeps the stored serial, which is the lookup key, so SetValues leaves it unchanged.
             newEntity.DeviceSerial = existingEntity.DeviceSerial;
             
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
        
         public void Create(DeviceHardwareTestDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceHardwareTestDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -48,7 +48,7 @@ namespace FensaTix.Repository
 	    /// </summary>
 	    public void CreateRange(List<DeviceHardwareTestDetail> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceHardwareTestDetail.AddRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();
@@ -59,7 +59,7 @@ namespace FensaTix.Repository
 	    /// </summary>
 	    public void DeleteRange(List<DeviceHardwareTestDetail> entity)
 	    {
-		    var transaction = db.Database.BeginTransaction();
+		    using var transaction = db.Database.BeginTransaction();
 		    db.DeviceHardwareTestDetail.RemoveRange(entity);
 		    db.SaveChanges();
 		    transaction.Commit();

@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DevicePathmapStatus existingEntity, DevicePathmapStatus newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             newEntity.CreatedUtcDateTime = existingEntity.CreatedUtcDateTime;
@@ -38,7 +38,7 @@ namespace FensaTix.Repository
 
         public void Create(DevicePathmapStatus entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DevicePathmapStatus.Add(entity);
             db.SaveChanges();
@@ -84,7 +84,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(DevicePathmapStatus entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DevicePathmapStatus.Remove(entity);
             db.SaveChanges();

@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DevicePlots existingEntity, DevicePlots newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
@@ -43,7 +43,7 @@ namespace FensaTix.Repository
 
         public void CreateRange(List<DevicePlots> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DevicePlots.AddRange(entity);
             db.SaveChanges();
@@ -65,7 +65,7 @@ namespace FensaTix.Repository
 
         public void DeleteRange(List<DevicePlots> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DevicePlots.RemoveRange(entity);
             db.SaveChanges();

@@ -20,7 +20,7 @@ namespace FensaTix.Repository
 
         public void Create(DeviceProfileDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DeviceProfileDetails.Add(entity);
             db.SaveChanges();
@@ -43,7 +43,7 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<DeviceProfileDetails> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DeviceProfileDetails.RemoveRange(entities);
             db.SaveChanges();
@@ -55,7 +55,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DeviceProfileDetails existingEntity, DeviceProfileDetails newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

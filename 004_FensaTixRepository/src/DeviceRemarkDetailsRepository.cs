@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(DeviceRemarkDetail existingEntity, DeviceRemarkDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
@@ -70,7 +70,7 @@ namespace FensaTix.Repository
 
         public void Delete(DeviceRemarkDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.DeviceRemarkDetail.Remove(entity);
             db.SaveChanges();

@@ -39,7 +39,7 @@ namespace FensaTix.Repository
 
         public void Update(DeviceSupportDetails existingEntity, DeviceSupportDetails newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

@@ -29,7 +29,7 @@ namespace FensaTix.Repository
 
         public void Update(DeviceTrackers existingEntity, DeviceTrackers newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

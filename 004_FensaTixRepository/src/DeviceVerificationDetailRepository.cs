@@ -33,7 +33,7 @@ namespace FensaTix.Repository
              * Assuming under the general situation, the action of update is always based on "existing entity PK column value = new entity PK column value".
              * Hence, in update function, make sure to set "existing entity's PK column = existing entity's PK column".
              */
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // SetValues copies every mapped property, Id included, so the tracked row's Id is
             // first copied onto the incoming entity to keep the key unchanged.
             newEntity.Id = existingEntity.Id;
@@ -61,7 +61,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<DeviceVerificationDetails> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationDetails.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -69,7 +69,7 @@ namespace FensaTix.Repository
 
         public void DeleteRange(List<DeviceVerificationDetails> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationDetails.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

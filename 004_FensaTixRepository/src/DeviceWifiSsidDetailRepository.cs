@@ -32,7 +32,7 @@ namespace FensaTix.Repository
              * Assuming under the general situation, the action of update is always based on "existing entity PK column value = new entity PK column value".
              * Hence, in update function, make sure to set "existing entity's PK column = existing entity's PK column".
              */
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Serial is both the Upsert lookup value and the value copied here, so SetValues never
             // tries to change the tracked row's Serial.
             newEntity.Serial = existingEntity.Serial;
@@ -46,7 +46,7 @@ namespace FensaTix.Repository
 
         public void Create(DeviceWifiSsidDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceWifiSsidDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -57,7 +57,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<DeviceWifiSsidDetail> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceWifiSsidDetail.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -65,7 +65,7 @@ namespace FensaTix.Repository
 
         public void DeleteRange(List<DeviceWifiSsidDetail> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceWifiSsidDetail.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -34,7 +34,7 @@ namespace FensaTix.Repository
              * Assuming under the general situation, the action of update is always based on "existing entity PK column value = new entity PK column value".
              * Hence, in update function, make sure to set "existing entity's PK column = existing entity's PK column".
              */
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Copies the tracked row's Id onto the incoming entity because SetValues copies all
             // mapped properties, and the key must not change.
             newEntity.Id = existingEntity.Id;

@@ -38,7 +38,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<EntityAttachments> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityAttachments.AddRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -50,7 +50,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkDelete(List<EntityAttachments> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityAttachments.RemoveRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -62,7 +62,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(EntityAttachments existingEntity, EntityAttachments newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -111,7 +111,7 @@ namespace FensaTix.Repository
 
         public void Delete(EntityAttachments entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityAttachments.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(EntityCommentDetails existingEntity, EntityCommentDetails newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -102,7 +102,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(EntityCommentDetails entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityCommentDetails.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -19,7 +19,7 @@ namespace FensaTix.Repository
 
         public void Create(EntityProfiles entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityProfiles.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<EntityProfiles> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityProfiles.AddRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -38,7 +38,7 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<EntityProfiles> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityProfiles.RemoveRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -50,7 +50,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(EntityProfiles existingEntity, EntityProfiles newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();

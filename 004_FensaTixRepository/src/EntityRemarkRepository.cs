@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(EntityRemark existingEntity, EntityRemark newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -32,7 +32,7 @@ namespace FensaTix.Repository
 
         public void Create(EntityRemark entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityRemark.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -79,7 +79,7 @@ namespace FensaTix.Repository
 
         public void Delete(EntityRemark entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EntityRemark.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -25,7 +25,7 @@ namespace FensaTix.Repository
 
         public void Create(EslTags entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EslTags.Add(entity);
             db.SaveChanges();
             transaction.Commit();

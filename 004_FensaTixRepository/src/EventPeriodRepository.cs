@@ -19,7 +19,7 @@ namespace FensaTix.Repository
         }
         public void Create(EventPeriods entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EventPeriods.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkCreate(List<EventPeriods> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EventPeriods.AddRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -41,7 +41,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void BulkDelete(List<EventPeriods> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EventPeriods.RemoveRange(entities);
             db.SaveChanges();
             transaction.Commit();
@@ -53,7 +53,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(EventPeriods existingEntity, EventPeriods newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -106,7 +106,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(EventPeriods entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.EventPeriods.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

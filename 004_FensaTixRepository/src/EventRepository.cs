@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         /// </summary>
         public Int64 Create(Events entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			
 			db.Events.Add(entity);
 
@@ -39,7 +39,7 @@ namespace FensaTix.Repository
 
         public void BulkCreate(List<Events> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.Events.AddRange(entities);
 
@@ -50,7 +50,7 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<Events> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.Events.RemoveRange(entities);
 
@@ -65,7 +65,7 @@ namespace FensaTix.Repository
 		/// </summary>
 		void Update(Events existingEntity, Events newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			newEntity.Id = existingEntity.Id;
 			db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -108,7 +108,7 @@ namespace FensaTix.Repository
 
         public void Delete(Events entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			
 			db.Events.Remove(entity);
 

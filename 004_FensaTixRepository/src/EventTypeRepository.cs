@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(EventTypes entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			
 			db.EventTypes.Add(entity);
 
@@ -37,7 +37,7 @@ namespace FensaTix.Repository
 
         public void BulkCreate(List<EventTypes> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.EventTypes.AddRange(entities);
 
@@ -48,7 +48,7 @@ namespace FensaTix.Repository
 
         public void BulkDelete(List<EventTypes> entities)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.EventTypes.RemoveRange(entities);
 
@@ -63,7 +63,7 @@ namespace FensaTix.Repository
 		/// </summary>
 		void Update(EventTypes existingEntity, EventTypes newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			newEntity.Id = existingEntity.Id;
 			db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();
@@ -105,7 +105,7 @@ namespace FensaTix.Repository
 
         public void Delete(EventTypes entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 			
 			db.EventTypes.Remove(entity);
 

@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(FfverificationStudyReports existingEntity, FfverificationStudyReports newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // The commit comes before SaveChanges, so the write lands after the transaction has
@@ -33,7 +33,7 @@ namespace FensaTix.Repository
         }
         public void Create(FfverificationStudyReports entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.FfverificationStudyReports.Add(entity);
             db.SaveChanges();
             t.Commit();
@@ -45,7 +45,7 @@ namespace FensaTix.Repository
         }
         public void CreateRange(List<FfverificationStudyReports> entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.FfverificationStudyReports.AddRange(entity);
             db.SaveChanges();
             t.Commit();
@@ -66,13 +66,13 @@ namespace FensaTix.Repository
         }
         public void Delete(FfverificationStudyReports entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.FfverificationStudyReports.Remove(entity); db.SaveChanges();
             t.Commit();
         }
         public void DeleteRange(List<FfverificationStudyReports> entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.FfverificationStudyReports.RemoveRange(entity); db.SaveChanges();
             t.Commit();
         }

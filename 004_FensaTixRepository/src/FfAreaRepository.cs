@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         void Update(Ffareas existingEntity, Ffareas newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -37,7 +37,7 @@ namespace FensaTix.Repository
 
         public void Create(Ffareas entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.Ffareas.Add(entity);
 
@@ -70,7 +70,7 @@ namespace FensaTix.Repository
 
         public void BulkUpdateArea(List<Ffareas> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.Ffareas.UpdateRange(entity);
 

@@ -32,7 +32,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity"></param>
         private void Update(FfbranchOperatingHourArchives existingEntity, FfbranchOperatingHourArchives newEntity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 
             //We don't want to update the ID since the ID will change after the execution of this function.
             newEntity.Id = existingEntity.Id;
@@ -53,7 +53,7 @@ namespace FensaTix.Repository
         {
             // Add, save and commit happen in that order, so the insert is visible only after
             // Commit; a throw in SaveChanges leaves the transaction uncommitted.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             db.FfbranchOperatingHourArchives.Add(entity);
             db.SaveChanges();
             dbContextTransaction.Commit();
@@ -65,7 +65,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FFBranchOperatingHourArchive multiple entity</param>
         public void CreateRange(List<FfbranchOperatingHourArchives> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // An empty list adds nothing and SaveChanges writes no rows.
             db.FfbranchOperatingHourArchives.AddRange(entity);
             db.SaveChanges();
@@ -78,7 +78,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FFBranchOperatingHourArchives entity</param>
         public void DeleteRange(List<FfbranchOperatingHourArchives> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // RemoveRange expects entities this context can track; instances attached here are
             // marked deleted and removed on SaveChanges.
             db.FfbranchOperatingHourArchives.RemoveRange(entity);

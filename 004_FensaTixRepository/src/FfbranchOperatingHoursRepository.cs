@@ -34,7 +34,7 @@ namespace FensaTix.Repository
         {
             // The transaction begins before the Id is copied, so every update runs inside a
             // transaction that is opened here.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 
             //We don't want to update the ID since the ID will change after the execution of this function.
             newEntity.Id = existingEntity.Id;
@@ -55,7 +55,7 @@ namespace FensaTix.Repository
         {
             // Each Create opens and commits its own transaction, so callers that loop over Create
             // get one transaction per row.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 	        db.FfbranchOperatingHours.Add(entity);
 	        db.SaveChanges();
 	        dbContextTransaction.Commit();
@@ -67,7 +67,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FfbranchOperatingHour entity</param>
         public void CreateRange(List<FfbranchOperatingHours> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // All entities in the list are inserted by one SaveChanges inside one transaction, so
             // either all are written or the commit is never reached.
             db.FfbranchOperatingHours.AddRange(entity);
@@ -81,7 +81,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FfbranchOperatingHour entity</param>
         public void DeleteRange(List<FfbranchOperatingHours> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // Removes every listed entity in one SaveChanges; an empty list deletes nothing.
             db.FfbranchOperatingHours.RemoveRange(entity);
             db.SaveChanges();
@@ -181,7 +181,7 @@ namespace FensaTix.Repository
         {
             // Unlike BulkCreate and BulkUpdate, all deletions share one transaction and one
             // SaveChanges.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             db.FfbranchOperatingHours.RemoveRange(entityList);
             db.SaveChanges();
             dbContextTransaction.Commit();

@@ -32,7 +32,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity"></param>
         private void Update(Ffbranches existingEntity, Ffbranches newEntity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 
             //We don't want to update the ID since the ID will change after the execution of this function.
             newEntity.Id = existingEntity.Id;
@@ -60,7 +60,7 @@ namespace FensaTix.Repository
 
         public void Create(Ffbranches entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             db.Ffbranches.Add(entity);
             db.SaveChanges();
             dbContextTransaction.Commit();

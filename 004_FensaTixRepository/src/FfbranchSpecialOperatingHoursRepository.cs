@@ -32,7 +32,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity"></param>
         private void Update(FfbranchSpecialOperatingHours existingEntity, FfbranchSpecialOperatingHours newEntity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 
             //We don't want to update the ID since the ID will change after the execution of this function.
             newEntity.Id = existingEntity.Id;
@@ -52,7 +52,7 @@ namespace FensaTix.Repository
         {
             // Each call opens and commits its own transaction, so looping callers get one
             // transaction per row.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             db.FfbranchSpecialOperatingHours.Add(entity);
             db.SaveChanges();
             dbContextTransaction.Commit();
@@ -64,7 +64,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FfbranchSpecialOperatingHourse entity</param>
         public void CreateRange(List<FfbranchSpecialOperatingHours> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // All entities are inserted in one SaveChanges inside one transaction.
             db.FfbranchSpecialOperatingHours.AddRange(entity);
             db.SaveChanges();
@@ -77,7 +77,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FfbranchSpecialOperatingHours entity</param>
         public void DeleteRange(List<FfbranchSpecialOperatingHours> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // An empty list deletes nothing; the entities must be trackable by this context.
             db.FfbranchSpecialOperatingHours.RemoveRange(entity);
             db.SaveChanges();
@@ -149,7 +149,7 @@ namespace FensaTix.Repository
         /// <param name="entity"></param>
         public void Delete(FfbranchSpecialOperatingHours entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // Remove expects an entity this context can track; an untracked instance is attached
             // and deleted by key.
             db.FfbranchSpecialOperatingHours.Remove(entity);

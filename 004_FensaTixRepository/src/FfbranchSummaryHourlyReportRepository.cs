@@ -33,7 +33,7 @@ namespace FensaTix.Repository
         private void Update(FfbranchSummaryHourlyReports existingEntity, FfbranchSummaryHourlyReports newEntity)
         {
             // The transaction begins before the Id is copied from the existing row.
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
 
             //We don't want to update the ID since the ID will change after the execution of this function.
             newEntity.Id = existingEntity.Id;
@@ -49,7 +49,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FFBranchSummaryHourlyReport entity</param>
         public void Create(FfbranchSummaryHourlyReports entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             db.FfbranchSummaryHourlyReports.Add(entity);
 
             // SaveChanges fills a store-generated Id on the entity, which CreateAndReturnId then
@@ -109,7 +109,7 @@ namespace FensaTix.Repository
         /// <param name="entity">FFBranchSummaryHourlyReport entity</param>
         public void DeleteRange(List<FfbranchSummaryHourlyReports> entity)
         {
-            var dbContextTransaction = db.Database.BeginTransaction();
+            using var dbContextTransaction = db.Database.BeginTransaction();
             // An empty list deletes nothing.
             db.FfbranchSummaryHourlyReports.RemoveRange(entity);
             db.SaveChanges();

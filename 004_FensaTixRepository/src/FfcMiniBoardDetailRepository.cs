@@ -30,7 +30,7 @@ namespace FensaTix.Repository
 
         private void Update(FfcMiniBoardDetail existingEntity, FfcMiniBoardDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Id is carried over so SetValues leaves the tracked row's key unchanged.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

@@ -37,7 +37,7 @@ namespace FensaTix.Repository
 
         public void Update(Ffcamera15MinuteValue existingEntity, Ffcamera15MinuteValue newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Copying the key over first keeps SetValues from trying to change the tracked
             // entity's key, which EF Core does not allow.
             newEntity.CameraId = existingEntity.CameraId;

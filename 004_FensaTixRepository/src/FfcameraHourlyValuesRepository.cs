@@ -20,7 +20,7 @@ namespace FensaTix.Repository
         }
         public void Create(FfcameraHourlyValues entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FfcameraHourlyValues.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -36,7 +36,7 @@ namespace FensaTix.Repository
 
         public void Update(FfcameraHourlyValues existingEntity, FfcameraHourlyValues newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Copying the key over first keeps SetValues from trying to change the tracked
             // entity's key, which EF Core does not allow.
             newEntity.CameraId = existingEntity.CameraId;

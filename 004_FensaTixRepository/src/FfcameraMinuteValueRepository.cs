@@ -21,7 +21,7 @@ namespace FensaTix.Repository
 
         public void Create(FfcameraMinuteValues entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FfcameraMinuteValues.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -38,7 +38,7 @@ namespace FensaTix.Repository
 
         public void Update(FfcameraMinuteValues existingEntity, FfcameraMinuteValues newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Copying the key over first keeps SetValues from trying to change the tracked
             // entity's key, which EF Core does not allow.
             newEntity.CameraId = existingEntity.CameraId;

@@ -37,7 +37,7 @@ namespace FensaTix.Repository
 
         public void Update(Ffcameras existingEntity, Ffcameras newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Id is the key here, so it is carried over before SetValues copies the remaining
             // scalar values.
             newEntity.Id = existingEntity.Id;

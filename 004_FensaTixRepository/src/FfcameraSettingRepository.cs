@@ -21,7 +21,7 @@ namespace FensaTix.Repository
 
         public void Create(FfcameraSettings entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FfcameraSettings.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -29,7 +29,7 @@ namespace FensaTix.Repository
 
         public void Update(FfcameraSettings existingEntity, FfcameraSettings newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // CameraId is carried over before SetValues so the tracked row keeps its key.
             newEntity.CameraId = existingEntity.CameraId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

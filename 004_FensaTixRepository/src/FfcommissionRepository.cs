@@ -22,7 +22,7 @@ namespace FensaTix.Repository
 
         public void Create(Ffcommissions entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.Ffcommissions.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository
 
         public void Update(Ffcommissions existingEntity, Ffcommissions newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The tracked row's Id is copied onto the incoming values so SetValues leaves the
             // stored key unchanged.
             newEntity.Id = existingEntity.Id;

@@ -22,7 +22,7 @@ namespace FensaTix.Repository
         /// </summary>
         void Update(FfpageAccessCompanies existingEntity, FfpageAccessCompanies newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -41,7 +41,7 @@ namespace FensaTix.Repository
 
         public void Create(FfpageAccessCompanies entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FfpageAccessCompanies.Add(entity);
             db.SaveChanges();
             transaction.Commit();

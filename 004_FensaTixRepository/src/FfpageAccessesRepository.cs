@@ -22,7 +22,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(FfpageAccesses existingEntity, FfpageAccesses newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

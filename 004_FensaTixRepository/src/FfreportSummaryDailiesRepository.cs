@@ -32,7 +32,7 @@ namespace FensaTix.Repository
 
         public void Update(FfreportSummaryDailies existingEntity, FfreportSummaryDailies newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The stored CameraId is kept, so whatever CameraId newEntity carries is ignored.
             newEntity.CameraId = existingEntity.CameraId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

@@ -19,7 +19,7 @@ namespace FensaTix.Repository
         }
         public void Create(FfvideoSchedules entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.FfvideoSchedules.Add(entity);
             db.SaveChanges();
             t.Commit();
@@ -39,7 +39,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(FfvideoSchedules existingEntity, FfvideoSchedules newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             t.Commit();

@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(HotFixDetails existingEntity, HotFixDetails newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.DeviceSerial = existingEntity.DeviceSerial;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             t.Commit();

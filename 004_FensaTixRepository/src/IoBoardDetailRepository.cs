@@ -29,7 +29,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(IoBoardDetail existingEntity, IoBoardDetail newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             t.Commit();

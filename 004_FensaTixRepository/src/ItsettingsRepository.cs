@@ -22,7 +22,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(Itsettings existingEntity, Itsettings newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -41,7 +41,7 @@ namespace FensaTix.Repository
         }
         public void Create(Itsettings entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.Itsettings.Add(entity);
             db.SaveChanges();
             t.Commit();

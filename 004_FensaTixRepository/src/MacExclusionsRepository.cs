@@ -20,14 +20,14 @@ namespace FensaTix.Repository
 
         public void Create(MacExclusions entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.MacExclusions.Add(entity);
             db.SaveChanges();
             t.Commit();
         }
         public void BulkCreate(List<MacExclusions> entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.MacExclusions.AddRange(entity);
             db.SaveChanges();
             t.Commit();
@@ -37,7 +37,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(MacExclusions existingEntity, MacExclusions newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             t.Commit();

@@ -16,7 +16,7 @@ namespace FensaTix.Repository
         }
         private void Create(MeshHubDetails entity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             db.MeshHubDetails.Add(entity);
             db.SaveChanges();
             t.Commit();
@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(MeshHubDetails existingEntity, MeshHubDetails newEntity)
         {
-            var t = db.Database.BeginTransaction();
+            using var t = db.Database.BeginTransaction();
             newEntity.CompanySerial = existingEntity.CompanySerial;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

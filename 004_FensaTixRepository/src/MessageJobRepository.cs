@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(MessageJobs existingEntity, MessageJobs newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
@@ -44,7 +44,7 @@ namespace FensaTix.Repository
 
         public void Create(MessageJobs entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // A new Guid is always assigned, so any Id the caller set is replaced.
             entity.Id = Guid.NewGuid();
             db.MessageJobs.Add(entity);

@@ -18,7 +18,7 @@ namespace FensaTix.Repository
 
         public void Create(MetaUser entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.MetaUser.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -29,7 +29,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(MetaUser existingEntity, MetaUser newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();

@@ -19,7 +19,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(NonSerialComponentTransactions entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.NonSerialComponentTransactions.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -31,7 +31,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(NonSerialComponentTransactions existingEntity, NonSerialComponentTransactions newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

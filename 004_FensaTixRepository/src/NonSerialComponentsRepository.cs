@@ -16,7 +16,7 @@ namespace FensaTix.Repository
         }
         public void Create(NonSerialComponents entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.NonSerialComponents.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -28,7 +28,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(NonSerialComponents existingEntity, NonSerialComponents newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

@@ -20,7 +20,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(Notifications entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             entity.Id = Guid.NewGuid();
             db.Notifications.Add(entity);
             db.SaveChanges();
@@ -29,7 +29,7 @@ namespace FensaTix.Repository
 
         private void Update(Notifications existingEntity, Notifications newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         {
             // Add and SaveChanges run inside the transaction, and the row is committed only after
             // SaveChanges returns without throwing.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.OfflineSimSettings.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -56,7 +56,7 @@ namespace FensaTix.Repository
         public void Update(OfflineSimSettings existingEntity, OfflineSimSettings newEntity)
         {
 
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied onto newEntity first so that SetValues leaves the tracked key
             // unchanged; every other matching property is copied, so nulls and defaults in
             // newEntity overwrite stored values.

@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(PowerBoardDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.PowerBoardDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -37,7 +37,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(PowerBoardDetail existingEntity, PowerBoardDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Id is taken from the stored row so SetValues keeps the primary key; ComponentId
             // already matches because Upsert found the row by it.
             newEntity.Id = existingEntity.Id;

@@ -28,7 +28,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity">PreDeliveryDetails holding the new values.</param>
         private void Update(PreDeliveryDetails existingEntity, PreDeliveryDetails newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // CompanySerial is kept from the stored row, since it is the key Upsert matched on;
             // SetValues then copies all other properties over.
             newEntity.CompanySerial = existingEntity.CompanySerial;
@@ -44,7 +44,7 @@ namespace FensaTix.Repository
         public void Create(PreDeliveryDetails entity)
         {
             // The row is committed only after SaveChanges succeeds inside the transaction.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.PreDeliveryDetails.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -66,7 +66,7 @@ namespace FensaTix.Repository
         {
             // All entities are saved by one SaveChanges in one transaction, so either every row is
             // written or, if it throws, none is committed.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.PreDeliveryDetails.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -79,7 +79,7 @@ namespace FensaTix.Repository
         /// <param name="entity">PreDeliveryDetails entities that we have to delete.</param>
         public void DeleteRange(List<PreDeliveryDetails> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The entities must be tracked by this context or carry keys it can attach by.
             db.PreDeliveryDetails.RemoveRange(entity);
             db.SaveChanges();

@@ -44,7 +44,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity">ProjectManagementDetails holding the new values.</param>
         public void Update(ProjectManagementDetails existingEntity, ProjectManagementDetails newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Id is copied from the stored row so SetValues keeps the key; all other properties
             // come from newEntity, including nulls.
             newEntity.Id = existingEntity.Id;

@@ -27,7 +27,7 @@ namespace FensaTix.Repository
         /// <param name="newEntity">QuerySchedulerEntities holding the new values.</param>
         private void Update(QuerySchedulerEntities existingEntity, QuerySchedulerEntities newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Id is copied from the stored row so SetValues keeps the key; every other property,
             // including nulls, comes from newEntity.
             newEntity.Id = existingEntity.Id;
@@ -43,7 +43,7 @@ namespace FensaTix.Repository
         /// <param name="entity">QuerySchedulerEntities entity that we have to create.</param>
         public void Create(QuerySchedulerEntities entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.QuerySchedulerEntities.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -64,7 +64,7 @@ namespace FensaTix.Repository
 
         public void CreateRange(List<QuerySchedulerEntities> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // One SaveChanges in one transaction: either every row is committed or none is.
             db.QuerySchedulerEntities.AddRange(entity);
             db.SaveChanges();
@@ -95,7 +95,7 @@ namespace FensaTix.Repository
         /// <param name="entity">QuerySchedulerEntities entity that we have to delete.</param>
         public void Delete(QuerySchedulerEntities entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The entity must be tracked by this context or carry a key it can attach by.
             db.QuerySchedulerEntities.Remove(entity);
             db.SaveChanges();
@@ -109,7 +109,7 @@ namespace FensaTix.Repository
         /// <param name="entity">QuerySchedulerEntities entities that we have to delete.</param>
         public void DeleteRange(List<QuerySchedulerEntities> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.QuerySchedulerEntities.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -21,7 +21,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AllCounterAllocationHistories existingEntity, AllCounterAllocationHistories newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // SetValues also copies the key, so newEntity gets the tracked Id first and the key
             // stays unchanged.
             newEntity.Id = existingEntity.Id;
@@ -44,7 +44,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<AllCounterAllocationHistories> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllCounterAllocationHistories.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -68,7 +68,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void DeleteRange(List<AllCounterAllocationHistories> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllCounterAllocationHistories.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -21,7 +21,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(AllServerBranches existingEntity, AllServerBranches newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The tracked Id is set on newEntity so that SetValues keeps the key the same.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

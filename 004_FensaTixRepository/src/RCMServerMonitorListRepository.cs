@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(ServiceMonitorLists existingEntity, ServiceMonitorLists newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // SetValues copies every property, including the key. Copying the tracked key into
             // newEntity first keeps the key unchanged. This also changes the caller's object.
             newEntity.ServiceId = existingEntity.ServiceId;
@@ -50,7 +50,7 @@ namespace FensaTix.Repository
 
         public void Create(ServiceMonitorLists entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ServiceMonitorLists.Add(entity);
             db.SaveChanges();
             transaction.Commit();

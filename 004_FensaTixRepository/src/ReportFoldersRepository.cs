@@ -23,7 +23,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(ReportFolders existingEntity, ReportFolders newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied onto newEntity so that SetValues leaves the tracked key as it is.
             // The caller's Id is replaced.
             newEntity.Id = existingEntity.Id;
@@ -33,7 +33,7 @@ namespace FensaTix.Repository
         }
         public void Create(ReportFolders entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportFolders.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -53,7 +53,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<ReportFolders> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportFolders.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -77,14 +77,14 @@ namespace FensaTix.Repository
                 
         public void Delete(ReportFolders entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportFolders.Remove(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void DeleteRange(List<ReportFolders> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportFolders.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -21,7 +21,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(ReportSchedulerSettings existingEntity, ReportSchedulerSettings newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The stored Id is written into newEntity before SetValues copies every property, so
             // the key of the tracked row does not change.
             newEntity.Id = existingEntity.Id;
@@ -31,7 +31,7 @@ namespace FensaTix.Repository
         }
         public void Create(ReportSchedulerSettings entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportSchedulerSettings.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -49,7 +49,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void CreateRange(List<ReportSchedulerSettings> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportSchedulerSettings.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -73,14 +73,14 @@ namespace FensaTix.Repository
                 
         public void Delete(ReportSchedulerSettings entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportSchedulerSettings.Remove(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void DeleteRange(List<ReportSchedulerSettings> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.ReportSchedulerSettings.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -17,7 +17,7 @@ namespace FensaTix.Repository
 
         public void Create(SiteHealthChecks entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SiteHealthChecks.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -35,7 +35,7 @@ namespace FensaTix.Repository
         public void Update(SiteHealthChecks existingEntity,
                    SiteHealthChecks newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied from the tracked row so SetValues only changes non-key columns.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

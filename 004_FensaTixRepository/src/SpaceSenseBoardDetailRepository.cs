@@ -20,7 +20,7 @@ namespace FensaTix.Repository
         }
         private void Create(SpaceSenseBoardDetail entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SpaceSenseBoardDetail.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -28,7 +28,7 @@ namespace FensaTix.Repository
         private void Update(SpaceSenseBoardDetail existingEntity,
                            SpaceSenseBoardDetail newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied from the row found by ComponentId, so the stored Id wins over
             // whatever Id the caller sent.
             newEntity.Id = existingEntity.Id;

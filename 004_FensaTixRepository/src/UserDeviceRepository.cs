@@ -81,7 +81,7 @@ namespace FensaTix.Repository
 
         public void Delete(UserDevices entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.UserDevices.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

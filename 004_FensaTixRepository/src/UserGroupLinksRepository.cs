@@ -22,7 +22,7 @@ namespace FensaTix.Repository
 
         private void Update(UserGroupLinks existingEntity, UserGroupLinks newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
 
         private void Update(UserGroupSettings existingEntity, UserGroupSettings newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             // The incoming entity takes the stored key so SetValues never alters the primary key
             // of the tracked row.
             newEntity.Id = existingEntity.Id;
@@ -92,7 +92,7 @@ namespace FensaTix.Repository
 
         public void Delete(UserGroupSettings entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             db.UserGroupSettings.Remove(entity);
             db.SaveChanges();
             dbTransaction.Commit();

@@ -24,7 +24,7 @@ namespace FensaTix.Repository
 
         private void Update(Users existingEntity, Users newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             // The incoming user takes the stored key so SetValues never changes the primary key of
             // the tracked row.
             newEntity.Id = existingEntity.Id;
@@ -101,7 +101,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Delete(Users entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             db.Users.Remove(entity);
             db.SaveChanges();
             dbTransaction.Commit();

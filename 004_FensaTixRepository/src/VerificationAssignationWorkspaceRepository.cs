@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Update(VerificationAssignationWorkspace existingEntity, VerificationAssignationWorkspace newEntity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             db.SaveChanges();
             dbTransaction.Commit();
@@ -35,7 +35,7 @@ namespace FensaTix.Repository
 
         public void Create(VerificationAssignationWorkspace entity)
         {
-            IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
+            using IDbContextTransaction dbTransaction = db.Database.BeginTransaction();
             db.VerificationAssignationWorkspace.Add(entity);
             db.SaveChanges();
             dbTransaction.Commit();

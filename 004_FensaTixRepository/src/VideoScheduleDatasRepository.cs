@@ -26,7 +26,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(VideoScheduleDatas entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             db.VideoScheduleDatas.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -42,7 +42,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(VideoScheduleDatas existingEntity, VideoScheduleDatas newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             // Copying RowId first keeps SetValues from changing the key of the tracked row.
             newEntity.RowId = existingEntity.RowId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

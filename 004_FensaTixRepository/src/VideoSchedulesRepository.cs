@@ -25,7 +25,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Create(VideoSchedules entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             db.VideoSchedules.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -40,7 +40,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(VideoSchedules existingEntity, VideoSchedules newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             // RowId is copied so that SetValues never alters the key of the tracked row.
             newEntity.RowId = existingEntity.RowId;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

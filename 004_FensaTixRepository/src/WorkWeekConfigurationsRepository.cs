@@ -21,7 +21,7 @@ namespace FensaTix.Repository
 
         public void Create(WorkWeekConfigurations entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             db.WorkWeekConfigurations.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -33,7 +33,7 @@ namespace FensaTix.Repository
         /// </summary>
         public void Update(WorkWeekConfigurations existingEntity, WorkWeekConfigurations newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             // Prevents SetValues from changing the tracked row's key.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

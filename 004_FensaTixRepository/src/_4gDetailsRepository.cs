@@ -22,7 +22,7 @@ namespace FensaTix.Repository
         /// </summary>
         private void Create(_4gdetails entity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             entity.Id = Guid.NewGuid();
             db._4gdetails.Add(entity);
             db.SaveChanges();
@@ -31,7 +31,7 @@ namespace FensaTix.Repository
 
         private void Update(_4gdetails existingEntity, _4gdetails newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             transaction.Commit();

@@ -26,7 +26,7 @@ namespace FensaTix.Repository.CentralServerControl
         public void Create(AllServerBranchView entity)
         {
             // The insert is written by SaveChanges and made permanent only by Commit.
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerBranchView.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -34,7 +34,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void CreateRange(List<AllServerBranchView> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // All entities are inserted in one save inside one transaction.
             db.AllServerBranchView.AddRange(entity);
             db.SaveChanges();
@@ -43,7 +43,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void DeleteRange(List<AllServerBranchView> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // All entities are removed in one save; they must be tracked or carry their keys.
             db.AllServerBranchView.RemoveRange(entity);
             db.SaveChanges();

@@ -24,7 +24,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         private void Update(AllServerBranches existingEntity, AllServerBranches newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The stored key is kept so the tracked row's primary key is not overwritten.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
@@ -36,7 +36,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void Create(AllServerBranches entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerBranches.Add(entity);
             // SaveChanges runs inside the transaction, so the insert is only permanent once Commit
             // runs.
@@ -46,7 +46,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void CreateRange(List<AllServerBranches> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.AllServerBranches.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -72,7 +72,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void DeleteRange(List<AllServerBranches> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The entities must be tracked or carry their keys; all of them are removed in one
             // save.
             db.AllServerBranches.RemoveRange(entity);

@@ -23,7 +23,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         private void Update(AllServerCompanies existingEntity, AllServerCompanies newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The stored key is kept so SetValues does not change the tracked row's primary key.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

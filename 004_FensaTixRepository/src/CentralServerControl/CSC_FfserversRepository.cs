@@ -26,7 +26,7 @@ namespace FensaTix.Repository.CentralServerControl
         /// </summary>
         private void Update(Ffservers existingEntity, Ffservers newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             newEntity.Id = existingEntity.Id;
 
@@ -52,7 +52,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void CreateRange(List<Ffservers> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.Ffservers.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -73,7 +73,7 @@ namespace FensaTix.Repository.CentralServerControl
 
         public void DeleteRange(List<Ffservers> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
 
             db.Ffservers.RemoveRange(entity);
             db.SaveChanges();

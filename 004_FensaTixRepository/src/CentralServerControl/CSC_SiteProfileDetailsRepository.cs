@@ -35,7 +35,7 @@ namespace FensaTix.Repository.CentralServerControl
         {
             // The transaction is opened before values are copied, so the commit that follows
             // covers only the work that was already sent to the database at that moment.
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             // The key of the incoming object is overwritten with the tracked key, so SetValues
             // never tries to change the primary key of the tracked entity.
             newEntity.Id = existingEntity.Id;
@@ -53,7 +53,7 @@ namespace FensaTix.Repository.CentralServerControl
         /// <param name="entity"></param>
         public void Create(SiteProfileDetails entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
             //Create a new object
             db.SiteProfileDetails.Add(entity);
             db.SaveChanges();
@@ -68,7 +68,7 @@ namespace FensaTix.Repository.CentralServerControl
         /// <param name="entity"></param>
         public void CreateRange(List<SiteProfileDetails> entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
 
             // The entities must carry their own Ids, because unlike the billing repositories
             // nothing assigns one here.
@@ -97,7 +97,7 @@ namespace FensaTix.Repository.CentralServerControl
         /// <param name="entity"></param>
         public void DeleteRange(List<SiteProfileDetails> entity)
         {
-            var trans = db.Database.BeginTransaction();
+            using var trans = db.Database.BeginTransaction();
 
             // Entities that are not tracked are attached and marked Deleted, so only their keys
             // need to be set.

@@ -73,7 +73,7 @@ namespace FensaTix.Repository.Odoo
             using (var db = new OdooContext())
             {
                 //object we need to save so get the old object
-                var tran = db.Database.BeginTransaction();
+                using var tran = db.Database.BeginTransaction();
                 // Setting the key to the same value keeps SetValues from changing the key of the
                 // attached entity.
                 newEntity.Id = existingEntity.Id;

@@ -35,7 +35,7 @@ namespace Repository
         }
         void Update(SupportTickets existingEntity, SupportTickets newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The stored Id is copied onto the incoming ticket first, so SetValues leaves the
             // tracked row's key unchanged.
             newEntity.Id = existingEntity.Id;

@@ -59,7 +59,7 @@ namespace FensaTix.Repository.RetailCamControlPanel
         /// </summary>
         private void Update(Database.CounterUsageConfigurations existingEntity, Database.CounterUsageConfigurations newEntity)
         {
-            IDbContextTransaction transaction = db.Database.BeginTransaction();
+            using IDbContextTransaction transaction = db.Database.BeginTransaction();
 
             // The stored key is written onto the incoming entity so SetValues leaves the key
             // alone.

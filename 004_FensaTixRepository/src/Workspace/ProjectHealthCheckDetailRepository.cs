@@ -19,7 +19,7 @@ namespace FensaTix.Repository.Workspace
 
         private void Create(ProjectHealthCheckDetail entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.ProjectHealthCheckDetail.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -37,7 +37,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         private void Update(ProjectHealthCheckDetail existingEntity, ProjectHealthCheckDetail newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             var entry = this.db.Entry(existingEntity).CurrentValues;
             entry["CompanyId"] = newEntity.CompanyId;

@@ -18,7 +18,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Create(AccuracyInternalRemarks entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.AccuracyInternalRemarks.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         private void Update(AccuracyInternalRemarks existingEntity, AccuracyInternalRemarks newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // The commit precedes SaveChanges, so the changes are written after the transaction

@@ -23,7 +23,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         private void Update(CountingModuleType existingEntity, CountingModuleType newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             this.db.SaveChanges();
@@ -53,7 +53,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Create(CountingModuleType entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.CountingModuleType.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -65,7 +65,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void CreateRange(System.Collections.Generic.List<CountingModuleType> entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.CountingModuleType.AddRange(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -76,7 +76,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void DeleteRange(System.Collections.Generic.List<CountingModuleType> entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.CountingModuleType.RemoveRange(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -101,7 +101,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Delete(CountingModuleType entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.CountingModuleType.Remove(entity);
             this.db.SaveChanges();
             transaction.Commit();

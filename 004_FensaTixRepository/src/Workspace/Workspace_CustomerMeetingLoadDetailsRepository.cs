@@ -18,7 +18,7 @@ namespace FensaTix.Repository.Workspace
 
         private void Create(FensaTix.Database.Workspace.CustomerMeetingLoadDetails entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.CustomerMeetingLoadDetails.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -30,7 +30,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         private void Update(CustomerMeetingLoadDetails existingEntity, CustomerMeetingLoadDetails newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             newEntity.Id = existingEntity.Id;
             this.db.Entry(existingEntity).CurrentValues.SetValues(newEntity);
             // Commit runs before SaveChanges, so the write happens outside the transaction.

@@ -18,7 +18,7 @@ namespace FensaTix.Repository.Workspace
 
         private void Update(DeviceReport existingEntity, DeviceReport newEntity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             // DeviceSerial is copied back so SetValues leaves that key value unchanged on the
             // tracked row.
             newEntity.DeviceSerial = existingEntity.DeviceSerial;
@@ -34,7 +34,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Create(DeviceReport entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.DeviceReport.Add(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -45,7 +45,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void CreateRange(System.Collections.Generic.List<DeviceReport> entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.DeviceReport.AddRange(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -71,7 +71,7 @@ namespace FensaTix.Repository.Workspace
 
         public void DeleteRange(System.Collections.Generic.List<DeviceReport> entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.DeviceReport.RemoveRange(entity);
             this.db.SaveChanges();
             transaction.Commit();
@@ -95,7 +95,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Delete(DeviceReport entity)
         {
-            var transaction = this.db.Database.BeginTransaction();
+            using var transaction = this.db.Database.BeginTransaction();
             this.db.DeviceReport.Remove(entity);
             this.db.SaveChanges();
             transaction.Commit();

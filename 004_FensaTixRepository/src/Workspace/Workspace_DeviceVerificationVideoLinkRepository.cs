@@ -42,7 +42,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void Create(DeviceVerificationVideoLink entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationVideoLink.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -54,7 +54,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void CreateRange(List<DeviceVerificationVideoLink> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationVideoLink.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -65,14 +65,14 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void Delete(DeviceVerificationVideoLink entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationVideoLink.Remove(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void DeleteRange(List<DeviceVerificationVideoLink> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.DeviceVerificationVideoLink.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();

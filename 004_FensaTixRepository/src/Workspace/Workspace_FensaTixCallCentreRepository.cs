@@ -33,21 +33,21 @@ namespace FensaTix.Repository.Workspace
         #region One Operations...
         private void Create(FensaTixCallCentre entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FensaTixCallCentre.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void Delete(FensaTixCallCentre entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.FensaTixCallCentre.Remove(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         private void Update(FensaTixCallCentre existingEntity, FensaTixCallCentre newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // SetValues copies every mapped property, including keys, from the new entity onto the
             // tracked one.
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

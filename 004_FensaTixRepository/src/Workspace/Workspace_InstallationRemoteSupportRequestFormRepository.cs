@@ -21,7 +21,7 @@ namespace FensaTix.Repository.Workspace
         #region One Entity Methods...
         private void Create(InstallationRemoteSupportRequestForm entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.InstallationRemoteSupportRequestForm.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -29,7 +29,7 @@ namespace FensaTix.Repository.Workspace
 
         private void Update(InstallationRemoteSupportRequestForm existingEntity, InstallationRemoteSupportRequestForm newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // The key is copied from the stored row so that SetValues does not try to change the
             // tracked key.
             newEntity.SupportRequestDetailId = existingEntity.SupportRequestDetailId;

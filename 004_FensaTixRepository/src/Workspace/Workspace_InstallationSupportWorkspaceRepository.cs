@@ -26,7 +26,7 @@ namespace FensaTix.Repository.Workspace
         #region One Entity Method...
         public void Create(InstallationSupportWorkspace entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.InstallationSupportWorkspace.Add(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -42,7 +42,7 @@ namespace FensaTix.Repository.Workspace
         }
         public void Update(InstallationSupportWorkspace existingEntity, InstallationSupportWorkspace newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // Keeps the tracked key unchanged while SetValues copies every other property.
             newEntity.Id = existingEntity.Id;
             db.Entry(existingEntity).CurrentValues.SetValues(newEntity);

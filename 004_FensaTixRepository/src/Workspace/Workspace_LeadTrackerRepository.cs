@@ -22,7 +22,7 @@ namespace FensaTix.Repository.Workspace
         }
         public void Create(LeadTracker entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // A zero attempt count clears its timestamp, so a date is never stored without an
             // attempt.
             if (entity.CallAttempt == 0)
@@ -46,7 +46,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void Update(LeadTracker existingEntity, LeadTracker newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             var values=db.Entry(existingEntity).CurrentValues;
             // A timestamp changes only when its count changes, so resending the same count keeps
             // the earlier time.

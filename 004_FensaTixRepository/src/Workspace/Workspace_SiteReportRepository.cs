@@ -28,7 +28,7 @@ namespace FensaTix.Repository.Workspace
         #region one entity r/d
         private void Update(SiteReport existingEntity, SiteReport newEntity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             // BranchId is part of the lookup key and is forced to the stored value before all
             // properties are copied.
             newEntity.BranchId = existingEntity.BranchId;
@@ -49,14 +49,14 @@ namespace FensaTix.Repository.Workspace
         }
         public void Create(SiteReport entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SiteReport.Add(entity);
             db.SaveChanges();
             transaction.Commit();
         }
         public void CreateRange(List<SiteReport> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SiteReport.AddRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -78,7 +78,7 @@ namespace FensaTix.Repository.Workspace
 
         public void DeleteRange(List<SiteReport> entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SiteReport.RemoveRange(entity);
             db.SaveChanges();
             transaction.Commit();
@@ -109,7 +109,7 @@ namespace FensaTix.Repository.Workspace
         }
         public void Delete(SiteReport entity)
         {
-            var transaction = db.Database.BeginTransaction();
+            using var transaction = db.Database.BeginTransaction();
             db.SiteReport.Remove(entity);
             db.SaveChanges();
             transaction.Commit();

@@ -35,7 +35,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Create(SiteVerificationVideoLink entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.SiteVerificationVideoLink.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -47,7 +47,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void CreateRange(List<SiteVerificationVideoLink> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.SiteVerificationVideoLink.AddRange(entity);
             db.SaveChanges();
             tran.Commit();
@@ -57,7 +57,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void Delete(SiteVerificationVideoLink entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
 
             db.SiteVerificationVideoLink.Remove(entity);
             db.SaveChanges();
@@ -65,7 +65,7 @@ namespace FensaTix.Repository.Workspace
         }
         public void DeleteRange(List<SiteVerificationVideoLink> entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
 
             db.SiteVerificationVideoLink.RemoveRange(entity);
             db.SaveChanges();

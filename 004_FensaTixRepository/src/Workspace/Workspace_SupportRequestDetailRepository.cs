@@ -15,7 +15,7 @@ namespace FensaTix.Repository.Workspace
         }
         public void Create(SupportRequestDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.SupportRequestDetail.Add(entity);
             db.SaveChanges();
             tran.Commit();

@@ -18,7 +18,7 @@ namespace FensaTix.Repository.Workspace
 
         void Create(SupportRequestTicketLink entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.SupportRequestTicketLink.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -26,7 +26,7 @@ namespace FensaTix.Repository.Workspace
         void Update(SupportRequestTicketLink existingEntity, SupportRequestTicketLink newEntity)
         {
             //object we need to save so get the old object
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             // The copied key keeps SetValues from trying to change the primary key of the tracked
             // row.
             newEntity.Id = existingEntity.Id;

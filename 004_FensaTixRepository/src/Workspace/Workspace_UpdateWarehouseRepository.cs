@@ -18,7 +18,7 @@ namespace FensaTix.Repository.Workspace
         }
         void Create(StockDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.StockDetail.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -26,7 +26,7 @@ namespace FensaTix.Repository.Workspace
 
         public void Delete(StockDetail entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.StockDetail.Remove(entity);
             db.SaveChanges();
             tran.Commit();
@@ -34,7 +34,7 @@ namespace FensaTix.Repository.Workspace
         void Update(StockDetail existingEntity, StockDetail newEntity)
         {
             //object we need to save so get the old object
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             // OdooProductId is the match key here, and it already equals the new value, so this
             // copy does not change it.
             newEntity.OdooProductId = existingEntity.OdooProductId;

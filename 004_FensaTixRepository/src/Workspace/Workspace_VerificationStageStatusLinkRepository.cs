@@ -17,7 +17,7 @@ namespace FensaTix.Repository.Workspace
 
         void Create(VerificationStageStatusLink entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.VerificationStageStatusLink.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -25,7 +25,7 @@ namespace FensaTix.Repository.Workspace
         void Update(VerificationStageStatusLink existingEntity, VerificationStageStatusLink newEntity)
         {
             //object we need to save so get the old object
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             // The key is forced to match the tracked row before SetValues copies every scalar
             // property across.
             newEntity.Id = existingEntity.Id;
@@ -43,7 +43,7 @@ namespace FensaTix.Repository.Workspace
         }
         void Delete(VerificationStageStatusLink entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.VerificationStageStatusLink.Remove(entity);
             db.SaveChanges();
             tran.Commit();

@@ -17,7 +17,7 @@ namespace FensaTix.Repository.Workspace
 
         void Create(VerificationStatus entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.VerificationStatus.Add(entity);
             db.SaveChanges();
             tran.Commit();
@@ -25,7 +25,7 @@ namespace FensaTix.Repository.Workspace
         void Update(VerificationStatus existingEntity, VerificationStatus newEntity)
         {
             //object we need to save so get the old object
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             // The key is aligned so that SetValues overwrites only the non-key columns of the
             // tracked row.
             newEntity.Id = existingEntity.Id;
@@ -59,7 +59,7 @@ namespace FensaTix.Repository.Workspace
         /// </summary>
         public void Delete(VerificationStatus entity)
         {
-            var tran = db.Database.BeginTransaction();
+            using var tran = db.Database.BeginTransaction();
             db.VerificationStatus.Remove(entity);
             db.SaveChanges();
             tran.Commit();
