@@ -54,6 +54,10 @@ namespace FensaTix.Repository
             foreach (AllServerAreas entity in entityList)
             {
                 AllServerAreas existingEntity = db.AllServerAreas.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

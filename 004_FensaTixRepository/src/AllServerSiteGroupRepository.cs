@@ -55,6 +55,10 @@ namespace FensaTix.Repository
             foreach (AllServerSiteGroups entity in entityList)
             {
                 AllServerSiteGroups existingEntity = db.AllServerSiteGroups.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

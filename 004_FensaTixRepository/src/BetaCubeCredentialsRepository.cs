@@ -68,6 +68,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var oldData = db.BetaCubeCredentials.FirstOrDefault(x => (entity.Id == x.Id));
+                if (oldData == null)
+                {
+                    continue;
+                }
                 Update(oldData, entity);
 
             }

@@ -58,14 +58,17 @@ namespace FensaTix.Repository
 
         /// <summary>
         /// Each item is looked up by Id and updated in its own transaction, so an earlier item
-        /// stays saved if a later one fails. An Id with no stored row gives a null existing entity,
-        /// and db.Entry then throws.
+        /// stays saved if a later one fails. An item whose Id has no stored row is skipped.
         /// </summary>
         public void BulkUpdate(List<DashboardFolderLinks> entityList)
         {
             foreach (var entity in entityList)
             {
                 var existingEntity = this.db.DashboardFolderLinks.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 this.Update(existingEntity, entity);
             }
         }

@@ -51,14 +51,18 @@ namespace FensaTix.Repository
         }
 
         /// <summary>
-        /// Each item is looked up and saved one at a time. If an Id is not found, existingEntity is
-        /// null and db.Entry throws, and items earlier in the list stay saved.
+        /// Each item is looked up and saved one at a time, so if one throws, items earlier in the
+        /// list stay saved. An item whose Id is not found is skipped.
         /// </summary>
         public void BulkUpdate(List<DevicePlots> entityList)
         {
             foreach (var entity in entityList)
             {
                 DevicePlots existingEntity = db.DevicePlots.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

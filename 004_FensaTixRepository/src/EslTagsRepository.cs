@@ -60,6 +60,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var existingEntity = db.EslTags.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 this.Update(existingEntity, entity);
             }
         }

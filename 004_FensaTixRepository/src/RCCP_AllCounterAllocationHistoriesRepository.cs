@@ -58,6 +58,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var existingEntity = db.AllCounterAllocationHistories.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -59,6 +59,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var existingEntity = db.AllServerBranches.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -78,6 +78,10 @@ namespace FensaTix.Repository
             foreach (AllServerCompanies entity in entityList)
             {
                 var existingEntity = db.AllServerCompanies.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -76,6 +76,10 @@ namespace FensaTix.Repository
             foreach (var entity in entityList)
             {
                 var existingEntity = db.SiteGroupLinks.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -82,9 +82,12 @@ namespace FensaTix.Repository
         {
             foreach (var entity in entityList)
             {
-                // If no row matches a link's Id, existingEntity is null and the following Update
-                // call fails for that link.
+                // If no row matches a link's Id, that link is skipped.
                 var existingEntity = db.UserSiteGroupLinks.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
 

@@ -73,9 +73,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (BillingAccount entity in entityList)
             {
-                // If no row matches, existing is null and Update throws, and any items before it
-                // have already been saved.
+                // If no row matches, the item is skipped. Items are saved one by one, so if a later
+                // Update throws, any items before it have already been saved.
                 BillingAccount existing = db.BillingAccount.FirstOrDefault(x => entity.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, entity);
             }
         }

@@ -65,9 +65,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (BillingSummaryItemized entity in entityList)
             {
-                // If no row matches, existing is null and Update throws, and earlier items have
-                // already been saved one by one.
+                // If no row matches, the item is skipped. Items are saved one by one, so earlier
+                // items stay saved if a later Update throws.
                 BillingSummaryItemized existing = db.BillingSummaryItemized.FirstOrDefault(x => entity.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, entity);
             }
         }

@@ -91,6 +91,10 @@ namespace FensaTix.Repository.Billing
             foreach (BillingSummary entity in entityList)
             {
                 BillingSummary existing = db.BillingSummary.FirstOrDefault(x => entity.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, entity);
             }
         }

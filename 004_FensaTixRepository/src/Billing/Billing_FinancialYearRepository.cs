@@ -52,9 +52,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (FinancialYear entity in entityList)
             {
-                // If no row matches, existing is null and Update throws, and earlier items are
-                // already saved.
+                // If no row matches, the item is skipped. Each item is saved on its own, so earlier
+                // items stay saved if a later Update throws.
                 FinancialYear existing = db.FinancialYear.FirstOrDefault(x => entity.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, entity);
             }
         }

@@ -89,9 +89,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (Statements entity in entityList)
             {
-                // If no row matches, existing is null and Update throws, and earlier items are
-                // already saved.
+                // If no row matches, the item is skipped. Each item is saved on its own, so earlier
+                // items stay saved if a later Update throws.
                 Statements existing = db.Statements.FirstOrDefault(x => entity.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, entity);
             }
         }

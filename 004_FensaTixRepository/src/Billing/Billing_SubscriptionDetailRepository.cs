@@ -43,9 +43,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (Database.SubscriptionDetail entity in entityList)
             {
-                // A null match, for an Id not in the table, is passed straight to Update. Each
-                // item is saved separately, so earlier items stay saved if a later one throws.
+                // An item whose Id is not in the table is skipped. Each item is saved separately,
+                // so earlier items stay saved if a later one throws.
                 Database.SubscriptionDetail existingEntity = db.SubscriptionDetail.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
 
             }

@@ -41,9 +41,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (Database.SupportServicePlan entity in entityList)
             {
-                // Assumes every Id is already stored. A missing Id gives null here, which goes
-                // straight to Update, and earlier items are already saved by then.
+                // An item whose Id is not stored is skipped. Each item is saved on its own, so
+                // earlier items stay saved if a later one throws.
                 Database.SupportServicePlan existingEntity = db.SupportServicePlan.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
 
             }

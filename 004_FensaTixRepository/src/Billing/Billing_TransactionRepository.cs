@@ -41,9 +41,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (Database.Transactions entity in entityList)
             {
-                // No null check is made: an Id that is not stored sends null to Update. Each item
-                // saves on its own, so a failure leaves the earlier items committed.
+                // An item whose Id is not stored is skipped. Each item saves on its own, so a
+                // failure leaves the earlier items committed.
                 Database.Transactions existingEntity = db.Transactions.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
 
             }

@@ -50,9 +50,13 @@ namespace FensaTix.Repository.Billing
         {
             foreach (Database.UsageDetails entity in entityList)
             {
-                // A missing Id produces null, which goes straight to Update. Saves happen per
-                // item, so a failure leaves the items before it committed.
+                // An item whose Id has no stored row is skipped. Saves happen per item, so a
+                // failure leaves the items before it committed.
                 Database.UsageDetails existingEntity = db.UsageDetails.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
 
             }

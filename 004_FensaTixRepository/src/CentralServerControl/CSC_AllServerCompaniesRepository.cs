@@ -62,8 +62,12 @@ namespace FensaTix.Repository.CentralServerControl
         {
             foreach (var entity in entityList)
             {
-                // A missing Id yields null and Update then fails on it.
+                // An item whose Id has no stored row is skipped.
                 var existingEntity = db.AllServerCompanies.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -59,14 +59,17 @@ namespace FensaTix.Repository.CentralServerControl
         }
 
         /// <summary>
-        /// One query and one save per item; an Id with no row gives null here and Update then
-        /// fails.
+        /// One query and one save per item; an item whose Id has no row is skipped.
         /// </summary>
         public void BulkUpdate(List<Ffservers> entityList)
         {
             foreach (var entity in entityList)
             {
                 var existingEntity = db.Ffservers.FirstOrDefault(x => entity.Id == x.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }

@@ -85,8 +85,12 @@ namespace FensaTix.Repository.CentralServerControl
         {
             foreach (var item in entityList)
             {
-                // If no row matches, existing is null, and Update then throws on db.Entry(null).
+                // If no row matches, the item is skipped.
                 SiteProfileDetails existing = db.SiteProfileDetails.FirstOrDefault(x => item.Id == x.Id);
+                if (existing == null)
+                {
+                    continue;
+                }
                 Update(existing, item);
             }
         }

@@ -117,9 +117,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 foreach (var entity in entityList)
                 {
                     // Each item runs Update in its own transaction, so items written before a
-                    // failure stay committed. An Id with no row gives null here, and Update then
-                    // throws on existingEntity.Id.
+                    // failure stay committed. An item whose Id has no row is skipped.
                     var toBeCorrectedEntity = db.ActualStaffSchedules.FirstOrDefault(x => entity.Id == x.Id);
+                    if (toBeCorrectedEntity == null)
+                    {
+                        continue;
+                    }
                     Update(toBeCorrectedEntity, entity);
                 }
             }

@@ -119,9 +119,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
             {
                 foreach (var entity in entityList)
                 {
-                    // An Id with no matching row yields null here, and Update then throws on
-                    // existingEntity.Id.
+                    // An item whose Id has no matching row is skipped.
                     var existingEntity = db.BusTicketSalesDatas.FirstOrDefault(x => entity.Id == x.Id);
+                    if (existingEntity == null)
+                    {
+                        continue;
+                    }
                     Update(existingEntity, entity);
                 }
             }

@@ -126,8 +126,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
             {
                 foreach (var entity in entityList)
                 {
-                    // A trip Id not present in the table gives null, which makes Update throw.
+                    // A trip whose Id is not present in the table is skipped.
                     var existingEntity = db.BusTrips.FirstOrDefault(x => entity.Id == x.Id);
+                    if (existingEntity == null)
+                    {
+                        continue;
+                    }
                     Update(existingEntity, entity);
                 }                
             }

@@ -127,8 +127,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
             {
                 foreach (var entity in entityList)
                 {
-                    // A link Id missing from the table gives null here, and Update then throws.
+                    // A link whose Id is missing from the table is skipped.
                     var existingEntity = db.BusTripStationLinks.FirstOrDefault(x => entity.Id == x.Id);
+                    if (existingEntity == null)
+                    {
+                        continue;
+                    }
                     Update(existingEntity, entity);
                 }
             }

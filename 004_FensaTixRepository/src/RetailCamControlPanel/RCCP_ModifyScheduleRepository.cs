@@ -118,9 +118,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 foreach (var entity in entityList)
                 {
                     // Each item is updated and committed on its own, so a failure part way leaves
-                    // earlier items saved; an id with no row gives a null existingEntity and the
-                    // update throws.
+                    // earlier items saved; an item whose id has no row is skipped.
                     var existingEntity = this.db.ModifySchedules.FirstOrDefault(x => entity.Id == x.Id);
+                    if (existingEntity == null)
+                    {
+                        continue;
+                    }
                     this.Update(existingEntity, entity);
                 }
             }

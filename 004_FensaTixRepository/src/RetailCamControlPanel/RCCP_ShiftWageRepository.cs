@@ -111,8 +111,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 // rows already saved.
                 foreach (var entity in entityList)
                 {
-                    // If no row has this Id, null is passed on and Update fails, ending the loop.
+                    // If no row has this Id, the item is skipped and the loop goes on.
                     var newEntity = db.ShiftWages.FirstOrDefault(x => entity.Id == x.Id);
+                    if (newEntity == null)
+                    {
+                        continue;
+                    }
                     Update(newEntity, entity);
                 }
             }

@@ -116,8 +116,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
                 // links already saved.
                 foreach (var entity in entityList)
                 {
-                    // If no row has this Id, null is passed on and Update fails, ending the loop.
+                    // If no row has this Id, the item is skipped and the loop goes on.
                     var newEntity = db.StaffRelationLink.FirstOrDefault(x => entity.Id == x.Id);
+                    if (newEntity == null)
+                    {
+                        continue;
+                    }
                     Update(newEntity, entity);
                 }
             }

@@ -129,9 +129,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
             {
                 foreach (var entity in entityList)
                 {
-                    // An Id with no matching row yields null, and Update then throws when it reads
-                    // existingEntity.Id.
+                    // An item whose Id has no matching row is skipped.
                     var currentEntity = db.Staffs.FirstOrDefault(x => entity.Id == x.Id);
+                    if (currentEntity == null)
+                    {
+                        continue;
+                    }
 
                     this.Update(currentEntity, entity);
                 }

@@ -125,8 +125,12 @@ namespace FensaTix.Repository.RetailCamControlPanel
             {
                 foreach (var entity in entityList)
                 {
-                    // A missing Id gives null, and Update then throws on existingEntity.Id.
+                    // An item whose Id has no stored row is skipped.
                     var currentEntity = db.SuggestedSchedules.FirstOrDefault(x => entity.Id == x.Id);
+                    if (currentEntity == null)
+                    {
+                        continue;
+                    }
 
                     this.Update(currentEntity, entity);
                 }

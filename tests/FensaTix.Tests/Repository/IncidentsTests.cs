@@ -27,7 +27,8 @@ namespace FensaTix.Tests.Repository
             incidents.Upsert(new Incident { Id = incident.Id, IncidentType = 2, CreatedUtcDateTime = when, Detail = tag, Version = "2", CreateUid = "u1" });
             var upserted = new IncidentRepository().GetWhere(x => x.Detail == tag).Single();
             Assert.Equal((incident.Id, 2, "2"), (upserted.Id, upserted.IncidentType, upserted.Version));
-            incidents.BulkUpdate(new List<Incident> { new Incident { Id = incident.Id, IncidentType = 3, CreatedUtcDateTime = when, Detail = tag, Version = "3", CreateUid = "u2" } });
+            // An item whose Id is not stored is skipped; the others are still written.
+            incidents.BulkUpdate(new List<Incident> { new Incident { Id = Guid.NewGuid(), Detail = tag }, new Incident { Id = incident.Id, IncidentType = 3, CreatedUtcDateTime = when, Detail = tag, Version = "3", CreateUid = "u2" } });
             var stored = new IncidentRepository().GetWhere(x => x.Detail == tag).Single();
             Assert.Equal((incident.Id, 3, "3", "u2", when), (stored.Id, stored.IncidentType, stored.Version, stored.CreateUid, stored.CreatedUtcDateTime.Value));
 

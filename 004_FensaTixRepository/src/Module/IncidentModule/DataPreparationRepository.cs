@@ -46,14 +46,18 @@ namespace FensaTix.Repository.Module.IncidentModule
             db.SaveChanges();
         }
         /// <summary>
-        /// Does one lookup and one save per element; an IncidentId that has no row yields null for
-        /// the existing entity.
+        /// Does one lookup and one save per element; an element whose IncidentId has no row is
+        /// skipped.
         /// </summary>
         public void BulkUpdate(List<DataPreparation> entityList)
         {
             foreach (var entity in entityList)
             {
                 var existingRepresenttive = db.DataPreparation.FirstOrDefault(x => x.IncidentId == entity.IncidentId);
+                if (existingRepresenttive == null)
+                {
+                    continue;
+                }
                 this.Update(existingRepresenttive, entity);
 
             }

@@ -68,9 +68,12 @@ namespace FensaTix.Repository.Module.IncidentModule
             // written.
             foreach (var entity in entityList)
             {
-                // If no stored incident has this Id, existingEntity is null and Update fails on
-                // it.
+                // If no stored incident has this Id, the item is skipped.
                 var existingEntity = db.Incident.FirstOrDefault(x => x.Id == entity.Id);
+                if (existingEntity == null)
+                {
+                    continue;
+                }
                 Update(existingEntity, entity);
             }
         }
