@@ -10,7 +10,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 13: the analytics store (DorisClient, here on MariaDB): device hourly auto counts with
+    /// The analytics store (DorisClient, here on MariaDB): device hourly auto counts with
     /// their bulk update by key, hourly auto counting upserted on nine fields, site-area
     /// original/modified/patched data, AI images with annotations and registered faces.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 5: areas and their groupings, cameras with their line settings and area configuration,
+    /// Areas and their groupings, cameras with their line settings and area configuration,
     /// and the per-device settings upserted by serial, on RetailCamControlPanel pointed at MariaDB.
     /// </summary>
     public class AreasCamerasDevicesTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 10: billing accounts, summaries and statements (each numbered by its own counter,
+    /// Billing accounts, summaries and statements (each numbered by its own counter,
     /// stored max + 1) through the Billing_* repositories on BillingContext/MariaDB.
     /// </summary>
     public class BillingTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 1: bus routes, stations, trips (upserted by TripCode) and their links through the
+    /// Bus routes, stations, trips (upserted by TripCode) and their links through the
     /// RCCP_Bus* repositories, on RetailCamControlPanel pointed at MariaDB.
     /// </summary>
     public class BusOperationsTests

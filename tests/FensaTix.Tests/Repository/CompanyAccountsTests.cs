@@ -9,7 +9,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 3: companies and their settings upserted by Id and CompanyId, credits saved in bulk and
+    /// Companies and their settings upserted by Id and CompanyId, credits saved in bulk and
     /// their consumption. RetailCamControlPanel on MariaDB.
     /// </summary>
     public class CompanyAccountsTests

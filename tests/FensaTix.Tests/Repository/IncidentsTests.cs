@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 11: incidents (matched by Id) and their data preparation (matched by IncidentId)
+    /// Incidents (matched by Id) and their data preparation (matched by IncidentId)
     /// through IncidentRepository and DataPreparationRepository on IncidentContext/MariaDB.
     /// </summary>
     public class IncidentsTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 8: rules with their rule engine actions, events with their periods, and notifications,
+    /// Rules with their rule engine actions, events with their periods, and notifications,
     /// through the repositories over RetailCamControlPanel pointed at MariaDB.
     /// </summary>
     public class NotificationsRulesEventsTests

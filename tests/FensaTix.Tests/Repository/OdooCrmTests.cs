@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 14: Odoo CRM to-do lists (upsert by Id, bulk save) and their project delivery
+    /// Odoo CRM to-do lists (upsert by Id, bulk save) and their project delivery
     /// relations through the Odoo_* repositories on OdooContext/PostgreSQL.
     /// </summary>
     public class OdooCrmTests

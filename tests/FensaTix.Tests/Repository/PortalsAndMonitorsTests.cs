@@ -13,7 +13,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 15: reseller portal companies and financial entity site links, support portal
+    /// Reseller portal companies and financial entity site links, support portal
     /// tickets (upsert by SupportTicketId) and meta users (upsert by OdooUserId), and
     /// RetailCamModule service monitors (upsert by ServiceId), each on its own context (MariaDB here).
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 9: production and QC records (component batches and lists, consumption, flashing,
+    /// Production and QC records (component batches and lists, consumption, flashing,
     /// device test details with depth map points, hotfixes, project health) through the
     /// repositories over CentralServerControl pointed at MariaDB.
     /// </summary>

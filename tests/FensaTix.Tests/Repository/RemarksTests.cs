@@ -7,7 +7,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 12: entity remarks and their device remark details (both upserted by Id) through
+    /// Entity remarks and their device remark details (both upserted by Id) through
     /// EntityRemarkRepository and DeviceRemarkDetailsRepository on remarkContext/MariaDB.
     /// </summary>
     public class RemarksTests

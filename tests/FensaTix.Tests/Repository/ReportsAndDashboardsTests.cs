@@ -8,7 +8,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 7: report folders, custom reports and their accesses, scheduler settings, dashboards
+    /// Report folders, custom reports and their accesses, scheduler settings, dashboards
     /// with their folders and storages, widgets, query scheduler entities and datasets, on
     /// RetailCamControlPanel pointed at MariaDB.
     /// </summary>

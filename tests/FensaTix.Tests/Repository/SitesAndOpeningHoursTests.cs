@@ -9,7 +9,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 4: branches upserted by Id, their weekly operating hours, and hourly summary reports saved
+    /// Branches upserted by Id, their weekly operating hours, and hourly summary reports saved
     /// in bulk (a failed bulk save goes to a log file and is rethrown). RetailCamControlPanel on MariaDB.
     /// </summary>
     public class SitesAndOpeningHoursTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 2: staff upserted by employee, company and site; suggested schedules upserted by staff,
+    /// Staff upserted by employee, company and site; suggested schedules upserted by staff,
     /// day and type; area staff hours through the bulk save. RetailCamControlPanel on MariaDB.
     /// </summary>
     public class StaffSchedulingTests

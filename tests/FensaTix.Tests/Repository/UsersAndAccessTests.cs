@@ -9,7 +9,7 @@ using Xunit;
 namespace FensaTix.Tests.Repository
 {
     /// <summary>
-    /// Group 6: users, configuration user groups with their links and settings, site groups, entity
+    /// Users, configuration user groups with their links and settings, site groups, entity
     /// access and the CSC_AllServer* repositories, on RetailCamControlPanel pointed at MariaDB.
     /// </summary>
     public class UsersAndAccessTests
