@@ -239,16 +239,16 @@ namespace FensaTix.Repository
             {
                 // The name is used as a text search, so partial matches can also come back.
                 var url = API.GetAllRuleChains() + "?pageSize=" + pagesize + "&page=" + page + "&textSearch=" + name;
-                var reestResult = APIController.ExecuteGetRequest(url);
-                if (reestResult.StatusCode == HttpStatusCode.OK)
+                var restResult = APIController.ExecuteGetRequest(url);
+                if (restResult.StatusCode == HttpStatusCode.OK)
                 {
-                    if (JsonConvert.DeserializeObject<TbPageData>(reestResult.Content).hasNext == true)
+                    if (JsonConvert.DeserializeObject<TbPageData>(restResult.Content).hasNext == true)
                     {
                         pagesize = pagesize + 200000;
                     }
                     else
                     {
-                        result = reestResult.Content;
+                        result = restResult.Content;
 
                         break;
                     }

@@ -66,8 +66,8 @@ namespace FensaTix.DomainObject.Component
         protected override string GetComparedTestDetailsJObjectString()
         {
             Guid id = ComponentListRepository.GetOneBySerial(Serial).Id;
-            ComputeModuleDetail orignalDetail = _computeModuleDetailRepository.GetOne(id);
-            JObject originalDetailJObject = JObject.Parse(FensaTix.Utility.VariableExtension.Serialize(orignalDetail));
+            ComputeModuleDetail originalDetail = _computeModuleDetailRepository.GetOne(id);
+            JObject originalDetailJObject = JObject.Parse(FensaTix.Utility.VariableExtension.Serialize(originalDetail));
             JObject newDetailsJObject = JObject.Parse(FensaTix.Utility.VariableExtension.Serialize(GetDetailEntity()).ToString());
             originalDetailJObject.Remove("Id");
             newDetailsJObject.Remove("Id");
@@ -80,10 +80,10 @@ namespace FensaTix.DomainObject.Component
         protected override string GetTestDetailJObjectString()
         {   
             Guid id = ComponentListRepository.GetOneBySerial(Serial).Id;
-            ComputeModuleDetail orignalDetail = _computeModuleDetailRepository.GetOne(id);
+            ComputeModuleDetail originalDetail = _computeModuleDetailRepository.GetOne(id);
             // A part with no stored detail row logs its new values; an existing row logs only the
             // differences.
-            return orignalDetail == null ? GetNewTestDetailJObjectString() : GetComparedTestDetailsJObjectString();
+            return originalDetail == null ? GetNewTestDetailJObjectString() : GetComparedTestDetailsJObjectString();
         }
         
         public override void SaveFlashingResult()

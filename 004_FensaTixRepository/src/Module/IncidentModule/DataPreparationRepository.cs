@@ -53,12 +53,12 @@ namespace FensaTix.Repository.Module.IncidentModule
         {
             foreach (var entity in entityList)
             {
-                var existingRepresenttive = db.DataPreparation.FirstOrDefault(x => x.IncidentId == entity.IncidentId);
-                if (existingRepresenttive == null)
+                var existingPreparation = db.DataPreparation.FirstOrDefault(x => x.IncidentId == entity.IncidentId);
+                if (existingPreparation == null)
                 {
                     continue;
                 }
-                this.Update(existingRepresenttive, entity);
+                this.Update(existingPreparation, entity);
 
             }
 
