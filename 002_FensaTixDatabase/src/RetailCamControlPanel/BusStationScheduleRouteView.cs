@@ -21,9 +21,9 @@ namespace FensaTix.Database.RetailCamControlPanel
         public DateTime? ScheduleDate { get; set; }
         public string BusStationName { get; set; }
         /// <summary>
-        /// int, unlike the double coordinates on BusStations.
+        /// double, as on BusStations.
         /// </summary>
-        public int Longitude { get; set; }
-        public int Latitude { get; set; }
+        public double Longitude { get; set; }
+        public double Latitude { get; set; }
     }
 }

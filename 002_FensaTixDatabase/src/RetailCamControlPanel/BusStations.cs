@@ -17,10 +17,6 @@ namespace FensaTix.Database.RetailCamControlPanel
         public Guid Id { get; set; }
         public string BusStationName { get; set; }
         public long CompanyId { get; set; }
-        /// <summary>
-        /// Coordinates are double here, while BusStationScheduleRouteView exposes them as int, so
-        /// values read through that view lose any fractional part.
-        /// </summary>
         public double Latitude { get; set; }
         public double Longitude { get; set; }
         public string StationCode { get; set; }
