@@ -679,10 +679,9 @@ namespace FensaTix.Database.Workspace
 					.IsRequired()
 					.HasDefaultValueSql("('')");
 
-				// Declared as nvarchar(max), yet it leads the index on ChipsetCode and AuditStage
-				// below. Keep the column type and that index in step with what the database
-				// actually holds.
-				entity.Property(e => e.ChipsetCode).HasColumnType("nvarchar(max)");
+				// It leads the index on ChipsetCode and AuditStage above, and SQL Server keys no
+				// max-length column, so it takes the longest nvarchar an index key allows.
+				entity.Property(e => e.ChipsetCode).HasColumnType("nvarchar(450)");
 
 				entity.Property(e => e.AuditStatus).HasDefaultValueSql("((0))");
 
