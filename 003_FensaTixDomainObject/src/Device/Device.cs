@@ -115,9 +115,9 @@ namespace FensaTix.DomainObject.Device
             }
 
             // The product type, and with it the production line sequence, comes from the first
-            // variant of the manufacturing order. Without an order, product type 1 is used. The
-            // first variant is taken after sorting by Variant.
-            if (this.ManufacturingOrderNumber != null)
+            // variant of the manufacturing order. Without an order (null or empty), product type 1
+            // is used. The first variant is taken after sorting by Variant.
+            if (!this.ManufacturingOrderNumber.IsNullOrEmpty())
             {
                 SetVariantListByManufacturingOrder();
                 // This assumes the manufacturing order resolves to at least one variant. An empty
@@ -772,10 +772,18 @@ namespace FensaTix.DomainObject.Device
         /// <summary>
         /// Marks the device as ready stock in the ERP system first. Only after that succeeds does
         /// it log the stock-in and advance the stage. A status other than 200 throws before
-        /// anything is logged locally.
+        /// anything is logged locally, and so does a device that may not move to StockIn.
         /// </summary>
         public ApiResponse DeviceStockIn()
         {
+            // The stage rules of UpdateProductionStage below, checked before the ERP is told: a
+            // stored stage in the line, StockIn at most one stage on, and that stage passed.
+            var ffCommission = this.FfcommissionRepository.GetOneByDeviceSerial(this.Serial);
+            int currentStageIndex = ffCommission == null ? -1 : this.ProductionLineSequence.IndexOf((LoggingManagers.Helper.Action)ffCommission.ProductionStage);
+            int stockInIndex = this.ProductionLineSequence.IndexOf(LoggingManagers.Helper.Action.StockIn);
+            if (currentStageIndex == -1 || stockInIndex - currentStageIndex > 1 || stockInIndex > currentStageIndex && this.ReturnTestResult((int)ffCommission.ProductionStage, this.Serial) == false)
+                throw ffCommission == null ? new SkipProductionStageException() : new SkipProductionStageException(((LoggingManagers.Helper.Action)ffCommission.ProductionStage).GetEnumDescription());
+
             var method = Method.GET;
 
             var condition = true;
@@ -794,8 +802,8 @@ namespace FensaTix.DomainObject.Device
             TORTELIOUtility.LoggingModule.CreateLog(productionLog);
 
             // This uses the normal skip rules, so stock-in only succeeds when StockIn is the next
-            // stage, the current one, or an earlier one in the sequence. The ERP update above has
-            // already been made by the time this runs.
+            // stage, the current one, or an earlier one in the sequence; they were checked above,
+            // before the ERP update.
             UpdateProductionStage((long)LoggingManagers.Helper.Action.StockIn, false);
 
             return res;

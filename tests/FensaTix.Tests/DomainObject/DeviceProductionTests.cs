@@ -65,6 +65,8 @@ namespace FensaTix.Tests.DomainObject
             device.ValidateSerial();
             Assert.Equal("Invalid serial. The serial format is M3B followed by 8 digits.",
                 Assert.Throws<InvalidSerialNumberFormatException>(() => NewDevice(NewSerial("C3D"), "WH/MO/00102").ValidateSerial()).Message);
+            // An empty order number is no order: the Counter 3D line (product type 1).
+            Assert.Equal(new Counter3D().ProductionLineSequence, NewDevice(NewSerial("C3D"), "").ProductionLineSequence);
         }
 
         [Fact]
@@ -113,7 +115,11 @@ namespace FensaTix.Tests.DomainObject
             var device = NewDevice(serial, "WH/MO/00103");
             device.SaveBabyTestDetail(new DeviceBabyTestResult { Grade = "A" }, "KL");
             var line = device.ProductionLineSequence;
-            foreach (var stage in line.Take(line.Count - 1)) device.UpdateProductionStage((long)stage);
+            device.UpdateProductionStage((long)line[0]);
+            // Stock-in straight after the first stage is refused before the gateway is told.
+            Assert.Throws<SkipProductionStageException>(() => device.DeviceStockIn());
+            Assert.Empty(OdooUtility.CheckDeviceReadyStock(new List<string> { serial }, true));
+            foreach (var stage in line.Skip(1).Take(line.Count - 2)) device.UpdateProductionStage((long)stage);
 
             Assert.Equal(200, device.DeviceStockIn().Status);
 
@@ -121,7 +127,9 @@ namespace FensaTix.Tests.DomainObject
             Assert.Equal(serial, (string)((JObject)Assert.Single(OdooUtility.CheckDeviceReadyStock(new List<string> { serial }, true)))["Serial"]);
             Assert.Equal(new[] { Action.ProductionStageStockIn, Action.StockIn }, ProductionLog(serial).TakeLast(2));
             // The gateway has no record of a serial that never sent it an event.
-            Assert.Throws<NotFoundException>(() => NewDevice(NewSerial("MH"), "WH/MO/00103").DeviceStockIn());
+            var unknown = NewDevice(NewSerial("MH"), "WH/MO/00103");
+            foreach (var stage in line.Take(line.Count - 1)) unknown.UpdateProductionStage((long)stage);
+            Assert.Throws<NotFoundException>(() => unknown.DeviceStockIn());
         }
 
         [Fact]
