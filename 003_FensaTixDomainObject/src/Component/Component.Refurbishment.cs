@@ -24,8 +24,8 @@ namespace FensaTix.DomainObject.Component
             {
                 PrevSerial = Serial;
                 // Serial holds NewSerial only while ValidateSerial and ValidateOdooUserId run. It
-                // is then put back, so the payload, the save and the log all use the serial the
-                // part had before.
+                // is then put back, empty, so the save records no previous serial; the save and
+                // the payload both name the part by NewSerial.
                 Serial = NewSerial;
                 IsUsed = true;
                 EndOfLife = false;
@@ -42,7 +42,7 @@ namespace FensaTix.DomainObject.Component
                 // Every value is written as a quoted JSON string, numbers included. A null field
                 // becomes an empty string.
                 string Data = "";
-                Data += "\"ComponentSerial\" : \""+Serial+"\",";
+                Data += "\"ComponentSerial\" : \""+NewSerial+"\",";
                 Data += "\"UpdatedBy\" : \""+OdooUserId+"\",";
                 Data += "\"Grade\" : \""+TestResult.Grade+"\",";
                 Data += "\"Location\" : \""+Warehouse+"\",";

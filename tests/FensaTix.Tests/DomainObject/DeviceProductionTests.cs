@@ -145,6 +145,7 @@ namespace FensaTix.Tests.DomainObject
                 var vm = new ComponentVM { ComponentType = (int)ComponentType.ComputeModule, NewComponentSerial = part, ComponentVariant = "CM4 4GB", ComponentVariantId = 73,
                     ComponentBatchId = batchId, Warehouse = 1, OdooUserId = 9, ClientMachineTimeZone = "UTC", TestResult = new JObject { ["Grade"] = "A" } };
                 ComponentFactory.CreateInstance(vm).ComponentRefurbishment();
+                Assert.Single(MongoDBUtility.GetDatabase("dbo").GetCollection<BsonDocument>("componentactivitylog").Find(_ => true).ToList(), d => d.GetValue("ComponentSerial", "") == part);
                 vm.ComponentSerial = part;
                 vm.DeviceSerial = device.Serial;
                 ComponentFactory.CreateInstance(vm).Consume();
