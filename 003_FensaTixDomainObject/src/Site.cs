@@ -387,6 +387,7 @@ namespace FensaTix.DomainObject
                             branchOperatingHour1.StartTime = tmpStartDateTime;
                             branchOperatingHour1.EndTime = tmpEndDateTime;
                             branchOperatingHour1.IsDayOff = true;
+                            valid = true;
                         }
 
                         bulkBranchOperatingHourList.Add(branchOperatingHour1);
@@ -440,7 +441,8 @@ namespace FensaTix.DomainObject
                                             IsDayOff = s.isDayOff,
                                             StartTime = s.StartTime,
                                             EndTime = s.EndTime,
-                                            Day = s.Day
+                                            Day = s.Day,
+                                            IsOvernight = s.StartTime >= s.EndTime
                                         }).ToList();
                                         foreach (BulkBranchOperatingHour responseAdd in responseAddList)
                                         {
@@ -459,7 +461,8 @@ namespace FensaTix.DomainObject
                                             IsDayOff = s.isDayOff,
                                             StartTime = s.StartTime,
                                             EndTime = s.EndTime,
-                                            Day = s.Day
+                                            Day = s.Day,
+                                            IsOvernight = s.StartTime >= s.EndTime
                                         }).ToList();
                                         foreach (BulkBranchOperatingHour responseAdd in responseAddList)
                                         {
@@ -606,15 +609,14 @@ namespace FensaTix.DomainObject
                     }
                    
 
-                    // valid holds the result of the last working day checked. A list made only of
-                    // day-off entries leaves it false and ends in the 400 branch.
+                    // valid holds the result of the last entry checked; a day off is always valid.
                     if (checking == "" & valid == true) {
                         List<FfbranchOperatingHours> operatingHourList1 = bulkBranchOperatingHourList
                             .Select(s => new FfbranchOperatingHours
                             {
                                 BranchId = s.BranchId,
-                                StartTime = (!Utility.VariableExtension.IsNullOrEmpty(s.StartTime)) ? DateTime.Parse(DateTime.Today.ToString("yyyy-MM-dd ") + s.StartTime.ToString("HH:mm")) : new DateTime(1900, 1, 1, 0, 0, 0),
-                                EndTime = (!Utility.VariableExtension.IsNullOrEmpty(s.EndTime)) ? DateTime.Parse(DateTime.Today.ToString("yyyy-MM-dd ") + s.EndTime.ToString("HH:mm")) : new DateTime(1900, 1, 1, 23, 59, 0),
+                                StartTime = (!Utility.VariableExtension.IsNullOrEmpty(s.StartTime)) ? DateTime.Parse("1900-01-01 " + s.StartTime.ToString("HH:mm")) : new DateTime(1900, 1, 1, 0, 0, 0),
+                                EndTime = (!Utility.VariableExtension.IsNullOrEmpty(s.EndTime)) ? DateTime.Parse("1900-01-01 " + s.EndTime.ToString("HH:mm")) : new DateTime(1900, 1, 1, 23, 59, 0),
                                 Day = s.Day,
                                 IsDayOff = s.IsDayOff
                             }).ToList();

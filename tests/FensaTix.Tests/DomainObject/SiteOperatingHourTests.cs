@@ -70,6 +70,18 @@ namespace FensaTix.Tests.DomainObject
             Assert.Equal(new[] { "0 off", "1 09:00-18:00", "2 22:00-02:00", "3 09:00-15:00" }, Stored());
         }
 
+        [Fact]
+        public void SetOperatingHours_KeepsTheStoredDaysNotSentAndChecksTheirOvernightRanges()
+        {
+            Assert.Equal(200, _site.SetOperatingHours(new List<OperatingHour> { OperatingHour.Create(At("10:00"), At("12:00"), 0, true) }).Status);
+            Assert.Equal(200, _site.SetOperatingHours(new List<OperatingHour> { Open(1, "22:00", "03:00") }).Status);
+            // The stored overnight day 1 ends before day 2 opens at 05:00, but not before 01:00.
+            Assert.Equal(200, _site.SetOperatingHours(new List<OperatingHour> { Open(2, "05:00", "10:00") }).Status);
+            Assert.Contains("Day 1 and Day 2, Overlap Time for Overnight Operating Hour", _site.SetOperatingHours(new List<OperatingHour> { Open(2, "01:00", "10:00") }).Message);
+
+            Assert.Equal(new[] { "0 off", "1 22:00-03:00", "2 05:00-10:00" }, Stored());
+        }
+
         [Theory]
         [InlineData(7, "09:00", "18:00", "is having invalid Day : 7")]  // the message allows 0 to 6
         [InlineData(1, "22:00", "03:00", "Day 1 and Day 2, Overlap Time for Overnight Operating Hour")]
