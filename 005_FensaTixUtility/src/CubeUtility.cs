@@ -196,12 +196,12 @@ namespace FensaTix.Utility
                     {
                         var responseJson = CallApi(countBase, atoken);
                         response = JsonConvert.DeserializeObject<dynamic>(responseJson.ToString());
-                        var countResult = response.results[0].data.ToString().Replace(sourceName + ".", "");
-                        data = JsonConvert.DeserializeObject<IEnumerable<T>>(countResult);
                         if (response.error != "Continue wait")
                             break;
                         System.Threading.Thread.Sleep(1000);
                     }
+                    var countResult = response.results[0].data.ToString().Replace(sourceName + ".", "");
+                    data = JsonConvert.DeserializeObject<IEnumerable<T>>(countResult);
                     JToken workspaceCount = response.results[0].data[0][sourceName + ".Count"];
                     totalCount = workspaceCount != null ? (int)workspaceCount : 0;
                     return data;
@@ -215,10 +215,10 @@ namespace FensaTix.Utility
                             break;
                         System.Threading.Thread.Sleep(1000);
                     }
+                var dataResult = response.results[0].data.ToString().Replace(sourceName + ".", "");
+                data = JsonConvert.DeserializeObject<IEnumerable<T>>(dataResult);
                 if (!getWorkspaceCount)
                 {
-                    var dataResult = response.results[0].data.ToString().Replace(sourceName + ".", "");
-                    data = JsonConvert.DeserializeObject<IEnumerable<T>>(dataResult);
                     object basePayloadWithoutSortingAndLimitAndOffset = CJS.BodyPayloadBuilder(countMeasure, null, null, filters, null);
                     if (CurrentTotalCount == 0 || loadOptions.RequireTotalCount)
                     {
@@ -307,6 +307,7 @@ namespace FensaTix.Utility
             catch (Exception ex)
             {
                 totalCount = 0;
+                throw;
             }
 
             return data;

@@ -48,6 +48,19 @@ namespace FensaTix.Tests.Utility
             Assert.Equal(3, total);
             Assert.Equal(new[] { ("S3" + variant, 3L), ("S2" + variant, 2L) }, rows.Select(r => (r.CompanySerial, r.ProductionStage)));
             Assert.All(rows, r => Assert.Equal(variant, r.ProductVariant));
+
+            // A workspace's page query (its count comes in a call of its own) gives the same page.
+            loadOptions.RequireTotalCount = false;
+            Assert.Equal(rows.Select(r => r.CompanySerial), CubeUtility.GetData<ProductionRow>(loadOptions, "device_production_list_view", out _, getWorkspaceCount: true).Select(r => r.CompanySerial));
+            // Through service discovery (here the Config.json URL, as no ServiceDiscoveryUrl is set) a failed query throws.
+            Assert.Equal(2, CubeUtility.GetDataForServiceDiscovery<ProductionRow>(loadOptions, "device_production_list_view", out _).Count());
+            Assert.ThrowsAny<Exception>(() => CubeUtility.GetDataForServiceDiscovery<UnknownRow>(loadOptions, "device_production_list_view", out _));
+        }
+
+        /// <summary>A row with a member the production cube lacks.</summary>
+        public class UnknownRow
+        {
+            public string NoSuchColumn { get; set; }
         }
 
         [Fact]
