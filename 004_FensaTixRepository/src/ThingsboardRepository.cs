@@ -261,9 +261,9 @@ namespace FensaTix.Repository
 
             if (result != "")
             {
-                // The first match is taken; with no match the data list is empty and indexing it
-                // throws.
-                return JsonConvert.DeserializeObject<TbPageResult>(result).data[0].id.id;
+                // The text search also gives chains whose names merely contain the name, so the
+                // first of exactly that name is taken; with none, indexing the empty list throws.
+                return JsonConvert.DeserializeObject<TbPageResult>(result).data.FindAll(d => d.name == name)[0].id.id;
             }
             else
             {

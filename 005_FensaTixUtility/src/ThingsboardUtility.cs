@@ -683,6 +683,7 @@ namespace FensaTix.Utility
     public class TbdataEntity
     {
         public TbEntityId id { get; set; }
+        public string name { get; set; }
     }
 
     public class TbPageData

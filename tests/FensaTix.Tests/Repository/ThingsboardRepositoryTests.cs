@@ -47,12 +47,14 @@ namespace FensaTix.Tests.Repository
             Assert.Equal((4, 1714989660000), (ThingsboardUtility.GetTimeseriesValue<int>(latest, "FC05"), ThingsboardUtility.GetTimeseriesTimestamp(latest, "FC05")));
             Assert.False(ThingsboardUtility.HasTimeseriesKey(latest, "FC06"));
 
+            // A chain whose name holds the other's, made first, so the text search gives it first.
+            tb.CreateRuleChain("chain-" + tag + " copy");
             var chain = tb.CreateRuleChain("chain-" + tag);
             tb.UpdateRuleChain(new { ruleChainId = chain.id, firstNodeIndex = 0, nodes = new[] { new { type = "log", name = "Log " + tag } }, connections = new object[0] });
             Assert.Equal("Log " + tag, tb.GetRuleChainMetadata(chain.id.id).nodes.Single().name);
             Assert.Equal(chain.id.id, tb.GetRuleChainIdByName("chain-" + tag));
             Assert.Equal(HttpStatusCode.OK, tb.DeleteRuleChain(chain.id.id).StatusCode);
-            // No rule chain of that name: the empty page has no first entry.
+            // Only the copy is left: no rule chain of exactly that name, no first entry.
             Assert.Throws<ArgumentOutOfRangeException>(() => tb.GetRuleChainIdByName("chain-" + tag));
 
             tb.DeleteAsset(area.id.id);
