@@ -294,9 +294,9 @@ namespace FensaTix.Utility
 
         public static string ReturnOnlyDomain(this string url)
         {
-            // Every slash is removed, so a path is joined onto the host, and a port such as
+            // What follows the host from the first slash on is dropped, and a port such as
             // ":8080" is kept. Null gives "".
-            return (url ?? "").Replace("http://", "").Replace("https://", "").Replace("/", "");
+            return (url ?? "").Replace("http://", "").Replace("https://", "").Split('/')[0];
         }
 
         public static IEnumerable<T> Safe<T>(this IEnumerable<T> enumerableType)

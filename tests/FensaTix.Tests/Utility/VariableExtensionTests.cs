@@ -81,6 +81,12 @@ namespace FensaTix.Tests.Utility
         }
 
         [Fact]
+        public void ReturnOnlyDomain_KeepsTheHostAndPortOfAUrl()
+        {
+            Assert.Equal("shop.example.com:8080", "https://shop.example.com:8080/en/cart".ReturnOnlyDomain());
+        }
+
+        [Fact]
         public void GetExceptionDetails_ReportsTheMessageTwoInnerLevelsAndTheStackTrace()
         {
             Exception thrown;
